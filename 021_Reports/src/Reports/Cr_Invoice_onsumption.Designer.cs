@@ -3,6 +3,7 @@ namespace Reports {
     using System.ComponentModel;
     using System.Drawing;
     using CrystalDecisions.CrystalReports.Engine;
+    using CrystalDecisions.ReportSource;
     using CrystalDecisions.Shared;
 
     /// <summary>
