@@ -217,7 +217,7 @@ namespace Calculation
 			// 
 			// sqlInsertCommand1
 			// 
-			this.sqlInsertCommand1.CommandText = "INSERT INTO tbStatFact (NameStatFact) VALUES (@NameStatFact)";
+			this.sqlInsertCommand1.CommandText = "INSERT INTO tbStatFact (NameStatFact) VALUES (@NameStatFact); SELECT IdStatFact, NameStatFact FROM tbStatFact WHERE (IdStatFact = @@IDENTITY)";
 			this.sqlInsertCommand1.Connection = this.Connection;
 			this.sqlInsertCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@NameStatFact", System.Data.SqlDbType.VarChar, 50, "NameStatFact"));
 			// 
