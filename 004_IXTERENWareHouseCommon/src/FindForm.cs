@@ -30,6 +30,8 @@ namespace IXTEREN.WareHouse.Common
 		private System.Windows.Forms.CheckBox chbOnlySelectedCol;
 		private System.Windows.Forms.GroupBox groupBox;
 		public System.Windows.Forms.TextBox tbFindText;
+		public System.Windows.Forms.CheckBox cbFilter;
+		public System.Windows.Forms.TextBox tbName { get { return this.tbFindText; } }
 
 		#endregion Controls
 
@@ -65,6 +67,9 @@ namespace IXTEREN.WareHouse.Common
 		{
 			this.cbfind = cbfind;
 			this.cbclose = cbclose;
+			// Both directions run the one search callback, which reads tbName and cbFilter.
+			this.findPrior = (t, c) => this.cbfind();
+			this.findNext = (t, c) => this.cbfind();
 		}
 
 		#endregion Constructor
@@ -98,6 +103,7 @@ namespace IXTEREN.WareHouse.Common
 			this.label1 = new System.Windows.Forms.Label();
 			this.chbCaseSensitive = new System.Windows.Forms.CheckBox();
 			this.chbOnlySelectedCol = new System.Windows.Forms.CheckBox();
+			this.cbFilter = new System.Windows.Forms.CheckBox();
 			this.groupBox = new System.Windows.Forms.GroupBox();
 			this.groupBox.SuspendLayout();
 			this.SuspendLayout();
@@ -188,8 +194,17 @@ namespace IXTEREN.WareHouse.Common
 			this.chbOnlySelectedCol.TabIndex = 8;
 			this.chbOnlySelectedCol.Text = "Только в текущей колонке";
 			// 
+			// cbFilter
+			// 
+			this.cbFilter.Location = new System.Drawing.Point(8, 62);
+			this.cbFilter.Name = "cbFilter";
+			this.cbFilter.Size = new System.Drawing.Size(168, 22);
+			this.cbFilter.TabIndex = 9;
+			this.cbFilter.Text = "Только найденные строки";
+			// 
 			// groupBox
 			// 
+			this.groupBox.Controls.Add(this.cbFilter);
 			this.groupBox.Controls.Add(this.chbOnlySelectedCol);
 			this.groupBox.Controls.Add(this.chbCaseSensitive);
 			this.groupBox.Location = new System.Drawing.Point(8, 32);
@@ -233,6 +248,7 @@ namespace IXTEREN.WareHouse.Common
 
 		private void Find_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			if (this.cbclose != null) this.cbclose();
 		}
 
 		private void btnCancel_Click(object sender, System.EventArgs e)

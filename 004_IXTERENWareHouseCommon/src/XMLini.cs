@@ -119,7 +119,7 @@ namespace IXTEREN.WareHouse.Common
 		{
 			try
 			{
-				System.Xml.XmlTextWriter w = new System.Xml.XmlTextWriter(FileName, System.Text.Encoding.Default);
+				System.Xml.XmlTextWriter w = new System.Xml.XmlTextWriter(FileName, System.Text.Encoding.GetEncoding(1251));
 
 				Items items;
 

@@ -6,6 +6,1122 @@ namespace IXTEREN.WareHouse.Produce {
     ///</summary>
     public partial class dsSyrie : global::System.Data.DataSet {
 
+        private SprTovarDataTable tableSprTovar;
+        private tbSortDataTable tabletbSort;
+        private SprEdIzDataTable tableSprEdIz;
+        private tbPriznNacDataTable tabletbPriznNac;
+        private SprRaz1DataTable tableSprRaz1;
+        private SprRaz2DataTable tableSprRaz2;
+        private tbCountryDataTable tabletbCountry;
+        private tbPredprDataTable tabletbPredpr;
+        private SprPriznSyriaDataTable tableSprPriznSyria;
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public dsSyrie() {
+            this.BeginInit();
+            this.InitClass();
+            this.EndInit();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public SprTovarDataTable SprTovar {
+            get {
+                return this.tableSprTovar;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public tbSortDataTable tbSort {
+            get {
+                return this.tabletbSort;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public SprEdIzDataTable SprEdIz {
+            get {
+                return this.tableSprEdIz;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public tbPriznNacDataTable tbPriznNac {
+            get {
+                return this.tabletbPriznNac;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public SprRaz1DataTable SprRaz1 {
+            get {
+                return this.tableSprRaz1;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public SprRaz2DataTable SprRaz2 {
+            get {
+                return this.tableSprRaz2;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public tbCountryDataTable tbCountry {
+            get {
+                return this.tabletbCountry;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public tbPredprDataTable tbPredpr {
+            get {
+                return this.tabletbPredpr;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public SprPriznSyriaDataTable SprPriznSyria {
+            get {
+                return this.tableSprPriznSyria;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public override global::System.Data.DataSet Clone() {
+            dsSyrie cln = ((dsSyrie)(base.Clone()));
+            cln.InitVars();
+            return cln;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        internal void InitVars() {
+            this.tableSprTovar = ((SprTovarDataTable)(base.Tables["SprTovar"]));
+            if ((this.tableSprTovar != null)) {
+                this.tableSprTovar.InitVars();
+            }
+            this.tabletbSort = ((tbSortDataTable)(base.Tables["tbSort"]));
+            if ((this.tabletbSort != null)) {
+                this.tabletbSort.InitVars();
+            }
+            this.tableSprEdIz = ((SprEdIzDataTable)(base.Tables["SprEdIz"]));
+            if ((this.tableSprEdIz != null)) {
+                this.tableSprEdIz.InitVars();
+            }
+            this.tabletbPriznNac = ((tbPriznNacDataTable)(base.Tables["tbPriznNac"]));
+            if ((this.tabletbPriznNac != null)) {
+                this.tabletbPriznNac.InitVars();
+            }
+            this.tableSprRaz1 = ((SprRaz1DataTable)(base.Tables["SprRaz1"]));
+            if ((this.tableSprRaz1 != null)) {
+                this.tableSprRaz1.InitVars();
+            }
+            this.tableSprRaz2 = ((SprRaz2DataTable)(base.Tables["SprRaz2"]));
+            if ((this.tableSprRaz2 != null)) {
+                this.tableSprRaz2.InitVars();
+            }
+            this.tabletbCountry = ((tbCountryDataTable)(base.Tables["tbCountry"]));
+            if ((this.tabletbCountry != null)) {
+                this.tabletbCountry.InitVars();
+            }
+            this.tabletbPredpr = ((tbPredprDataTable)(base.Tables["tbPredpr"]));
+            if ((this.tabletbPredpr != null)) {
+                this.tabletbPredpr.InitVars();
+            }
+            this.tableSprPriznSyria = ((SprPriznSyriaDataTable)(base.Tables["SprPriznSyria"]));
+            if ((this.tableSprPriznSyria != null)) {
+                this.tableSprPriznSyria.InitVars();
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void InitClass() {
+            this.DataSetName = "dsSyrie";
+            this.Prefix = "";
+            this.EnforceConstraints = true;
+            this.SchemaSerializationMode = global::System.Data.SchemaSerializationMode.IncludeSchema;
+            this.tableSprTovar = new SprTovarDataTable();
+            base.Tables.Add(this.tableSprTovar);
+            this.tabletbSort = new tbSortDataTable();
+            base.Tables.Add(this.tabletbSort);
+            this.tableSprEdIz = new SprEdIzDataTable();
+            base.Tables.Add(this.tableSprEdIz);
+            this.tabletbPriznNac = new tbPriznNacDataTable();
+            base.Tables.Add(this.tabletbPriznNac);
+            this.tableSprRaz1 = new SprRaz1DataTable();
+            base.Tables.Add(this.tableSprRaz1);
+            this.tableSprRaz2 = new SprRaz2DataTable();
+            base.Tables.Add(this.tableSprRaz2);
+            this.tabletbCountry = new tbCountryDataTable();
+            base.Tables.Add(this.tabletbCountry);
+            this.tabletbPredpr = new tbPredprDataTable();
+            base.Tables.Add(this.tabletbPredpr);
+            this.tableSprPriznSyria = new SprPriznSyriaDataTable();
+            base.Tables.Add(this.tableSprPriznSyria);
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class SprTovarDataTable : global::System.Data.DataTable {
+            
+            private global::System.Data.DataColumn columnPNT;
+            private global::System.Data.DataColumn columnKodGr;
+            private global::System.Data.DataColumn columnKodPGr;
+            private global::System.Data.DataColumn columnKodVid;
+            private global::System.Data.DataColumn columnKodR1;
+            private global::System.Data.DataColumn columnKodR2;
+            private global::System.Data.DataColumn columnGlKod;
+            private global::System.Data.DataColumn columnNameT;
+            private global::System.Data.DataColumn columnNameTov;
+            private global::System.Data.DataColumn columnArt;
+            private global::System.Data.DataColumn columnSertif;
+            private global::System.Data.DataColumn columnVes;
+            private global::System.Data.DataColumn columnEdIzID;
+            private global::System.Data.DataColumn columnEdIz;
+            private global::System.Data.DataColumn columnIdSort;
+            private global::System.Data.DataColumn columnNameSort;
+            private global::System.Data.DataColumn columnJirn;
+            private global::System.Data.DataColumn columnVlajn;
+            private global::System.Data.DataColumn columnMinUp;
+            private global::System.Data.DataColumn columnVidUp;
+            private global::System.Data.DataColumn columnFasov;
+            private global::System.Data.DataColumn columnIdPredpr;
+            private global::System.Data.DataColumn columnIdCountry;
+            private global::System.Data.DataColumn columnPNTTar1;
+            private global::System.Data.DataColumn columnPNTTar2;
+            private global::System.Data.DataColumn columnDatePrih;
+            private global::System.Data.DataColumn columnSrokGodn;
+            private global::System.Data.DataColumn columnPriznSyria;
+            private global::System.Data.DataColumn columnCenO;
+            private global::System.Data.DataColumn columnIdPriznNac;
+            private global::System.Data.DataColumn columnNamePriznNac;
+            private global::System.Data.DataColumn columnNDS;
+            private global::System.Data.DataColumn columnIdEnterprise;
+            private global::System.Data.DataColumn columnpnt_as_key;
+            private global::System.Data.DataColumn columnTOTAL;
+            private global::System.Data.DataColumn columnOstatok;
+            private global::System.Data.DataColumn columnIdStr;
+            private global::System.Data.DataColumn columnNalTr;
+            private global::System.Data.DataColumn columnSkidPost;
+            private global::System.Data.DataColumn columnNacPosr;
+            private global::System.Data.DataColumn columnPrSyrja;
+            private global::System.Data.DataColumn columnNacObpit;
+            private global::System.Data.DataColumn columnSkidPokup;
+            private global::System.Data.DataColumn columnCenPriobr;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public SprTovarDataTable() {
+                this.TableName = "SprTovar";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn GlKodColumn {
+                get {
+                    return this.columnGlKod;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NameTColumn {
+                get {
+                    return this.columnNameT;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NameTovColumn {
+                get {
+                    return this.columnNameTov;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ArtColumn {
+                get {
+                    return this.columnArt;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn SertifColumn {
+                get {
+                    return this.columnSertif;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn VesColumn {
+                get {
+                    return this.columnVes;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn EdIzIDColumn {
+                get {
+                    return this.columnEdIzID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn EdIzColumn {
+                get {
+                    return this.columnEdIz;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IdSortColumn {
+                get {
+                    return this.columnIdSort;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NameSortColumn {
+                get {
+                    return this.columnNameSort;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn JirnColumn {
+                get {
+                    return this.columnJirn;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn VlajnColumn {
+                get {
+                    return this.columnVlajn;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn MinUpColumn {
+                get {
+                    return this.columnMinUp;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn VidUpColumn {
+                get {
+                    return this.columnVidUp;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FasovColumn {
+                get {
+                    return this.columnFasov;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IdPredprColumn {
+                get {
+                    return this.columnIdPredpr;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IdCountryColumn {
+                get {
+                    return this.columnIdCountry;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PNTTar1Column {
+                get {
+                    return this.columnPNTTar1;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PNTTar2Column {
+                get {
+                    return this.columnPNTTar2;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn DatePrihColumn {
+                get {
+                    return this.columnDatePrih;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn SrokGodnColumn {
+                get {
+                    return this.columnSrokGodn;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PriznSyriaColumn {
+                get {
+                    return this.columnPriznSyria;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn CenOColumn {
+                get {
+                    return this.columnCenO;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IdPriznNacColumn {
+                get {
+                    return this.columnIdPriznNac;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NDSColumn {
+                get {
+                    return this.columnNDS;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IdEnterpriseColumn {
+                get {
+                    return this.columnIdEnterprise;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn pnt_as_keyColumn {
+                get {
+                    return this.columnpnt_as_key;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn TOTALColumn {
+                get {
+                    return this.columnTOTAL;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn OstatokColumn {
+                get {
+                    return this.columnOstatok;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IdStrColumn {
+                get {
+                    return this.columnIdStr;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NalTrColumn {
+                get {
+                    return this.columnNalTr;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn SkidPostColumn {
+                get {
+                    return this.columnSkidPost;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NacPosrColumn {
+                get {
+                    return this.columnNacPosr;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn PrSyrjaColumn {
+                get {
+                    return this.columnPrSyrja;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NacObpitColumn {
+                get {
+                    return this.columnNacObpit;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn SkidPokupColumn {
+                get {
+                    return this.columnSkidPokup;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn CenPriobrColumn {
+                get {
+                    return this.columnCenPriobr;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public override global::System.Data.DataTable Clone() {
+                SprTovarDataTable cln = ((SprTovarDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnPNT = base.Columns["PNT"];
+                this.columnKodGr = base.Columns["KodGr"];
+                this.columnKodPGr = base.Columns["KodPGr"];
+                this.columnKodVid = base.Columns["KodVid"];
+                this.columnKodR1 = base.Columns["KodR1"];
+                this.columnKodR2 = base.Columns["KodR2"];
+                this.columnGlKod = base.Columns["GlKod"];
+                this.columnNameT = base.Columns["NameT"];
+                this.columnNameTov = base.Columns["NameTov"];
+                this.columnArt = base.Columns["Art"];
+                this.columnSertif = base.Columns["Sertif"];
+                this.columnVes = base.Columns["Ves"];
+                this.columnEdIzID = base.Columns["EdIzID"];
+                this.columnEdIz = base.Columns["EdIz"];
+                this.columnIdSort = base.Columns["IdSort"];
+                this.columnNameSort = base.Columns["NameSort"];
+                this.columnJirn = base.Columns["Jirn"];
+                this.columnVlajn = base.Columns["Vlajn"];
+                this.columnMinUp = base.Columns["MinUp"];
+                this.columnVidUp = base.Columns["VidUp"];
+                this.columnFasov = base.Columns["Fasov"];
+                this.columnIdPredpr = base.Columns["IdPredpr"];
+                this.columnIdCountry = base.Columns["IdCountry"];
+                this.columnPNTTar1 = base.Columns["PNTTar1"];
+                this.columnPNTTar2 = base.Columns["PNTTar2"];
+                this.columnDatePrih = base.Columns["DatePrih"];
+                this.columnSrokGodn = base.Columns["SrokGodn"];
+                this.columnPriznSyria = base.Columns["PriznSyria"];
+                this.columnCenO = base.Columns["CenO"];
+                this.columnIdPriznNac = base.Columns["IdPriznNac"];
+                this.columnNamePriznNac = base.Columns["NamePriznNac"];
+                this.columnNDS = base.Columns["NDS"];
+                this.columnIdEnterprise = base.Columns["IdEnterprise"];
+                this.columnpnt_as_key = base.Columns["pnt_as_key"];
+                this.columnTOTAL = base.Columns["TOTAL"];
+                this.columnOstatok = base.Columns["Ostatok"];
+                this.columnIdStr = base.Columns["IdStr"];
+                this.columnNalTr = base.Columns["NalTr"];
+                this.columnSkidPost = base.Columns["SkidPost"];
+                this.columnNacPosr = base.Columns["NacPosr"];
+                this.columnPrSyrja = base.Columns["PrSyrja"];
+                this.columnNacObpit = base.Columns["NacObpit"];
+                this.columnSkidPokup = base.Columns["SkidPokup"];
+                this.columnCenPriobr = base.Columns["CenPriobr"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnPNT = new global::System.Data.DataColumn("PNT", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPNT);
+                this.columnKodGr = new global::System.Data.DataColumn("KodGr", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKodGr);
+                this.columnKodPGr = new global::System.Data.DataColumn("KodPGr", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKodPGr);
+                this.columnKodVid = new global::System.Data.DataColumn("KodVid", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKodVid);
+                this.columnKodR1 = new global::System.Data.DataColumn("KodR1", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKodR1);
+                this.columnKodR2 = new global::System.Data.DataColumn("KodR2", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKodR2);
+                this.columnGlKod = new global::System.Data.DataColumn("GlKod", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnGlKod);
+                this.columnNameT = new global::System.Data.DataColumn("NameT", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNameT);
+                this.columnNameTov = new global::System.Data.DataColumn("NameTov", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNameTov);
+                this.columnArt = new global::System.Data.DataColumn("Art", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnArt);
+                this.columnSertif = new global::System.Data.DataColumn("Sertif", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSertif);
+                this.columnVes = new global::System.Data.DataColumn("Ves", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnVes);
+                this.columnEdIzID = new global::System.Data.DataColumn("EdIzID", typeof(short), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnEdIzID);
+                this.columnEdIz = new global::System.Data.DataColumn("EdIz", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnEdIz);
+                this.columnIdSort = new global::System.Data.DataColumn("IdSort", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIdSort);
+                this.columnNameSort = new global::System.Data.DataColumn("NameSort", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNameSort);
+                this.columnJirn = new global::System.Data.DataColumn("Jirn", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnJirn);
+                this.columnVlajn = new global::System.Data.DataColumn("Vlajn", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnVlajn);
+                this.columnMinUp = new global::System.Data.DataColumn("MinUp", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnMinUp);
+                this.columnVidUp = new global::System.Data.DataColumn("VidUp", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnVidUp);
+                this.columnFasov = new global::System.Data.DataColumn("Fasov", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnFasov);
+                this.columnIdPredpr = new global::System.Data.DataColumn("IdPredpr", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIdPredpr);
+                this.columnIdCountry = new global::System.Data.DataColumn("IdCountry", typeof(short), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIdCountry);
+                this.columnPNTTar1 = new global::System.Data.DataColumn("PNTTar1", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPNTTar1);
+                this.columnPNTTar2 = new global::System.Data.DataColumn("PNTTar2", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPNTTar2);
+                this.columnDatePrih = new global::System.Data.DataColumn("DatePrih", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDatePrih);
+                this.columnSrokGodn = new global::System.Data.DataColumn("SrokGodn", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSrokGodn);
+                this.columnPriznSyria = new global::System.Data.DataColumn("PriznSyria", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPriznSyria);
+                this.columnCenO = new global::System.Data.DataColumn("CenO", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnCenO);
+                this.columnIdPriznNac = new global::System.Data.DataColumn("IdPriznNac", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIdPriznNac);
+                this.columnNamePriznNac = new global::System.Data.DataColumn("NamePriznNac", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNamePriznNac);
+                this.columnNDS = new global::System.Data.DataColumn("NDS", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNDS);
+                this.columnIdEnterprise = new global::System.Data.DataColumn("IdEnterprise", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIdEnterprise);
+                this.columnpnt_as_key = new global::System.Data.DataColumn("pnt_as_key", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnpnt_as_key);
+                this.columnTOTAL = new global::System.Data.DataColumn("TOTAL", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnTOTAL);
+                this.columnOstatok = new global::System.Data.DataColumn("Ostatok", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnOstatok);
+                this.columnIdStr = new global::System.Data.DataColumn("IdStr", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIdStr);
+                this.columnNalTr = new global::System.Data.DataColumn("NalTr", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNalTr);
+                this.columnSkidPost = new global::System.Data.DataColumn("SkidPost", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSkidPost);
+                this.columnNacPosr = new global::System.Data.DataColumn("NacPosr", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNacPosr);
+                this.columnPrSyrja = new global::System.Data.DataColumn("PrSyrja", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnPrSyrja);
+                this.columnNacObpit = new global::System.Data.DataColumn("NacObpit", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNacObpit);
+                this.columnSkidPokup = new global::System.Data.DataColumn("SkidPokup", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSkidPokup);
+                this.columnCenPriobr = new global::System.Data.DataColumn("CenPriobr", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnCenPriobr);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new SprTovarRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(SprTovarRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class tbSortDataTable : global::System.Data.DataTable {
+            
+            private global::System.Data.DataColumn columnIdSort;
+            private global::System.Data.DataColumn columnNameSort;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public tbSortDataTable() {
+                this.TableName = "tbSort";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public override global::System.Data.DataTable Clone() {
+                tbSortDataTable cln = ((tbSortDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnIdSort = base.Columns["IdSort"];
+                this.columnNameSort = base.Columns["NameSort"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnIdSort = new global::System.Data.DataColumn("IdSort", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIdSort);
+                this.columnNameSort = new global::System.Data.DataColumn("NameSort", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNameSort);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new tbSortRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(tbSortRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class SprEdIzDataTable : global::System.Data.DataTable {
+            
+            private global::System.Data.DataColumn columnEdIzID;
+            private global::System.Data.DataColumn columnEdIz;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public SprEdIzDataTable() {
+                this.TableName = "SprEdIz";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public override global::System.Data.DataTable Clone() {
+                SprEdIzDataTable cln = ((SprEdIzDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnEdIzID = base.Columns["EdIzID"];
+                this.columnEdIz = base.Columns["EdIz"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnEdIzID = new global::System.Data.DataColumn("EdIzID", typeof(short), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnEdIzID);
+                this.columnEdIz = new global::System.Data.DataColumn("EdIz", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnEdIz);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class tbPriznNacDataTable : global::System.Data.DataTable {
+            
+            private global::System.Data.DataColumn columnIdPriznNac;
+            private global::System.Data.DataColumn columnNamePriznNac;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public tbPriznNacDataTable() {
+                this.TableName = "tbPriznNac";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public override global::System.Data.DataTable Clone() {
+                tbPriznNacDataTable cln = ((tbPriznNacDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnIdPriznNac = base.Columns["IdPriznNac"];
+                this.columnNamePriznNac = base.Columns["NamePriznNac"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnIdPriznNac = new global::System.Data.DataColumn("IdPriznNac", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIdPriznNac);
+                this.columnNamePriznNac = new global::System.Data.DataColumn("NamePriznNac", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNamePriznNac);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class SprRaz1DataTable : global::System.Data.DataTable {
+            
+            private global::System.Data.DataColumn columnKodGr;
+            private global::System.Data.DataColumn columnKodPGr;
+            private global::System.Data.DataColumn columnKodR1;
+            private global::System.Data.DataColumn columnNameR1;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public SprRaz1DataTable() {
+                this.TableName = "SprRaz1";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public override global::System.Data.DataTable Clone() {
+                SprRaz1DataTable cln = ((SprRaz1DataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnKodGr = base.Columns["KodGr"];
+                this.columnKodPGr = base.Columns["KodPGr"];
+                this.columnKodR1 = base.Columns["KodR1"];
+                this.columnNameR1 = base.Columns["NameR1"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnKodGr = new global::System.Data.DataColumn("KodGr", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKodGr);
+                this.columnKodPGr = new global::System.Data.DataColumn("KodPGr", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKodPGr);
+                this.columnKodR1 = new global::System.Data.DataColumn("KodR1", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKodR1);
+                this.columnNameR1 = new global::System.Data.DataColumn("NameR1", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNameR1);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class SprRaz2DataTable : global::System.Data.DataTable {
+            
+            private global::System.Data.DataColumn columnKodGr;
+            private global::System.Data.DataColumn columnKodPGr;
+            private global::System.Data.DataColumn columnKodR2;
+            private global::System.Data.DataColumn columnNameR2;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public SprRaz2DataTable() {
+                this.TableName = "SprRaz2";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public override global::System.Data.DataTable Clone() {
+                SprRaz2DataTable cln = ((SprRaz2DataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnKodGr = base.Columns["KodGr"];
+                this.columnKodPGr = base.Columns["KodPGr"];
+                this.columnKodR2 = base.Columns["KodR2"];
+                this.columnNameR2 = base.Columns["NameR2"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnKodGr = new global::System.Data.DataColumn("KodGr", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKodGr);
+                this.columnKodPGr = new global::System.Data.DataColumn("KodPGr", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKodPGr);
+                this.columnKodR2 = new global::System.Data.DataColumn("KodR2", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKodR2);
+                this.columnNameR2 = new global::System.Data.DataColumn("NameR2", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNameR2);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class tbCountryDataTable : global::System.Data.DataTable {
+            
+            private global::System.Data.DataColumn columnIdCountry;
+            private global::System.Data.DataColumn columnnameCountryShort;
+            private global::System.Data.DataColumn columnnameCountry;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public tbCountryDataTable() {
+                this.TableName = "tbCountry";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IdCountryColumn {
+                get {
+                    return this.columnIdCountry;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn nameCountryShortColumn {
+                get {
+                    return this.columnnameCountryShort;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn nameCountryColumn {
+                get {
+                    return this.columnnameCountry;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public override global::System.Data.DataTable Clone() {
+                tbCountryDataTable cln = ((tbCountryDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnIdCountry = base.Columns["IdCountry"];
+                this.columnnameCountryShort = base.Columns["nameCountryShort"];
+                this.columnnameCountry = base.Columns["nameCountry"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnIdCountry = new global::System.Data.DataColumn("IdCountry", typeof(short), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIdCountry);
+                this.columnnameCountryShort = new global::System.Data.DataColumn("nameCountryShort", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnnameCountryShort);
+                this.columnnameCountry = new global::System.Data.DataColumn("nameCountry", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnnameCountry);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new tbCountryRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(tbCountryRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class tbPredprDataTable : global::System.Data.DataTable {
+            
+            private global::System.Data.DataColumn columnIdPredpr;
+            private global::System.Data.DataColumn columnnamePredprShort;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public tbPredprDataTable() {
+                this.TableName = "tbPredpr";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IdPredprColumn {
+                get {
+                    return this.columnIdPredpr;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn namePredprShortColumn {
+                get {
+                    return this.columnnamePredprShort;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public override global::System.Data.DataTable Clone() {
+                tbPredprDataTable cln = ((tbPredprDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnIdPredpr = base.Columns["IdPredpr"];
+                this.columnnamePredprShort = base.Columns["namePredprShort"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnIdPredpr = new global::System.Data.DataColumn("IdPredpr", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIdPredpr);
+                this.columnnamePredprShort = new global::System.Data.DataColumn("namePredprShort", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnnamePredprShort);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new tbPredprRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(tbPredprRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        public partial class SprPriznSyriaDataTable : global::System.Data.DataTable {
+            
+            private global::System.Data.DataColumn columnIDPriznSyria;
+            private global::System.Data.DataColumn columnNamePriznSyria;
+            private global::System.Data.DataColumn columnordnumber;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public SprPriznSyriaDataTable() {
+                this.TableName = "SprPriznSyria";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IDPriznSyriaColumn {
+                get {
+                    return this.columnIDPriznSyria;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NamePriznSyriaColumn {
+                get {
+                    return this.columnNamePriznSyria;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn ordnumberColumn {
+                get {
+                    return this.columnordnumber;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public override global::System.Data.DataTable Clone() {
+                SprPriznSyriaDataTable cln = ((SprPriznSyriaDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnIDPriznSyria = base.Columns["IDPriznSyria"];
+                this.columnNamePriznSyria = base.Columns["NamePriznSyria"];
+                this.columnordnumber = base.Columns["ordnumber"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnIDPriznSyria = new global::System.Data.DataColumn("IDPriznSyria", typeof(short), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIDPriznSyria);
+                this.columnNamePriznSyria = new global::System.Data.DataColumn("NamePriznSyria", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNamePriznSyria);
+                this.columnordnumber = new global::System.Data.DataColumn("ordnumber", typeof(short), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnordnumber);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new SprPriznSyriaRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(SprPriznSyriaRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class SprTovarRow : global::System.Data.DataRow {
+            
+            private SprTovarDataTable tableSprTovar;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal SprTovarRow(global::System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tableSprTovar = ((SprTovarDataTable)(this.Table));
+            }
+        }
+        
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class tbSortRow : global::System.Data.DataRow {
+            
+            private tbSortDataTable tabletbSort;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal tbSortRow(global::System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tabletbSort = ((tbSortDataTable)(this.Table));
+            }
+        }
+        
+
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>

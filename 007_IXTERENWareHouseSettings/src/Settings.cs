@@ -7,6 +7,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Xml;
 using Fenrator.Common;
+using Fenrator.Settings;
 
 namespace IXTEREN.WareHouse.Settings
 {	
@@ -301,7 +302,6 @@ namespace IXTEREN.WareHouse.Settings
 			// 
 			// btnOK
 			// 
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Location = new System.Drawing.Point(216, 264);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(72, 23);
@@ -1058,7 +1058,8 @@ namespace IXTEREN.WareHouse.Settings
 
 		private void tcSettings_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if(tcSettings.SelectedTab.Name == "tbGoodsReflection")
+			// Mono raises this while the constructor clears the pages, with no page selected.
+			if(tcSettings.SelectedTab != null && tcSettings.SelectedTab.Name == "tbGoodsReflection")
 				GetGoodsReflection();
 		}
 
@@ -1328,6 +1329,9 @@ namespace IXTEREN.WareHouse.Settings
 			// This filters the table's DefaultView, which is the view the area combo is bound to.
 			// The row count is kept for the next level's check.
 			dv.RowFilter = "idCountry = " + filterArea;
+			// Mono's ComboBox drops its selection when the view it is bound to is filtered again;
+			// select the row its CurrencyManager stands on, as .NET does.
+			cbArea.SelectedIndex = BindingContext[dv.Table].Position;
 			recordFilterCountry = dv.Count;
 		}
 		public void cbArea_Leave1()
@@ -1339,6 +1343,7 @@ namespace IXTEREN.WareHouse.Settings
 				dv.RowFilter = "idObl = " + Convert.ToString(cbArea.SelectedValue);
 			else
 				dv.RowFilter = "idObl = -1";
+			cbRegion.SelectedIndex = BindingContext[dv.Table].Position;
 			recordFilterArea = dv.Count;
 		}
 		public void cbRegion_Leave1()
@@ -1350,6 +1355,7 @@ namespace IXTEREN.WareHouse.Settings
 				dv.RowFilter = "idRaion = " + Convert.ToString(cbRegion.SelectedValue);
 			else
 				dv.RowFilter = "idRaion = -1";
+			cbCity.SelectedIndex = BindingContext[dv.Table].Position;
 			recordFilterRaion = dv.Count;
 		}
 		public void cbCity_Leave1()
@@ -1365,6 +1371,7 @@ namespace IXTEREN.WareHouse.Settings
 			{
 				dv.RowFilter = "idTown = -1";
 			}
+			cbEnterprise.SelectedIndex = BindingContext[dv.Table].Position;
 			recordFilterTown = dv.Count;
 		}
 		

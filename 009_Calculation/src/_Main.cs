@@ -21,6 +21,9 @@ namespace Calculation
 		private System.Windows.Forms.MainMenu _menu;
 		private System.Windows.Forms.MenuItem menuItem3;
 		private System.Windows.Forms.MenuItem menuItem4;
+		private System.Windows.Forms.MenuItem menuItem40;
+		private System.Windows.Forms.MenuItem menuItem41;
+		private System.Windows.Forms.MenuItem menuItem42;
 		private System.Windows.Forms.MenuItem menuItem5;
 		private System.Windows.Forms.MenuItem menuItem6;
 		private System.Windows.Forms.StatusBar _statusBar;
@@ -64,6 +67,8 @@ namespace Calculation
 		private System.Windows.Forms.MenuItem menuItem30;
 		private System.Windows.Forms.MenuItem menuItem32;
 		private System.Windows.Forms.MenuItem menuItem33;
+		private System.Windows.Forms.MenuItem menuItem34;
+		private System.Windows.Forms.MenuItem menuItem35;
 		private string conStr = null;
 		private bool officeEnglish = false;
 		//Тестовый режим ввода данных
@@ -129,6 +134,8 @@ namespace Calculation
 			this.menuItem27 = new System.Windows.Forms.MenuItem();
 			this.menuItem23 = new System.Windows.Forms.MenuItem();
 			this.menuItem28 = new System.Windows.Forms.MenuItem();
+			this.menuItem34 = new System.Windows.Forms.MenuItem();
+			this.menuItem35 = new System.Windows.Forms.MenuItem();
 			this.menuItem15 = new System.Windows.Forms.MenuItem();
 			this.menuItem16 = new System.Windows.Forms.MenuItem();
 			this.menuItem20 = new System.Windows.Forms.MenuItem();
@@ -145,6 +152,9 @@ namespace Calculation
 			this.menuItem10 = new System.Windows.Forms.MenuItem();
 			this.menuItem29 = new System.Windows.Forms.MenuItem();
 			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.menuItem40 = new System.Windows.Forms.MenuItem();
+			this.menuItem41 = new System.Windows.Forms.MenuItem();
+			this.menuItem42 = new System.Windows.Forms.MenuItem();
 			this.menuItem5 = new System.Windows.Forms.MenuItem();
 			this.menuItem6 = new System.Windows.Forms.MenuItem();
 			this.menuItem17 = new System.Windows.Forms.MenuItem();
@@ -187,7 +197,9 @@ namespace Calculation
 																						 this.menuItem26,
 																						 this.menuItem27,
 																						 this.menuItem23,
-																						 this.menuItem28});
+																						 this.menuItem28,
+																						 this.menuItem34,
+																						 this.menuItem35});
 			this.menuItemDir.Text = "Справочники";
 			// 
 			// menuItem13
@@ -248,6 +260,18 @@ namespace Calculation
 			this.menuItem28.Index = 9;
 			this.menuItem28.Text = "Справочник элементов рецептуры";
 			this.menuItem28.Click += new System.EventHandler(this.menuItem28_Click);
+			// 
+			// menuItem34
+			// 
+			this.menuItem34.Index = 10;
+			this.menuItem34.Text = "Справочник статей фактической калькуляции";
+			this.menuItem34.Click += new System.EventHandler(this.menuItem34_Click);
+			// 
+			// menuItem35
+			// 
+			this.menuItem35.Index = 11;
+			this.menuItem35.Text = "Справочник смен";
+			this.menuItem35.Click += new System.EventHandler(this.menuItem35_Click);
 			// 
 			// menuItem15
 			// 
@@ -356,8 +380,29 @@ namespace Calculation
 			// menuItem4
 			// 
 			this.menuItem4.Index = 3;
+			this.menuItem4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.menuItem40,
+																					  this.menuItem41,
+																					  this.menuItem42});
 			this.menuItem4.Text = "Настройки";
-			this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
+			// 
+			// menuItem40
+			// 
+			this.menuItem40.Index = 0;
+			this.menuItem40.Text = "Установки и настройки";
+			this.menuItem40.Click += new System.EventHandler(this.menuItem4_Click);
+			// 
+			// menuItem41
+			// 
+			this.menuItem41.Index = 1;
+			this.menuItem41.Text = "Настройки по вкладкам";
+			this.menuItem41.Click += new System.EventHandler(this.menuItem41_Click);
+			// 
+			// menuItem42
+			// 
+			this.menuItem42.Index = 2;
+			this.menuItem42.Text = "Настройки склада";
+			this.menuItem42.Click += new System.EventHandler(this.menuItem42_Click);
 			// 
 			// menuItem5
 			// 
@@ -792,11 +837,54 @@ namespace Calculation
                 if (_support.CheckAndOpenConnection(Connection))
                 {
 					SettingsNew settingsForm = new Fenrator.Settings.SettingsNew(new SqlConnection(conStr),ManualMode,
-						Fenrator.Settings.SettingsTabs.Produce,ConnectionMDB);
+						Fenrator.Settings.SettingsTabs.Production,ConnectionMDB);
 					settingsForm.ShowDialog();
 				}
 
 				// Reset whether or not the connection check succeeded.
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		private void menuItem41_Click(object sender, System.EventArgs e)
+		{
+			if (ActiveMdiChild != null)
+				MessageBox.Show(this,"Для произведения корректной настройки необходимо закрыть "+
+					"все окна.","АРМ <Калькуляция>", MessageBoxButtons.OK,
+					MessageBoxIcon.Stop,MessageBoxDefaultButton.Button1);
+			else
+			{
+				this.Refresh();
+				this.Cursor = Cursors.WaitCursor;
+
+				if (_support.CheckAndOpenConnection(Connection))
+				{
+					Fenrator.Settings.Settings settingsForm = new Fenrator.Settings.Settings(new SqlConnection(conStr),ManualMode,
+						Fenrator.Settings.SettingsTabs.All);
+					settingsForm.ShowDialog();
+				}
+
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		private void menuItem42_Click(object sender, System.EventArgs e)
+		{
+			if (ActiveMdiChild != null)
+				MessageBox.Show(this,"Для произведения корректной настройки необходимо закрыть "+
+					"все окна.","АРМ <Калькуляция>", MessageBoxButtons.OK,
+					MessageBoxIcon.Stop,MessageBoxDefaultButton.Button1);
+			else
+			{
+				this.Refresh();
+				this.Cursor = Cursors.WaitCursor;
+
+				if (_support.CheckAndOpenConnection(Connection))
+				{
+					IXTEREN.WareHouse.Settings.Settings settingsForm = new IXTEREN.WareHouse.Settings.Settings();
+					settingsForm.ShowDialog();
+				}
+
 				this.Cursor = Cursors.Default;
 			}
 		}
@@ -830,6 +918,44 @@ namespace Calculation
 				this.Cursor = Cursors.Default;
 			}
 
+		}
+
+		private void menuItem34_Click(object sender, System.EventArgs e)
+		{
+			this.Refresh();
+			this.Cursor = Cursors.WaitCursor;
+
+			StatFact frm = new StatFact();
+			if (ChildOpened(frm.Name))
+			{
+				frm.Dispose();
+				this.Cursor = Cursors.Default;
+			}
+			else
+			{
+				frm.MdiParent = this;
+				frm.Show();
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		private void menuItem35_Click(object sender, System.EventArgs e)
+		{
+			this.Refresh();
+			this.Cursor = Cursors.WaitCursor;
+
+			ShiftsForm frm = new ShiftsForm(Connection);
+			if (ChildOpened(frm.Name))
+			{
+				frm.Dispose();
+				this.Cursor = Cursors.Default;
+			}
+			else
+			{
+				frm.MdiParent = this;
+				frm.Show();
+				this.Cursor = Cursors.Default;
+			}
 		}
 
 		private void _Main_Closing(object sender, System.ComponentModel.CancelEventArgs e)

@@ -309,6 +309,9 @@ namespace GeographicalLocationEnterprise
 
             DataView dataView = ds.Tables["TbObl"].DefaultView; 
             dataView.RowFilter = "idCountry = " + _iD;
+            // Mono's ComboBox drops its selection when the view it is bound to is filtered again;
+            // select the row its CurrencyManager stands on, as .NET does.
+            cbArea.SelectedIndex = BindingContext[dataView.Table].Position;
             recordFilterCountry = dataView.Count;
         }
 
@@ -321,6 +324,7 @@ namespace GeographicalLocationEnterprise
                 dataView.RowFilter = "idObl = " + Convert.ToString(cbArea.SelectedValue);
             else
                 dataView.RowFilter = "idObl = -1";
+            cbRegion.SelectedIndex = BindingContext[dataView.Table].Position;
 
             recordFilterArea = dataView.Count;
         }
@@ -333,6 +337,7 @@ namespace GeographicalLocationEnterprise
                 dataView.RowFilter = "idRaion = " + Convert.ToString(cbRegion.SelectedValue);
             else
                 dataView.RowFilter = "idRaion = -1";
+            cbCity.SelectedIndex = BindingContext[dataView.Table].Position;
 
             recordFilterRaion = dataView.Count;
         }
@@ -349,6 +354,7 @@ namespace GeographicalLocationEnterprise
             {
                 dataView.RowFilter = "idTown = -1";
             }
+            cbEnterprise.SelectedIndex = BindingContext[dataView.Table].Position;
             recordFilterTown = dataView.Count;
         }
 

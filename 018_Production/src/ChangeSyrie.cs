@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using IXTEREN.WareHouse.Common;
+using dsProduction = IXTEREN.WareHouse.Produce.dsSyrie;
 
 namespace Production
 {

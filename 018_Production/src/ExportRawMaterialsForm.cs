@@ -1110,7 +1110,7 @@ namespace Production
             if (MessageBox.Show(this, "Удалить запись?", "АРМ 'Калькуляция'", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
             
-            if (_support.CheckAndOpenConnection(Connection) == false)
+            if (_support.CheckAndOpenConnection(Connection) == true)
             {
                 cmdAllowDelete.Parameters["@PNT"].Value = Convert.ToInt32(gridTarget.GetValue("PNT"));
                 BufInt = Convert.ToInt32(cmdAllowDelete.ExecuteScalar());

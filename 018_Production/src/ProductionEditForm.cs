@@ -7,6 +7,7 @@ using Fenrator.Controls;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using IXTEREN.WareHouse.Common;
+using dsProduction = IXTEREN.WareHouse.Produce.dsSyrie;
 
 namespace Production
 {

@@ -13,6 +13,7 @@ using System.Globalization;
 using System.Xml;
 using Janus.Windows.GridEX;
 using IXTEREN.WareHouse.Common;
+using dsProduction = IXTEREN.WareHouse.Produce.dsSyrie;
 using DevExpress.XtraNavBar;
 using Excel=Microsoft.Office.Interop.Excel;
 

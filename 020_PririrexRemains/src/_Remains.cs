@@ -11,6 +11,7 @@ using Fenrator.Common;
 using WareHouse.CalcAvrPrice;
 
 using IXTEREN.WareHouse.Settings;
+using FindForm = IXTEREN.WareHouse.Common.FindForm;
 
 namespace Pririrex.Remains
 {
@@ -649,7 +650,7 @@ namespace Pririrex.Remains
 			selectPrintGroups();
 			reportDoc.SetDataSource(dsRemains);
 
-			Fenrator.Common.ReportForm form = new Fenrator.Common.ReportForm(reportDoc,paramFields);
+			IXTEREN.WareHouse.Common.ReportForm form = new IXTEREN.WareHouse.Common.ReportForm(reportDoc,paramFields);
 			form.Text = "Предварительный просмотр";
 			form.ShowDialog();
 			

@@ -743,9 +743,10 @@ namespace Fenrator.Settings
             AppSettings.WriteString("Settings", "NamePredpr", textBoxNamePredpr.Text.Trim());
             AppSettings.Commit();
 
+            // The type goes first: the values below are kept in the section of the current type.
+            _Common.IdEnterprise = ((_data)cbEnterprise.SelectedItem).Value;
             _Common.BaseJirn = Convert.ToDouble(dbBaseJirn.Text);
             _Common.BaseVlajn = Convert.ToDouble(dbBaseVlajn.Text);
-            _Common.IdEnterprise = ((_data)cbEnterprise.SelectedItem).Value;
             // Any failure reading the enterprise, such as no item selected, stores 0.
             try
             {

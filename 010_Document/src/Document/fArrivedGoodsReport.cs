@@ -6,6 +6,7 @@ using Document.Reports;
 using Reports;
 using Fenrator.Common;
 using Ixteren.FormTemplates;
+using ReportForm = IXTEREN.WareHouse.Common.ReportForm;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 

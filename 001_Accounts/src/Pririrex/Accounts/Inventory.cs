@@ -51,10 +51,10 @@ namespace Pririrex.Accounts
 		private System.ComponentModel.IContainer components;
 
 		CrystalDecisions.CrystalReports.Engine.ReportDocument rpt;
-		private Fenrator.Common.ReportForm frm;
+		private IXTEREN.WareHouse.Common.ReportForm frm;
 		private System.Data.SqlClient.SqlConnection Connection;
         private string conStr;
-		private Fenrator.Common.FindForm find;
+		private IXTEREN.WareHouse.Common.FindForm find;
 		private System.Data.SqlClient.SqlCommand sqlSelectCommand1;
 		private System.Data.SqlClient.SqlCommand sqlUpdateCommand;
 		private System.Data.SqlClient.SqlDataAdapter daInventory;
@@ -521,7 +521,7 @@ namespace Pririrex.Accounts
 
 		private void Find()
 		{
-			find = new FindForm(new FindForm.Callback(cbFind), new FindForm.Callback(cbClose));
+			find = new IXTEREN.WareHouse.Common.FindForm(new IXTEREN.WareHouse.Common.FindForm.Callback(cbFind), new IXTEREN.WareHouse.Common.FindForm.Callback(cbClose));
 			find.Owner = this;
 			find.Show();
 			
@@ -562,7 +562,7 @@ namespace Pririrex.Accounts
 			field.CurrentValues.Add(val);
 			fields.Add(field);
 			this.rpt.SetDataSource(this.dataRemains);
-			this.frm = new ReportForm(rpt, fields);
+			this.frm = new IXTEREN.WareHouse.Common.ReportForm(rpt, fields);
 			this.frm.Text = "Просмотр инвентаризационных остатков";
 			this.frm.Owner = this;
 			this.frm.Show(); 

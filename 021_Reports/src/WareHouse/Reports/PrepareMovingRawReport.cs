@@ -16,7 +16,7 @@ namespace WareHouse.Reports
         {
             getSettings _ptrSettings = getSettings.GetInstance();
             conStr = _ptrSettings.ConStr;
-            string manufacturType = _ptrSettings.ManufactureType;
+            string manufacturType = _ptrSettings.ManufactureType.ToString();
 
             printMovingReport(dsAccount);
         }
@@ -29,7 +29,7 @@ namespace WareHouse.Reports
                 // fails or the report prints empty.
                 rpt = new global::Reports.crMovingRawMaterialByName();
                 rpt.SetDataSource(dsAccount);
-                Fenrator.Common.ReportForm frmReportViewer = new Fenrator.Common.ReportForm(rpt);
+                IXTEREN.WareHouse.Common.ReportForm frmReportViewer = new IXTEREN.WareHouse.Common.ReportForm(rpt);
                 // Blocks until the viewer is closed, so the constructor does not return before
                 // then.
                 frmReportViewer.ShowDialog();

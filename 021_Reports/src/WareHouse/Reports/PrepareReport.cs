@@ -39,7 +39,7 @@ namespace WareHouse.Reports
 		{
 			rpt = new crTurnoverBalanceSheet();
 			rpt.SetDataSource(dsAccount);
-			ReportForm f2 = new ReportForm(rpt);
+			IXTEREN.WareHouse.Common.ReportForm f2 = new IXTEREN.WareHouse.Common.ReportForm(rpt);
 			// ShowDialog blocks, so the constructor returns only once the report window closes.
 			f2.ShowDialog();
 		}
