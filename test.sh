@@ -13,7 +13,7 @@ if [ ${#need[@]} -gt 0 ]; then
 fi
 dotnet build Calculation.sln -nologo -v q
 if [ -f db/start.sh ]; then bash db/start.sh --fresh; fi
-export MONO_IOMAP=all LANG=ru_RU.UTF-8
+export MONO_IOMAP=all LANG=ru_RU.UTF-8 DOTNET_CLI_UI_LANGUAGE=en
 set +e
 xvfb-run -a dotnet test tests/Calculation.Tests/Calculation.Tests.csproj --no-build -nologo 2>&1 | tee /tmp/calculation-tests.log
 rc=${PIPESTATUS[0]}
