@@ -8,7 +8,6 @@ using System.Configuration;
 using System.Resources;
 
 using IXTEREN.WareHouse.Common;
-using Analisys;
 using System.Threading;
 using System.Globalization;
 
@@ -30,7 +29,7 @@ namespace Analysis
 		private System.Windows.Forms.Button btnPrepare;
 		private System.Windows.Forms.ImageList imagelist;
 		public System.Data.SqlClient.SqlConnection Connection;
-		private Analisys.dsAnalysis ds;
+		private Analysis.dsAnalysis ds;
 		private System.Data.SqlClient.SqlCommand AnalysisItems;
 		private System.Data.SqlClient.SqlCommand DataFactCalc;
 		private System.Data.SqlClient.SqlCommand FactCalcList;
@@ -87,7 +86,7 @@ namespace Analysis
 			this.btnPrepare = new System.Windows.Forms.Button();
 			this.imagelist = new System.Windows.Forms.ImageList(this.components);
 			this.Connection = new System.Data.SqlClient.SqlConnection();
-			this.ds = new Analisys.dsAnalysis();
+			this.ds = new Analysis.dsAnalysis();
 			this.AnalysisItems = new System.Data.SqlClient.SqlCommand();
 			this.DataFactCalc = new System.Data.SqlClient.SqlCommand();
 			this.FactCalcList = new System.Data.SqlClient.SqlCommand();

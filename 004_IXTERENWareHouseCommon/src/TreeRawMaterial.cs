@@ -155,4 +155,61 @@ namespace WareHouseTree.TreeRawMaterial
 			goods(node.CodeGr, node.CodeSubGr, node.CodeAssortment);
 		}
 	}
+
+	/// <summary>
+	/// The group tree of a report over tbGoods (rows with CODE_GR, CODE_SUBGR, CODE_ASSORTMENT):
+	/// selecting a node shows only its goods through tbGoods' DefaultView filter and calls back,
+	/// as building does. TbGroups, TbSubGroup and TbAssortment list the groups, subgroups and kinds
+	/// of the tree's groups for printing, CodeGroups their group codes ("3,7,12").
+	/// </summary>
+	public class buildTreeReport : buildTreeAbstarct
+	{
+		public delegate void Callback();
+
+		private Callback callback;
+
+		public DataTable TbGroups { get; private set; }
+		public DataTable TbSubGroup { get; private set; }
+		public DataTable TbAssortment { get; private set; }
+		public string CodeGroups { get; private set; }
+
+		public buildTreeReport(string xmlFile, TreeView tree, DataTable tbGoods, DateTime startDate, DateTime endDate, Callback callback)
+			: base(xmlFile, tree, tbGoods, startDate, endDate)
+		{
+			this.callback = callback;
+			tree.Nodes.Clear();
+			buildTree();
+			tree.AfterSelect += new TreeViewEventHandler(tree_AfterSelect);
+			string cond = _support.GetGroupCondition(xmlFile, _Common.IdEnterprise);
+			TbGroups = read("SELECT CAST(KodGr AS smallint) AS CODE_GR, NameGr AS NAME_GR FROM MainDataBase.dbo.SprGrup" + cond);
+			TbSubGroup = read("SELECT CAST(KodGr AS smallint) AS CODE_GR, CAST(KodPGr AS smallint) AS CODE_SUBGR, NamePGr AS NAME_SUBGR FROM MainDataBase.dbo.SprPGrup" + cond);
+			TbAssortment = read("SELECT CAST(KodGr AS smallint) AS CODE_GR, CAST(KodPGr AS smallint) AS CODE_SUBGR, CAST(KodVid AS smallint) AS CODE_ASSORTMENT, NameVid AS NAME_ASSORTMENT FROM MainDataBase.dbo.SprVid" + cond);
+			CodeGroups = "";
+			foreach (DataRow r in TbGroups.Rows)
+				CodeGroups += (CodeGroups == "" ? "" : ",") + r["CODE_GR"];
+			tbGoods.DefaultView.RowFilter = "";
+			callback();
+		}
+
+		private DataTable read(string sql)
+		{
+			DataTable table = new DataTable();
+			new SqlDataAdapter(sql, dataBaseConnect.getConnectionString() + "MainDataBase").Fill(table);
+			return table;
+		}
+
+		private void tree_AfterSelect(object sender, TreeViewEventArgs e)
+		{
+			if (root.TreeView != tree)
+				return;
+			TreeNodeDescription node = (TreeNodeDescription)e.Node;
+			string filter = node.Level > 0 ? "CODE_GR = " + node.CodeGr : "";
+			if (node.Level > 1)
+				filter += " AND CODE_SUBGR = " + node.CodeSubGr;
+			if (node.Level > 2)
+				filter += " AND CODE_ASSORTMENT = " + node.CodeAssortment;
+			tbGoods.DefaultView.RowFilter = filter;
+			callback();
+		}
+	}
 }

@@ -307,8 +307,7 @@ namespace IXTEREN.WareHouse.Produce {
             // 
             // Connection
             // 
-            this.Connection.ConnectionString = "workstation id=\"WORKSTATION\";packet size=4096;user id=UserTechnolog;data source=DAT" +
-                "ASERVER;persist security info=True;initial catalog=Technolog;password=<password>";
+            this.Connection.ConnectionString = ((string)(new System.Configuration.AppSettingsReader().GetValue("Connection.ConnectionString", typeof(string))));
             // 
             // daEdIz
             // 

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using IXTEREN.WareHouse.Common;
+using IXTEREN.WareHouse.Settings;
 
 namespace IXTEREN.WareHouse.Produce {
     /// <summary>
@@ -83,6 +84,12 @@ namespace IXTEREN.WareHouse.Produce {
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             InitializeComponent();
             this.docType = docType;
+            // The store documents' picker works with the warehouse settings.
+            getSettings settings = getSettings.GetInstance();
+            idEnterprise = settings.ManufactureType;
+            idStock = settings.Warehouse;
+            MetodOcenki = settings.EstimateMethod;
+            calcPriceFix = settings.ChbPriceFix;
         }
 
         public _Syrie(Callback callback, bool IsAllSyrie, bool officeEnglish, byte docType) : this(officeEnglish, docType) {

@@ -62,7 +62,7 @@ namespace IXTEREN.WareHouse.Settings
         {
             XMLini ini = new XMLini(fileMaunufactureSettings);
             ini.ReadInteger("Settings", "Warehouse", out warehouse, -1);
-            ini.ReadInteger("Settings", "EstimateMethod", out estimateMethod, -1);
+            ini.ReadInteger("Settings", "EstimateMethod", out estimateMethod, 0);
             ini.ReadInteger("Settings", "Enterprise", out enterprise, -1);
             ini.ReadBoolean("Settings", "ChbArt", out chbArt, false);
             ini.ReadBoolean("Settings", "ChbCountry", out chbCountry, false);

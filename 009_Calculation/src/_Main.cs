@@ -69,6 +69,9 @@ namespace Calculation
 		private System.Windows.Forms.MenuItem menuItem33;
 		private System.Windows.Forms.MenuItem menuItem34;
 		private System.Windows.Forms.MenuItem menuItem35;
+		private System.Windows.Forms.MenuItem menuItem36;
+		private System.Windows.Forms.MenuItem menuItem37;
+		private System.Windows.Forms.MenuItem menuItem38;
 		private string conStr = null;
 		private bool officeEnglish = false;
 		//Тестовый режим ввода данных
@@ -161,6 +164,9 @@ namespace Calculation
 			this.menuItem19 = new System.Windows.Forms.MenuItem();
 			this.menuItem18 = new System.Windows.Forms.MenuItem();
 			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.menuItem36 = new System.Windows.Forms.MenuItem();
+			this.menuItem37 = new System.Windows.Forms.MenuItem();
+			this.menuItem38 = new System.Windows.Forms.MenuItem();
 			this._statusBar = new System.Windows.Forms.StatusBar();
 			this.panel1 = new System.Windows.Forms.StatusBarPanel();
 			this.panel2 = new System.Windows.Forms.StatusBarPanel();
@@ -179,6 +185,7 @@ namespace Calculation
 																				  this.menuItemDir,
 																				  this.menuItem15,
 																				  this.menuItem3,
+																				  this.menuItem36,
 																				  this.menuItem4,
 																				  this.menuItem5,
 																				  this.menuItem6,
@@ -377,9 +384,29 @@ namespace Calculation
 			this.menuItem29.Text = "На выпуск готовой продукции";
 			this.menuItem29.Click += new System.EventHandler(this.menuItem29_Click);
 			// 
+			// menuItem36
+			// 
+			this.menuItem36.Index = 3;
+			this.menuItem36.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					   this.menuItem37,
+																					   this.menuItem38});
+			this.menuItem36.Text = "Склад";
+			// 
+			// menuItem37
+			// 
+			this.menuItem37.Index = 0;
+			this.menuItem37.Text = "Поступление сырья";
+			this.menuItem37.Click += new System.EventHandler(this.menuItem37_Click);
+			// 
+			// menuItem38
+			// 
+			this.menuItem38.Index = 1;
+			this.menuItem38.Text = "Выбытие сырья";
+			this.menuItem38.Click += new System.EventHandler(this.menuItem38_Click);
+			// 
 			// menuItem4
 			// 
-			this.menuItem4.Index = 3;
+			this.menuItem4.Index = 4;
 			this.menuItem4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					  this.menuItem40,
 																					  this.menuItem41,
@@ -406,13 +433,13 @@ namespace Calculation
 			// 
 			// menuItem5
 			// 
-			this.menuItem5.Index = 4;
+			this.menuItem5.Index = 5;
 			this.menuItem5.MdiList = true;
 			this.menuItem5.Text = "Окна";
 			// 
 			// menuItem6
 			// 
-			this.menuItem6.Index = 5;
+			this.menuItem6.Index = 6;
 			this.menuItem6.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					  this.menuItem17,
 																					  this.menuItem19,
@@ -437,7 +464,7 @@ namespace Calculation
 			// 
 			// menuItem1
 			// 
-			this.menuItem1.Index = 6;
+			this.menuItem1.Index = 7;
 			this.menuItem1.Shortcut = System.Windows.Forms.Shortcut.AltF4;
 			this.menuItem1.Text = "Выход (Alt+F4)";
 			this.menuItem1.Click += new System.EventHandler(this.menuItem10_Click_1);
@@ -1072,6 +1099,50 @@ namespace Calculation
 			this.Cursor = Cursors.WaitCursor;
 
 			Production.ExportRawMaterialsForm frm = new Production.ExportRawMaterialsForm();
+			if (ChildOpened(frm.Name))
+			{
+				frm.Dispose();
+				this.Cursor = Cursors.Default;
+			}
+			else
+			{
+				frm.MdiParent = this;
+				frm.Show();
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		/// <summary>
+		/// Документы склада: поступление (1) и выбытие (2) сырья. Both are windows of one form
+		/// class, so each is named by its kind to be found again among the open windows.
+		/// </summary>
+		private void menuItem37_Click(object sender, System.EventArgs e)
+		{
+			this.Refresh();
+			this.Cursor = Cursors.WaitCursor;
+
+			Pririrex.Document._Document frm = new Pririrex.Document._Document(1);
+			frm.Name = "_Document1";
+			if (ChildOpened(frm.Name))
+			{
+				frm.Dispose();
+				this.Cursor = Cursors.Default;
+			}
+			else
+			{
+				frm.MdiParent = this;
+				frm.Show();
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		private void menuItem38_Click(object sender, System.EventArgs e)
+		{
+			this.Refresh();
+			this.Cursor = Cursors.WaitCursor;
+
+			Pririrex.Document._Document frm = new Pririrex.Document._Document(2);
+			frm.Name = "_Document2";
 			if (ChildOpened(frm.Name))
 			{
 				frm.Dispose();

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using IXTEREN.WareHouse.Common;
 using DevExpress.XtraNavBar;
 using Janus.Windows.GridEX;
-using CalcPlanForm;
 using System.Globalization;
 using System.Threading;
 

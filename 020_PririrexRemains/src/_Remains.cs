@@ -516,8 +516,10 @@ namespace Pririrex.Remains
 #region Загрузка формы
         private void _Remains_Load(object sender, EventArgs e)
 		{
-			dtpDate.Value = DateTime.Now;
+			// Made first: under Mono an MDI child is activated before its Load, so the date
+			// assignments below already recalculate into it.
 			dsRemains = new WareHouse.DataSets.dsRemains();
+			dtpDate.Value = DateTime.Now;
 			mapTbGoodsToGridGoods();
 			remainsPrepare();
 

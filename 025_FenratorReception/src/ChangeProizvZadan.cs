@@ -228,9 +228,7 @@ namespace Fenrator.Reception
 			// 
 			// Connection
 			// 
-			this.Connection.ConnectionString = "workstation id=\"WORKSTATION\";packet size=4096;user id=db_user;data source=dbs" +
-				"erver.example;persist security info=True;initial catalog=Technolog;password=<PAS" +
-				"SWORD>";
+			this.Connection.ConnectionString = ((string)(new System.Configuration.AppSettingsReader().GetValue("Connection.ConnectionString", typeof(string))));
 			// 
 			// daMOL
 			// 

@@ -237,8 +237,7 @@ namespace Fenrator.Reception
 			// 
 			// Connection
 			// 
-			this.Connection.ConnectionString = "workstation id=\"WS-01\";packet size=4096;user id=<user>;data source=db.example" +
-				";persist security info=True;initial catalog=Technolog;password=<password>";
+			this.Connection.ConnectionString = ((string)(new System.Configuration.AppSettingsReader().GetValue("Connection.ConnectionString", typeof(string))));
 			// 
 			// daProizvZadanCaption
 			// 

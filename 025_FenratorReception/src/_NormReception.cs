@@ -1162,14 +1162,14 @@ namespace Fenrator.Reception
 			{
 				System.Resources.ResourceManager rm = new System.Resources.ResourceManager(typeof(IXTEREN.WareHouse.Produce.frmRawMaterialCalc));
 				System.Configuration.AppSettingsReader configurationAppSettings = new System.Configuration.AppSettingsReader();
-				IXTEREN.WareHouse.Produce.frmRawMaterialCalc frm = new IXTEREN.WareHouse.Produce.frmRawMaterialCalc(new IXTEREN.WareHouse.Produce._Syrie.Callback(this._AddSyrie)
+				this.syrie = new IXTEREN.WareHouse.Produce.frmRawMaterialCalc(new IXTEREN.WareHouse.Produce._Syrie.Callback(this._AddSyrie)
 					, (IXTEREN.WareHouse.Common._Common.MetodOcenki == 4 ? true : false)
 					, this.officeEnglish
 					, IXTEREN.WareHouse.Common._Common.IdEnterprise
 					, IXTEREN.WareHouse.Common._Common.IdStock
 					, IXTEREN.WareHouse.Common._Common.MetodOcenki
 					, true);
-				frm.ShowDialog();
+				this.syrie.ShowDialog();
 			}	
 		}
 

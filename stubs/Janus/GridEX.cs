@@ -136,6 +136,7 @@ namespace Janus.Windows.GridEX
 		bool userMovePosted;
 		readonly List<Control> hookedEditors = new List<Control>();
 		bool buttonDown;
+		bool dropDownOpen;
 
 		public GridEX()
 		{
@@ -852,6 +853,9 @@ namespace Janus.Windows.GridEX
 		internal void SetCellValue(GridEXRow row, GridEXColumn column, object value)
 		{
 			if (column == null) return;
+			// a value set by code while a cell editor is open: the edit is ended first, so the editor's
+			// old text cannot later be written over the value (or into a row that moved to its place)
+			if (loadingState == null && !endingCellEdit && view.IsCurrentCellInEditMode) EndCellEdit();
 			Entry entry = row.Entry;
 			if (entry == null)
 			{
@@ -915,7 +919,8 @@ namespace Janus.Windows.GridEX
 			if (drv != null)
 			{
 				DataColumn column = drv.Row.Table.Columns[member];
-				if (column == null || !drv.Row.HasVersion(drv.RowVersion)) return null;
+				// the row being added holds its values in the Default version only
+				if (column == null || !drv.Row.HasVersion(drv.RowVersion) && !drv.Row.HasVersion(DataRowVersion.Default)) return null;
 				return drv[column.Ordinal];
 			}
 			PropertyDescriptor pd = TypeDescriptor.GetProperties(item).Find(member, true);
@@ -1064,18 +1069,7 @@ namespace Janus.Windows.GridEX
 			committing = true;
 			try
 			{
-				if (!endingCellEdit && view.IsCurrentCellInEditMode)
-				{
-					endingCellEdit = true;
-					try
-					{
-						if (!view.EndEdit()) view.CancelEdit();
-					}
-					finally
-					{
-						endingCellEdit = false;
-					}
-				}
+				if (!endingCellEdit && view.IsCurrentCellInEditMode) EndCellEdit();
 				if (pendingNew != null)
 				{
 					DataRowView drv = pendingNew;
@@ -1127,6 +1121,19 @@ namespace Janus.Windows.GridEX
 			finally
 			{
 				committing = false;
+			}
+		}
+
+		void EndCellEdit()
+		{
+			endingCellEdit = true;
+			try
+			{
+				if (!view.EndEdit()) view.CancelEdit();
+			}
+			finally
+			{
+				endingCellEdit = false;
 			}
 		}
 
@@ -1577,7 +1584,8 @@ namespace Janus.Windows.GridEX
 			ProcessUserMove();
 			GridEXDropDown dd = DropDownOf(column);
 			int c = ViewIndexOf(column);
-			if (dd == null || c < 0 || r >= view.RowCount) return;
+			// a click on the current cell also starts its edit: the list is opened once
+			if (dd == null || c < 0 || r >= view.RowCount || dropDownOpen) return;
 			Entry entry = EntryAtView(r);
 			object current = entry == null ? null : CellValue(entry, column);
 			ContextMenuStrip menu = new ContextMenuStrip();
@@ -1610,10 +1618,12 @@ namespace Janus.Windows.GridEX
 			};
 			menu.Closed += (s, e) => BeginInvoke(new MethodInvoker(() =>
 			{
+				dropDownOpen = false;
 				if (DropDownHide != null) DropDownHide(this, new DropDownHideEventArgs());
 				menu.Dispose();
 			}));
 			Rectangle rect = view.GetCellDisplayRectangle(c, r, false);
+			dropDownOpen = true;
 			menu.Show(view, new Point(rect.Left, rect.Bottom));
 		}
 
@@ -1656,7 +1666,8 @@ namespace Janus.Windows.GridEX
 				Entry entry = EntryAtView(e.RowIndex);
 				if (entry == null)
 				{
-					if (e.RowIndex != entries.Count || !HasNewRow) return;
+					// an editor closed empty on the new-row line adds no record
+					if (e.RowIndex != entries.Count || !HasNewRow || IsNull(e.Value) || "".Equals(e.Value)) return;
 					StartNewRecord();
 					entry = PendingEntry();
 					if (entry == null) return;
@@ -1812,8 +1823,17 @@ namespace Janus.Windows.GridEX
 		{
 			bool hit = buttonDown && OnButton(e);
 			buttonDown = false;
-			if (!hit) return;
 			GridEXColumn col = ColumnAtView(e.ColumnIndex);
+			if (!hit)
+			{
+				// a click on an editable cell of a drop-down column opens its list
+				int r = e.RowIndex;
+				if (r < 0 || e.Button != MouseButtons.Left || DropDownOf(col) == null || col.editType == EditType.TextBox) return;
+				ProcessUserMove();
+				bool newLine = r >= entries.Count;
+				if (CanEdit(col, newLine ? null : entries[r], newLine)) BeginInvoke(new MethodInvoker(() => ShowDropDown(r, col)));
+				return;
+			}
 			ProcessUserMove();
 			if (ColumnButtonClick != null) ColumnButtonClick(this, new ColumnActionEventArgs(col));
 			InvalidateView();

@@ -8,6 +8,10 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
+// The tests drive forms, message boxes and the settings files of one process: one at a time (message boxes
+// are answered wherever they are shown, _Common.IdEnterprise is one for all).
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Calculation.Tests
 {
     // What every test needs as the program has it: the working folder with the settings files beside the
@@ -39,7 +43,7 @@ namespace Calculation.Tests
         {
             MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             try { return m.Invoke(target, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
         }
 
         public static void Click(object target, string handler)
@@ -63,7 +67,7 @@ namespace Calculation.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms)
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
                     if (f.Name == formName || f.GetType().Name == formName)
                     {
                         timer.Stop();
@@ -73,6 +77,76 @@ namespace Calculation.Tests
                     }
             };
             timer.Start();
+        }
+
+        // Selects the list item (of SqlFillCLBox) whose Value is value.
+        public static void Choose(ComboBox cb, int value)
+        {
+            for (int i = 0; i < cb.Items.Count; i++)
+                if (Convert.ToInt32(cb.Items[i].GetType().GetProperty("Value").GetValue(cb.Items[i], null)) == value) { cb.SelectedIndex = i; return; }
+            throw new ArgumentException("no item " + value);
+        }
+
+        // Answers every message box shown while it lives by its button with the given text ("OK", "Yes",
+        // "No"), keeping what each box said.
+        public sealed class Answerer : IDisposable
+        {
+            public readonly System.Collections.Generic.List<string> Said = new System.Collections.Generic.List<string>();
+            readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+
+            public Answerer(string button)
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                    {
+                        if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
+                        string text = "";
+                        foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                            if (fi.FieldType == typeof(string)) text += fi.GetValue(f) + "|";
+                        foreach (Control c in f.Controls)
+                            if (c is Button && c.Text == button) { Said.Add(text); ((Button)c).PerformClick(); break; }
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose() { timer.Stop(); timer.Dispose(); }
+        }
+
+        public static Answerer Answer(string button) { return new Answerer(button); }
+
+        // The newest sheet the Excel stand-in saved (Excel_*_Sheet1.csv in the working folder) that holds
+        // text, as rows of cells (sheet row r, column c is [r - 1][c - 1]).
+        public static string[][] Sheet(string text)
+        {
+            FileInfo[] files = new DirectoryInfo(Environment.CurrentDirectory).GetFiles("Excel_*_Sheet1.csv");
+            Array.Sort(files, (a, b) => b.LastWriteTimeUtc.CompareTo(a.LastWriteTimeUtc));
+            foreach (FileInfo fi in files)
+            {
+                string csv = File.ReadAllText(fi.FullName);
+                if (!csv.Contains(text)) continue;
+                var rows = new System.Collections.Generic.List<string[]>();
+                var row = new System.Collections.Generic.List<string>();
+                var cell = new System.Text.StringBuilder();
+                bool quoted = false;
+                for (int i = 0; i < csv.Length; i++)
+                {
+                    char ch = csv[i];
+                    if (quoted)
+                    {
+                        if (ch != '"') cell.Append(ch);
+                        else if (i + 1 < csv.Length && csv[i + 1] == '"') { cell.Append('"'); i++; }
+                        else quoted = false;
+                    }
+                    else if (ch == '"') quoted = true;
+                    else if (ch == ',') { row.Add(cell.ToString()); cell.Clear(); }
+                    else if (ch == '\n') { row.Add(cell.ToString()); cell.Clear(); rows.Add(row.ToArray()); row.Clear(); }
+                    else if (ch != '\r') cell.Append(ch);
+                }
+                return rows.ToArray();
+            }
+            throw new FileNotFoundException("No saved sheet holds " + text);
         }
 
         public static Control Find(Control parent, string name)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Document.Reports;
+using Storeroom;
 using Reports;
 using Fenrator.Common;
 using Ixteren.FormTemplates;

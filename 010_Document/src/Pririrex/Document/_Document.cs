@@ -912,7 +912,7 @@ namespace Pririrex.Document
 			ArrayList arr = new ArrayList();
 			// The reader connects with the base connection string plus "Technolog". It returns
 			// false when no groups exist, leaving the combo box unbound.
-			SqlDataReader dr = dataBaseConnect.SelGrOperTechnolog(VidDoc,this.conStr + "Technolog");
+			SqlDataReader dr = Fenrator.Common.dataBaseConnect.SelGrOperTechnolog(VidDoc,this.conStr + "Technolog");
 			while( dr.Read() )
 			{
 				arr.Add(new _data(Convert.ToInt32(dr[0]),dr[1].ToString() ));
@@ -1890,11 +1890,11 @@ namespace Pririrex.Document
 			
 			if (idGrOper == 4)
 			{
-				remains = dataBaseConnect.checkRemains_ExistingRawMaterial(this.globalSettings.Warehouse, pnt, this.globalSettings.ConStr + "Technolog");
+				remains = dataBaseConnect.checkRemains_ExistingRawMaterial(this.globalSettings.Warehouse, pnt, pnt, System.DateTime.Now, this.globalSettings.ConStr + "Technolog");
 			}
 			if (idGrOper == 2)
 			{
-				remains = dataBaseConnect.checkRemains_ReturnToManufacturer(this.globalSettings.Warehouse, pnt, System.DateTime.Now, this.globalSettings.ConStr + "Technolog");
+				remains = dataBaseConnect.checkRemains_ReturnToManufacturer(this.globalSettings.Warehouse, pnt, pnt, System.DateTime.Now, this.globalSettings.ConStr + "Technolog");
 			}
 			if ((idGrOper == 2) || (idGrOper == 4))
 			{
