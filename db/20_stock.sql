@@ -159,7 +159,8 @@ $$;
 
 -- The rows the weighted average of an item is computed from (see the head of this file): the
 -- checkpoint saved on CALC_DATE (if any) and the movements of the days after it up to DATEDOC.
--- Without a checkpoint every movement up to DATEDOC counts, so none before STARTDATE is lost.
+-- Without a checkpoint every movement up to DATEDOC counts, so none before STARTDATE is lost; the
+-- opening row then bears the first day, so that no empty state is saved for the day before.
 CREATE FUNCTION countWeightedAveragePriceRows(OnDay timestamp, Item int, CheckpointDay timestamp, KodSkl int,
     AccountedOnly boolean)
 RETURNS TABLE(datedoc timestamp, pnt_as_key int, ARRIVED_SUM_OUTSIDE numeric, LEFT_SUM_OUTSIDE numeric,
@@ -187,7 +188,7 @@ BEGIN
     IF v_first IS NULL THEN
         RETURN;
     END IF;
-    RETURN QUERY SELECT v_first - interval '1 day', Item, 0::numeric, 0::numeric, 0::numeric, 0::numeric,
+    RETURN QUERY SELECT v_first, Item, 0::numeric, 0::numeric, 0::numeric, 0::numeric,
                         0::numeric, 0::numeric, 0::numeric, 0::numeric, 0;
     RETURN QUERY SELECT * FROM StockMovesByDay(KodSkl, Item, v_first - interval '1 day', p_to, AccountedOnly);
 END

@@ -79,6 +79,8 @@ fi
 # Build the stand-in when its sources are newer than its build.
 if [ ! -f "$STUB_DLL" ] || [ -n "$(find "$STUB" -maxdepth 1 \( -name '*.cs' -o -name '*.csproj' \) -newer "$STUB_DLL")" ]; then
     stop_stub
+    # a new file, not the old one rewritten: stand-ins of other states still run from the old one
+    rm -f "$STUB_DLL"
     dotnet build "$STUB/SqlServer.csproj" -c Release -nologo -v q >"$STATE/sqlserver-build.log" 2>&1 \
         || { cat "$STATE/sqlserver-build.log"; echo "SQL Server stand-in: build failed"; exit 1; }
     echo "SQL Server stand-in: built"
@@ -87,7 +89,7 @@ fi
 if port_open "$SQLPORT"; then
     echo "SQL Server stand-in: already answering on 127.0.0.1:$SQLPORT"
 else
-    nohup dotnet "$STUB_DLL" --port "$SQLPORT" --db-dir "$ROOT/db" \
+    setsid nohup dotnet "$STUB_DLL" --port "$SQLPORT" --db-dir "$ROOT/db" \
         --pg "Host=127.0.0.1;Port=$PGPORT;Username=postgres;Database=$DBNAME" \
         >"$STATE/sqlserver.log" 2>&1 </dev/null &
     echo $! >"$STATE/sqlserver.pid"

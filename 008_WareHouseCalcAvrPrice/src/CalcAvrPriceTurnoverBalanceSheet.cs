@@ -309,8 +309,9 @@ namespace WareHouse.CalcAvrPrice
                     // Высчитываем цену на конец периода.
                     int resultFunction;
                     decimal resultPrise, avrBalanceSheetCost;
-                    getPrise(out resultFunction, out resultPrise, out avrBalanceSheetCost,
+                    dRow["CENA"] = getPrise(out resultFunction, out resultPrise, out avrBalanceSheetCost,
                         (decimal)dRow["CENA"], (decimal)dRow["OSTATOK"]);
+                    dRow["OSTATOK"] = avrBalanceSheetCost;
                 }
             }
 

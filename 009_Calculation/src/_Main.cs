@@ -69,9 +69,17 @@ namespace Calculation
 		private System.Windows.Forms.MenuItem menuItem33;
 		private System.Windows.Forms.MenuItem menuItem34;
 		private System.Windows.Forms.MenuItem menuItem35;
+		private System.Windows.Forms.MenuItem menuItem31;
 		private System.Windows.Forms.MenuItem menuItem36;
 		private System.Windows.Forms.MenuItem menuItem37;
 		private System.Windows.Forms.MenuItem menuItem38;
+		private System.Windows.Forms.MenuItem menuItem43;
+		private System.Windows.Forms.MenuItem menuItem44;
+		private System.Windows.Forms.MenuItem menuItem45;
+		private System.Windows.Forms.MenuItem menuItem46;
+		private System.Windows.Forms.MenuItem menuItem47;
+		private System.Windows.Forms.MenuItem menuItem48;
+		private System.Windows.Forms.MenuItem menuItem49;
 		private string conStr = null;
 		private bool officeEnglish = false;
 		//Тестовый режим ввода данных
@@ -139,6 +147,7 @@ namespace Calculation
 			this.menuItem28 = new System.Windows.Forms.MenuItem();
 			this.menuItem34 = new System.Windows.Forms.MenuItem();
 			this.menuItem35 = new System.Windows.Forms.MenuItem();
+			this.menuItem31 = new System.Windows.Forms.MenuItem();
 			this.menuItem15 = new System.Windows.Forms.MenuItem();
 			this.menuItem16 = new System.Windows.Forms.MenuItem();
 			this.menuItem20 = new System.Windows.Forms.MenuItem();
@@ -167,6 +176,13 @@ namespace Calculation
 			this.menuItem36 = new System.Windows.Forms.MenuItem();
 			this.menuItem37 = new System.Windows.Forms.MenuItem();
 			this.menuItem38 = new System.Windows.Forms.MenuItem();
+			this.menuItem43 = new System.Windows.Forms.MenuItem();
+			this.menuItem44 = new System.Windows.Forms.MenuItem();
+			this.menuItem45 = new System.Windows.Forms.MenuItem();
+			this.menuItem46 = new System.Windows.Forms.MenuItem();
+			this.menuItem47 = new System.Windows.Forms.MenuItem();
+			this.menuItem48 = new System.Windows.Forms.MenuItem();
+			this.menuItem49 = new System.Windows.Forms.MenuItem();
 			this._statusBar = new System.Windows.Forms.StatusBar();
 			this.panel1 = new System.Windows.Forms.StatusBarPanel();
 			this.panel2 = new System.Windows.Forms.StatusBarPanel();
@@ -199,6 +215,7 @@ namespace Calculation
 																						 this.menuItem14,
 																						 this.menuItem32,
 																						 this.menuItem33,
+																						 this.menuItem31,
 																						 this.menuItem30,
 																						 this.menuItem25,
 																						 this.menuItem26,
@@ -279,6 +296,12 @@ namespace Calculation
 			this.menuItem35.Index = 11;
 			this.menuItem35.Text = "Справочник смен";
 			this.menuItem35.Click += new System.EventHandler(this.menuItem35_Click);
+			// 
+			// menuItem31
+			// 
+			this.menuItem31.Index = 4;
+			this.menuItem31.Text = "Формирование справочников предприятия";
+			this.menuItem31.Click += new System.EventHandler(this.menuItem31_Click);
 			// 
 			// menuItem15
 			// 
@@ -389,7 +412,14 @@ namespace Calculation
 			this.menuItem36.Index = 3;
 			this.menuItem36.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					   this.menuItem37,
-																					   this.menuItem38});
+																					   this.menuItem38,
+																					   this.menuItem43,
+																					   this.menuItem44,
+																					   this.menuItem45,
+																					   this.menuItem46,
+																					   this.menuItem47,
+																					   this.menuItem48,
+																					   this.menuItem49});
 			this.menuItem36.Text = "Склад";
 			// 
 			// menuItem37
@@ -403,6 +433,47 @@ namespace Calculation
 			this.menuItem38.Index = 1;
 			this.menuItem38.Text = "Выбытие сырья";
 			this.menuItem38.Click += new System.EventHandler(this.menuItem38_Click);
+			// 
+			// menuItem43
+			// 
+			this.menuItem43.Index = 2;
+			this.menuItem43.Text = "-";
+			// 
+			// menuItem44
+			// 
+			this.menuItem44.Index = 3;
+			this.menuItem44.Text = "Остатки сырья";
+			this.menuItem44.Click += new System.EventHandler(this.menuItem44_Click);
+			// 
+			// menuItem45
+			// 
+			this.menuItem45.Index = 4;
+			this.menuItem45.Text = "Инвентаризационная опись";
+			this.menuItem45.Click += new System.EventHandler(this.menuItem45_Click);
+			// 
+			// menuItem46
+			// 
+			this.menuItem46.Index = 5;
+			this.menuItem46.Text = "Движение сырья по наименованиям";
+			this.menuItem46.Click += new System.EventHandler(this.menuItem46_Click);
+			// 
+			// menuItem47
+			// 
+			this.menuItem47.Index = 6;
+			this.menuItem47.Text = "Средневзвешенная цена";
+			this.menuItem47.Click += new System.EventHandler(this.menuItem47_Click);
+			// 
+			// menuItem48
+			// 
+			this.menuItem48.Index = 7;
+			this.menuItem48.Text = "Реестр средневзвешенных цен";
+			this.menuItem48.Click += new System.EventHandler(this.menuItem48_Click);
+			// 
+			// menuItem49
+			// 
+			this.menuItem49.Index = 8;
+			this.menuItem49.Text = "Оборотная ведомость";
+			this.menuItem49.Click += new System.EventHandler(this.menuItem49_Click);
 			// 
 			// menuItem4
 			// 
@@ -1154,6 +1225,125 @@ namespace Calculation
 				frm.Show();
 				this.Cursor = Cursors.Default;
 			}
+		}
+
+		/// <summary>
+		/// Остатки сырья на дату, оперативные или бухгалтерские.
+		/// </summary>
+		private void menuItem44_Click(object sender, System.EventArgs e)
+		{
+			this.Refresh();
+			this.Cursor = Cursors.WaitCursor;
+
+			Pririrex.Remains._Remains frm = new Pririrex.Remains._Remains();
+			if (ChildOpened(frm.Name))
+			{
+				frm.Dispose();
+				this.Cursor = Cursors.Default;
+			}
+			else
+			{
+				frm.MdiParent = this;
+				frm.Show();
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		/// <summary>
+		/// Инвентаризационная опись: the form takes the connection prefix and appends the catalog name.
+		/// </summary>
+		private void menuItem45_Click(object sender, System.EventArgs e)
+		{
+			this.Refresh();
+			this.Cursor = Cursors.WaitCursor;
+
+			Pririrex.Accounts.Inventory frm = new Pririrex.Accounts.Inventory(IXTEREN.WareHouse.Settings.getSettings.GetInstance().ConStr);
+			if (ChildOpened(frm.Name))
+			{
+				frm.Dispose();
+				this.Cursor = Cursors.Default;
+			}
+			else
+			{
+				frm.MdiParent = this;
+				frm.Show();
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		private void menuItem46_Click(object sender, System.EventArgs e)
+		{
+			this.Refresh();
+
+			// Modal like the analysis forms, and disposed after the dialog returns.
+			Pririrex.Accounts.repMovingRawMaterialByName frm = new Pririrex.Accounts.repMovingRawMaterialByName();
+			frm.ShowDialog();
+			frm.Dispose();
+		}
+
+		/// <summary>
+		/// Расчет и сохранение средневзвешенных цен за период.
+		/// </summary>
+		private void menuItem47_Click(object sender, System.EventArgs e)
+		{
+			this.Refresh();
+			this.Cursor = Cursors.WaitCursor;
+
+			Storeroom.fWeightPrise frm = new Storeroom.fWeightPrise();
+			if (ChildOpened(frm.Name))
+			{
+				frm.Dispose();
+				this.Cursor = Cursors.Default;
+			}
+			else
+			{
+				frm.MdiParent = this;
+				frm.Show();
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		/// <summary>
+		/// Реестр средневзвешенных цен (formType 1) с начала месяца по сегодня; named apart from the other registers of the same template.
+		/// </summary>
+		private void menuItem48_Click(object sender, System.EventArgs e)
+		{
+			this.Refresh();
+			this.Cursor = Cursors.WaitCursor;
+
+			IXTEREN.WareHouse.Settings.getSettings settings = IXTEREN.WareHouse.Settings.getSettings.GetInstance();
+			Storeroom.fGoodsAvrPriceReport frm = new Storeroom.fGoodsAvrPriceReport(new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1), DateTime.Now.Date,
+				settings.ConStr, settings.Enterprise, settings.Warehouse, settings.ManufactureType, "Syrie.xml", 1);
+			frm.Name = "fGoodsAvrPriceReport";
+			if (ChildOpened(frm.Name))
+			{
+				frm.Dispose();
+				this.Cursor = Cursors.Default;
+			}
+			else
+			{
+				frm.MdiParent = this;
+				frm.Show();
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		/// <summary>
+		/// Оборотная ведомость склада из настроек за выбранный период: цены на начало и конец периода,
+		/// обороты, печать.
+		/// </summary>
+		private void menuItem49_Click(object sender, System.EventArgs e)
+		{
+			SelectPeriodForm period = new SelectPeriodForm();
+			if (period.ShowDialog() != DialogResult.OK)
+				return;
+			WareHouse.Reports.dsReportData ds = new WareHouse.Reports.dsReportData();
+			WareHouse.CalcAvrPrice.CalcAvrPriceTurnoverBalanceSheet calc = new WareHouse.CalcAvrPrice.CalcAvrPriceTurnoverBalanceSheet(
+				IXTEREN.WareHouse.Settings.getSettings.GetInstance().Warehouse, false, "dbo.countWeightedAveragePriceTurn", ds.tbGoods, period.DateBegin, period.DateEnd);
+			calc.startCalcPriceStart();
+			calc.startCalcPriceEnd();
+			calc.startCalc();
+			new WareHouse.Reports.PrepareReport(ds);
 		}
 
 		#endregion

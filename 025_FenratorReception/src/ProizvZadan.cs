@@ -22,8 +22,17 @@ namespace Fenrator.Reception
 		private System.Windows.Forms.ToolBarButton toolBarButton8;
 		private System.Windows.Forms.ImageList imagelist;
 		private System.Windows.Forms.CurrencyManager cmMain		= null;
-		private System.Windows.Forms.CurrencyManager cmCaption	= null;
-		private System.Windows.Forms.CurrencyManager cmString	= null;
+		// Mono makes the manager of a relation path only while every list above it has rows, so the
+		// detail managers are taken when used; until then an empty list stands in for the empty
+		// details. These binding paths must match the relation names used in gridChild.DataMember, or
+		// the managers will track different rows than the grid shows.
+		private System.Windows.Forms.CurrencyManager cmCaption	{ get { return Related("tbProizvZadan.tbProizvZadantbProizvZadanProduceCaption"); } }
+		private System.Windows.Forms.CurrencyManager cmString	{ get { return Related("tbProizvZadan.tbProizvZadantbProizvZadanProduceCaption.tbProizvZadanProduceCaptiontbProizvZadanProduceString"); } }
+		private System.Windows.Forms.CurrencyManager Related(string path)
+		{
+			try { return (CurrencyManager)BindingContext[ds, path]; }
+			catch (IndexOutOfRangeException) { return (CurrencyManager)BindingContext[new DataView()]; }
+		}
 		private System.Windows.Forms.DataGridTextBoxColumn dataGridTextBoxColumn1;
 		private System.Windows.Forms.DataGridTextBoxColumn dataGridTextBoxColumn2;
 		private System.Windows.Forms.DataGridTextBoxColumn dataGridTextBoxColumn3;
@@ -745,10 +754,6 @@ namespace Fenrator.Reception
 			daProizvZadanString.Fill(ds.tbProizvZadanProduceString);
 			
 			cmMain		= (CurrencyManager)BindingContext[ds, "tbProizvZadan"];
-			// These binding paths must match the relation names used in gridChild.DataMember, or
-			// the managers will track different rows than the grid shows.
-			cmCaption	= (CurrencyManager)BindingContext[ds, "tbProizvZadan.tbProizvZadantbProizvZadanProduceCaption"];
-			cmString	= (CurrencyManager)BindingContext[ds, "tbProizvZadan.tbProizvZadantbProizvZadanProduceCaption.tbProizvZadanProduceCaptiontbProizvZadanProduceString"];
 
 			// Ves is kept only on the client and never written back, so it is rebuilt from Kolich
 			// × Fasov after every fill. The handlers are attached afterwards so that loading does

@@ -51,7 +51,16 @@ namespace Fenrator.Reception
 		private System.Data.SqlClient.SqlCommand spDuplicate;
 		private System.Windows.Forms.ToolBarButton tbApply;
 		private System.Windows.Forms.CurrencyManager cmCaption=null;
-		private System.Windows.Forms.CurrencyManager cmString=null; 
+		// Mono makes the manager of a relation path only while its master list has rows, so the
+		// lines' manager is taken when used; until then an empty list stands in for the empty lines.
+		private System.Windows.Forms.CurrencyManager cmString
+		{
+			get
+			{
+				try { return (CurrencyManager)this.BindingContext[this.dsNormReception,"tbNormRecCaption.tbNormRecCaptiontbNormRecString"]; }
+				catch (IndexOutOfRangeException) { return (CurrencyManager)this.BindingContext[new DataView()]; }
+			}
+		}
 		private dsNormReception dsNormReception;
 		private System.Windows.Forms.ToolBarButton toolBarButton1;
 		private System.Windows.Forms.Label label1;
@@ -672,10 +681,9 @@ namespace Fenrator.Reception
 
 			this.daCaption.SelectCommand.Parameters["@IdEnterprise"].Value = IXTEREN.WareHouse.Common._Common.IdEnterprise;
 			this.cmdGetNumDoc.Parameters["@IdEnterprise"].Value = IXTEREN.WareHouse.Common._Common.IdEnterprise;
-			// Both currency managers must exist before FillCaptions, because FillStrings reads
+			// The header manager must exist before FillCaptions, because FillStrings reads
 			// cmCaption.Current.
 			this.cmCaption = (CurrencyManager)this.BindingContext[this.dsNormReception, "tbNormRecCaption"];
-			this.cmString = (CurrencyManager)this.BindingContext[this.dsNormReception,"tbNormRecCaption.tbNormRecCaptiontbNormRecString"];
 			((Janus.Windows.GridEX.GridEX)this.grString.DropDowns["PriznSyria"]).SetDataBinding(this.dsNormReception, "SprPriznSyria");
 			this.FillCaptions();
 		}

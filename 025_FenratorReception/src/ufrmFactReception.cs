@@ -63,7 +63,16 @@ namespace Fenrator.Reception
 		#endregion
 
 		private System.Windows.Forms.CurrencyManager cmCaption = null;
-		private System.Windows.Forms.CurrencyManager cmString = null;
+		// Mono makes the manager of a relation path only while its master list has rows, so the
+		// lines' manager is taken when used; until then an empty list stands in for the empty lines.
+		private System.Windows.Forms.CurrencyManager cmString
+		{
+			get
+			{
+				try { return (CurrencyManager)this.BindingContext[ds, "tbFactRecCaption.tbFactRecCaptiontbFactRecString"]; }
+				catch (IndexOutOfRangeException) { return (CurrencyManager)this.BindingContext[new DataView()]; }
+			}
+		}
 		private IXTEREN.WareHouse.Produce._Zamen zamen = null;
 		private Callback _callback;
 		private bool bChecked = false;
@@ -678,10 +687,9 @@ daString.SelectCommand.Parameters["@KodSkl"].Value = _Common.IdStock;
 // Price and stock are evaluated at the date the form was loaded, not at the document date.
 daString.SelectCommand.Parameters["@Date"].Value = DateTime.Now.Date;
 
-// The currency managers must exist before FillCaptions, because FillStrings reads
+// The caption manager must exist before FillCaptions, because FillStrings reads
 // cmCaption.Current.
 cmCaption = (CurrencyManager)this.BindingContext[ds, "tbFactRecCaption"];
-cmString =  (CurrencyManager)this.BindingContext[ds, "tbFactRecCaption.tbFactRecCaptiontbFactRecString"];
 
 ((Janus.Windows.GridEX.GridEX)grString.DropDowns["PriznSyria"]).SetDataBinding(ds, "SprPriznSyria");
 FillCaptions();

@@ -2294,6 +2294,15 @@ namespace Janus.Windows.GridEX
 			get { return ContainsFocus; }
 		}
 
+		/// <summary>The focus leaving the grid for another control commits the open edit and the current row.</summary>
+		protected override void OnLeave(EventArgs e)
+		{
+			base.OnLeave(e);
+			if (initializing || IsDisposed || Disposing) return;
+			Sync();
+			CommitPending();
+		}
+
 		public override void Refresh()
 		{
 			foreach (RowState st in states.Values) st.Loaded = false;

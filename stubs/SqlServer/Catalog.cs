@@ -36,9 +36,10 @@ namespace SqlServerStandIn
     {
         static readonly ConcurrentDictionary<uint, Dictionary<int, TableColumn>> tables = new ConcurrentDictionary<uint, Dictionary<int, TableColumn>>();
         static readonly ConcurrentDictionary<string, PgFunction> functions = new ConcurrentDictionary<string, PgFunction>();
+        static readonly ConcurrentDictionary<string, string[]> primaryKeys = new ConcurrentDictionary<string, string[]>();
         public static Dictionary<string, string> Spelling = new Dictionary<string, string>();
 
-        public static void Clear() { tables.Clear(); functions.Clear(); }
+        public static void Clear() { tables.Clear(); functions.Clear(); primaryKeys.Clear(); }
 
         /// <summary>Keeps, for each name written in db/*.sql with a capital letter, its first spelling.</summary>
         public static void LoadSpelling(string dir)
@@ -86,6 +87,25 @@ WHERE a.attrelid = $1 AND a.attnum > 0 AND NOT a.attisdropped", pg))
             }
             tables[oid] = t;
             return t;
+        }
+
+        /// <summary>The primary key columns (in key order) of a table named as in a statement; none for a view,
+        /// a table without a key or an unknown name.</summary>
+        public static string[] PrimaryKey(NpgsqlConnection pg, string table)
+        {
+            if (primaryKeys.TryGetValue(table, out var k)) return k;
+            var cols = new List<string>();
+            using (var cmd = new NpgsqlCommand(@"
+SELECT a.attname FROM pg_index i JOIN pg_attribute a ON a.attrelid = i.indrelid AND a.attnum = ANY (i.indkey)
+WHERE i.indrelid = to_regclass($1) AND i.indisprimary ORDER BY array_position(i.indkey::int2[], a.attnum)", pg))
+            {
+                cmd.Parameters.Add(new NpgsqlParameter { Value = table, NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Text });
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read()) cols.Add(r.GetString(0));
+            }
+            k = cols.ToArray();
+            primaryKeys[table] = k;
+            return k;
         }
 
         public static PgFunction Function(NpgsqlConnection pg, string schema, string name)

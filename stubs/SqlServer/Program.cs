@@ -63,7 +63,12 @@ namespace SqlServerStandIn
             while (true)
             {
                 var client = listener.AcceptTcpClient();
-                var t = new Thread(() => new Session(client).Run()) { IsBackground = true };
+                var t = new Thread(() =>
+                {
+                    // an exception escaping a session thread would end the whole process
+                    try { new Session(client).Run(); }
+                    catch (Exception e) { Log("session failed: " + e); client.Close(); }
+                }) { IsBackground = true };
                 t.Start();
             }
         }

@@ -291,6 +291,12 @@ namespace SqlServerStandIn
             if (first.Is("EXEC") || first.Is("EXECUTE")) { ExecText(w, t); return; }
 
             var pgst = Translator.Translate(t, SysVar);
+            if (pgst.OrderTable != null)
+            {
+                var key = Catalog.PrimaryKey(pg, pgst.OrderTable);
+                if (key.Length > 0)
+                    pgst.Sql = pgst.Sql.Insert(pgst.OrderAt, " ORDER BY " + string.Join(", ", key.Select(k => pgst.OrderQualifier + ".\"" + k.Replace("\"", "\"\"") + "\"")));
+            }
             if (Program.Tracing) Program.Trace("pg: " + pgst.Sql);
             long count = Execute(w, pgst, inProc, null, null, out bool hadRows);
             if (fmtOnly && !hadRows) return;      // SET FMTONLY ON: a statement without a result only gets checked

@@ -37,6 +37,10 @@ namespace SqlServerStandIn
         public int Command;                               // TokenWriter.Cmd*
         public Dictionary<string, string> Spelling = new Dictionary<string, string>();
         public HashSet<string> Calls = new HashSet<string>(), Aliases = new HashSet<string>();   // lower-case
+        // A SELECT without ORDER BY: its first FROM table (PostgreSQL name), the name its columns are qualified
+        // with there, and where in Sql an ORDER BY goes (the session orders by that table's primary key).
+        public string OrderTable, OrderQualifier;
+        public int OrderAt;
 
         /// <summary>SQL Server leaves an unaliased expression column unnamed; PostgreSQL names it after the function.</summary>
         public bool Unnamed(string pgName) => Calls.Contains(pgName) && !Aliases.Contains(pgName);
@@ -426,9 +430,67 @@ namespace SqlServerStandIn
                 }
                 if (tk.Kind != Tk.Ws) prevWord = tk;
             }
+            st.OrderAt = sb.Length;
             if (pendingLimit.TryGetValue(0, out var last)) sb.Append(" LIMIT ").Append(last);
             st.Sql = sb.ToString();
+            if (w.Count > 0 && w[0].Is("SELECT")) ClusteredOrder(t, st);
             return st;
+        }
+
+        // Words that end a FROM table reference (so they are no alias), and those that keep a SELECT's row order
+        // from being its table's clustered key order (or forbid ordering by a column it does not show).
+        static readonly HashSet<string> AfterTable = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "WHERE", "INNER", "LEFT", "RIGHT", "FULL", "CROSS", "OUTER", "JOIN", "ON", "GROUP", "ORDER", "HAVING", "UNION",
+              "EXCEPT", "INTERSECT", "WITH", "OPTION", "FOR", "INTO", "COMPUTE" };
+        static readonly HashSet<string> Unordered = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "ORDER", "GROUP", "HAVING", "DISTINCT", "UNION", "EXCEPT", "INTERSECT", "INTO", "FOR", "COMPUTE" };
+        static readonly HashSet<string> Aggregates = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "COUNT", "COUNT_BIG", "SUM", "MIN", "MAX", "AVG", "STDEV", "STDEVP", "VAR", "VARP" };
+
+        /// <summary>SQL Server reads a table with a clustered primary key in key order, and the callers number rows
+        /// of a SELECT without ORDER BY by position: notes the first FROM table of a plain SELECT (no ORDER BY,
+        /// GROUP BY, DISTINCT, UNION, aggregate) so the session can order the rows by its primary key.</summary>
+        static void ClusteredOrder(List<Token> t, PgStatement st)
+        {
+            var subqueries = new Stack<bool>();     // per open paren: whether it holds a subquery
+            int inSubquery = 0;
+            int from = -1;
+            for (int i = 0; i < t.Count; i++)
+            {
+                var tk = t[i];
+                if (tk.IsP("("))
+                {
+                    int j = SkipWs(t, i + 1);
+                    bool sub = j < t.Count && t[j].Is("SELECT");
+                    subqueries.Push(sub);
+                    if (sub) inSubquery++;
+                }
+                else if (tk.IsP(")")) { if (subqueries.Count > 0 && subqueries.Pop()) inSubquery--; }
+                else if (tk.Kind == Tk.Ident && inSubquery == 0)
+                {
+                    if (Unordered.Contains(tk.Text) && subqueries.Count == 0) return;
+                    int j = SkipWs(t, i + 1);
+                    if (Aggregates.Contains(tk.Text) && j < t.Count && t[j].IsP("(")) return;
+                    if (from < 0 && subqueries.Count == 0 && tk.Is("FROM")) from = i;
+                }
+            }
+            if (from < 0) return;
+            int at = SkipWs(t, from + 1);
+            if (at >= t.Count || !t[at].IsName) return;
+            var bracketed = new List<bool>();
+            var parts = ReadName(t, ref at, bracketed);
+            int dropped = parts.Count;
+            StripOwner(parts);
+            dropped -= parts.Count;
+            if (parts.Count == 0 || parts.Exists(p => p.Length == 0 || p == "*") || parts[parts.Count - 1].StartsWith("#")) return;
+            var name = new List<string>();
+            for (int p = 0; p < parts.Count; p++) name.Add(PgName(parts[p], bracketed[p + dropped]));
+            st.OrderTable = st.OrderQualifier = string.Join(".", name);
+            at = SkipWs(t, at);
+            if (at < t.Count && t[at].IsP("(")) { st.OrderTable = st.OrderQualifier = null; return; }     // a function
+            if (at < t.Count && t[at].Is("AS")) at = SkipWs(t, at + 1);
+            if (at < t.Count && t[at].IsName && !(t[at].Kind == Tk.Ident && AfterTable.Contains(t[at].Text)))
+                st.OrderQualifier = PgName(t[at].Text, t[at].Kind == Tk.Bracket);
         }
 
         /// <summary>True when the identifier at i is not part of a dotted name.</summary>

@@ -647,7 +647,7 @@ namespace Pririrex.Document
             this.Name = "_Document";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Activated += new System.EventHandler(this._Document_Activated);
+            this.Shown += new System.EventHandler(this._Document_Activated);
             this.Leave += new System.EventHandler(this._Document_Leave);
             this.Load += new System.EventHandler(this.frmDocument_Load);
             this.panel1.ResumeLayout(false);
@@ -710,9 +710,10 @@ namespace Pririrex.Document
 
 			// Both currency managers are fetched again after each reload. The string manager
 			// follows the caption-to-string relation, so it always shows the lines of the current
-			// header only.
+			// header only. Mono makes the string manager only while there is a header (else Add does).
 			cmDocCaption = (CurrencyManager) this.BindingContext[dsDocument1,"dbo_selDocCaption"];
-			cmDocString = (CurrencyManager) this.BindingContext[dsDocument1,"dbo_selDocCaption.dbo_selDocCaptiondbo_selDocString"];
+			if (cmDocCaption.Count > 0)
+				cmDocString = (CurrencyManager) this.BindingContext[dsDocument1,"dbo_selDocCaption.dbo_selDocCaptiondbo_selDocString"];
 			grCaption_SelectionChanged(null);
 
 			// Material, save and print actions are enabled only when the period has at least one
@@ -1041,6 +1042,7 @@ namespace Pririrex.Document
 			// New header defaults come from drNewSet. The position is saved and restored around
 			// it, then sort keys are cleared so the new row stays last for MoveLast.
 			cmDocCaption.AddNew();
+			cmDocString = (CurrencyManager) this.BindingContext[dsDocument1,"dbo_selDocCaption.dbo_selDocCaptiondbo_selDocString"];
 			// Указываем новой записи номер склада
 			dr = ((dsDocument.dbo_selDocCaptionRow)((DataRowView)cmDocCaption.Current).Row);
 
@@ -1048,6 +1050,8 @@ namespace Pririrex.Document
 			this.drNewSet(dr);
 
 			cmDocCaption.Position = iTemp;
+			// .NET ends the current edit on that assignment, Mono does not: commit the header here.
+			cmDocCaption.EndCurrentEdit();
 
 			grCaption.RootTable.SortKeys.Clear();
 
@@ -1743,6 +1747,7 @@ namespace Pririrex.Document
 					}
 				}
 				cmDocString.Position = currPos;
+				cmDocString.EndCurrentEdit();
 			}
 		}
 
@@ -1861,8 +1866,9 @@ namespace Pririrex.Document
 
 		private void grString_LoadingRow(object sender, Janus.Windows.GridEX.RowLoadEventArgs e)
 		{
-			// Sum is shown as quantity times price. For example, 3 × 2.50 = 7.50.
-			if (e.Row.RowType == Janus.Windows.GridEX.RowType.Record)
+			// Sum is shown as quantity times price. For example, 3 × 2.50 = 7.50. A new line has
+			// no quantity until it is entered.
+			if (e.Row.RowType == Janus.Windows.GridEX.RowType.Record && e.Row.Cells["Kolf"].Value != DBNull.Value)
 				e.Row.Cells["Sum"].Value = (decimal)e.Row.Cells["Kolf"].Value * (decimal)e.Row.Cells["Prise"].Value;
 		}
 
@@ -1923,9 +1929,9 @@ namespace Pririrex.Document
 
 		private void _Document_Activated(object sender, System.EventArgs e)
 		{
-			// The handlers are removed and then added again, so each is attached exactly once
-			// however often the form is activated. Attaching them here also means the date
-			// assignments in Load do not trigger reloads.
+			// The handlers are removed and then added again, so each is attached exactly once.
+			// Attaching them when the form is shown (after Load; Mono activates an MDI child
+			// before its Load) means the date assignments in Load do not trigger reloads.
 			this.cbGrOperation.SelectedValueChanged -= new System.EventHandler(this.cbGrOperation_SelectedValueChanged);
 			this.dtpBegDate.ValueChanged -=new EventHandler(dtpBegDate_ValueChanged);
 			dtpEndDate.ValueChanged -=new EventHandler(dtpEndDate_ValueChanged);
