@@ -261,6 +261,7 @@ namespace IXTEREN.WareHouse.Produce {
             // grid
             // 
             this.grid.AllowColumnDrag = false;
+            this.grid.DataSource = this.dsSyrie.SprTovar;
             grid_Layout_0.LayoutString = "<GridEXLayoutData><RootTable><Columns Collection=\"true\"><Column0 ID=\"Selector\"><A" +
                 "llowDrag>False</AllowDrag><AllowGroup>False</AllowGroup><Bound>False</Bound><Key" +
                 ">Selector</Key><Position>0</Position><Visible>False</Visible><Width>30</Width><A" +

@@ -172,8 +172,6 @@ namespace Fenrator.Reception {
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnIdFactRec}, true));
                 this.columnIdFactRec.AutoIncrement = true;
-                this.columnIdFactRec.AutoIncrementSeed = -1;
-                this.columnIdFactRec.AutoIncrementStep = -1;
                 this.columnIdFactRec.AllowDBNull = false;
                 this.columnIdFactRec.Unique = true;
             }
@@ -254,14 +252,6 @@ namespace Fenrator.Reception {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public tbFactRecStringRow this[int index] {
                 get {
                     return ((tbFactRecStringRow)(this.Rows[index]));
@@ -326,8 +316,6 @@ namespace Fenrator.Reception {
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnIdFactStr}, true));
                 this.columnIdFactStr.AutoIncrement = true;
-                this.columnIdFactStr.AutoIncrementSeed = -1;
-                this.columnIdFactStr.AutoIncrementStep = -1;
                 this.columnIdFactStr.AllowDBNull = false;
                 this.columnIdFactStr.Unique = true;
                 this.columnData.DefaultValue = ((double)(0));

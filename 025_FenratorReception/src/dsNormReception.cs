@@ -156,14 +156,6 @@ namespace Fenrator.Reception {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public tbNormRecCaptionRow this[int index] {
                 get {
                     return ((tbNormRecCaptionRow)(this.Rows[index]));
@@ -225,8 +217,6 @@ namespace Fenrator.Reception {
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnIdNormRec}, true));
                 this.columnIdNormRec.AutoIncrement = true;
-                this.columnIdNormRec.AutoIncrementSeed = -1;
-                this.columnIdNormRec.AutoIncrementStep = -1;
                 this.columnIdNormRec.AllowDBNull = false;
                 this.columnIdNormRec.Unique = true;
             }
@@ -357,8 +347,6 @@ namespace Fenrator.Reception {
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnIdNormStr}, true));
                 this.columnIdNormStr.AutoIncrement = true;
-                this.columnIdNormStr.AutoIncrementSeed = -1;
-                this.columnIdNormStr.AutoIncrementStep = -1;
                 this.columnIdNormStr.AllowDBNull = false;
                 this.columnIdNormStr.Unique = true;
                 this.columnKodGr.DefaultValue = ((byte)(0));

@@ -469,10 +469,12 @@ namespace SqlServerStandIn
         {
             foreach (var n in st.Vars) Var(n);
             hadRows = false;
+            var zeros = EmptyNumbers(st);
             for (int attempt = 0; ; attempt++)
             {
                 using (var cmd = Command(st.Sql, st.Vars, attempt > 0, st.TextSlots))
                 {
+                    foreach (int z in zeros) cmd.Parameters[z].Value = "0";
                     try
                     {
                         if (fmtOnly)
@@ -493,6 +495,39 @@ namespace SqlServerStandIn
                     }
                 }
             }
+        }
+
+        static readonly HashSet<string> ZeroFromEmpty = new HashSet<string> { "smallint", "integer", "bigint", "tinyint", "real", "double precision", "boolean" };
+
+        /// <summary>SQL Server converts '' to 0 where it meets an integer, float or bit; PostgreSQL refuses it. The
+        /// slots of untyped empty-string parameters that PostgreSQL takes as such a number (asked by PREPARE).</summary>
+        List<int> EmptyNumbers(PgStatement st)
+        {
+            var zeros = new List<int>();
+            if (inTran || fmtOnly) return zeros;     // a failed probe would end the client's transaction
+            using (var cmd = Command(st.Sql, st.Vars, false, st.TextSlots))
+            {
+                var ps = cmd.Parameters.Cast<NpgsqlParameter>().ToList();
+                if (!ps.Any(p => p.NpgsqlDbType == NpgsqlDbType.Unknown && p.Value is string s && s.Trim().Length == 0)) return zeros;
+                bool prepared = false;
+                try
+                {
+                    Pg("PREPARE tsql_probe (" + string.Join(", ", ps.Select(p => p.NpgsqlDbType == NpgsqlDbType.Unknown ? "unknown" : p.DataTypeName)) + ") AS " + st.Sql);
+                    prepared = true;
+                    string[] types;
+                    using (var q = new NpgsqlCommand("SELECT parameter_types::text[] FROM pg_prepared_statements WHERE name = 'tsql_probe'", pg))
+                        types = (string[])q.ExecuteScalar();
+                    for (int i = 0; i < ps.Count && i < types.Length; i++)
+                        if (ps[i].NpgsqlDbType == NpgsqlDbType.Unknown && ps[i].Value is string s && s.Trim().Length == 0 && ZeroFromEmpty.Contains(types[i]))
+                            zeros.Add(i);
+                }
+                catch (PostgresException) { }
+                finally
+                {
+                    if (prepared) Pg("DEALLOCATE tsql_probe");
+                }
+            }
+            return zeros;
         }
 
         // ---------------------------------------------------------------- result sets

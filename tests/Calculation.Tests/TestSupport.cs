@@ -79,6 +79,19 @@ namespace Calculation.Tests
             timer.Start();
         }
 
+        // As WhenShown, but once the window is on screen and no message box is up: a form is listed while it is
+        // still being built or loaded, and a message box shown then lets the timer find it too early.
+        public static void WhenVisible(string formName, Action<Form> act)
+        {
+            WhenShown(formName, f =>
+            {
+                bool box = false;
+                foreach (Form o in new System.Collections.ArrayList(Application.OpenForms))
+                    box |= o.GetType().Name == "MessageBoxForm" && o.Visible;
+                if (f.Visible && !box) act(f); else WhenVisible(formName, act);
+            });
+        }
+
         // Selects the list item (of SqlFillCLBox) whose Value is value.
         public static void Choose(ComboBox cb, int value)
         {
