@@ -41,6 +41,8 @@ namespace Calculation
 		private System.Windows.Forms.MenuItem menuItem18;
 		private System.Windows.Forms.MenuItem menuItem19;
 		private System.Windows.Forms.MenuItem menuItem20;
+		private System.Windows.Forms.MenuItem menuItemNormReception;
+		private System.Windows.Forms.MenuItem menuItemProizvZadan;
 		private System.Windows.Forms.MenuItem menuItem21;
 		public System.Data.SqlClient.SqlConnection Connection;
 		private System.Windows.Forms.MenuItem menuItem24;
@@ -151,6 +153,8 @@ namespace Calculation
 			this.menuItem15 = new System.Windows.Forms.MenuItem();
 			this.menuItem16 = new System.Windows.Forms.MenuItem();
 			this.menuItem20 = new System.Windows.Forms.MenuItem();
+			this.menuItemNormReception = new System.Windows.Forms.MenuItem();
+			this.menuItemProizvZadan = new System.Windows.Forms.MenuItem();
 			this.menuItem3 = new System.Windows.Forms.MenuItem();
 			this.menuItem7 = new System.Windows.Forms.MenuItem();
 			this.menuItem11 = new System.Windows.Forms.MenuItem();
@@ -308,7 +312,9 @@ namespace Calculation
 			this.menuItem15.Index = 1;
 			this.menuItem15.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					   this.menuItem16,
-																					   this.menuItem20});
+																					   this.menuItem20,
+																					   this.menuItemNormReception,
+																					   this.menuItemProizvZadan});
 			this.menuItem15.Text = "Рецептуры";
 			// 
 			// menuItem16
@@ -322,6 +328,18 @@ namespace Calculation
 			this.menuItem20.Index = 1;
 			this.menuItem20.Text = "Справочник производственных рецептур";
 			this.menuItem20.Click += new System.EventHandler(this.menuItem20_Click);
+			// 
+			// menuItemNormReception
+			// 
+			this.menuItemNormReception.Index = 2;
+			this.menuItemNormReception.Text = "Нормативные рецептуры (прежний справочник)";
+			this.menuItemNormReception.Click += new System.EventHandler(this.menuItemNormReception_Click);
+			// 
+			// menuItemProizvZadan
+			// 
+			this.menuItemProizvZadan.Index = 3;
+			this.menuItemProizvZadan.Text = "Производственные задания";
+			this.menuItemProizvZadan.Click += new System.EventHandler(this.menuItemProizvZadan_Click);
 			// 
 			// menuItem3
 			// 
@@ -704,6 +722,44 @@ namespace Calculation
 			this.Cursor = Cursors.WaitCursor;
 
 			FactRecipe.FactRecipeForm	frm = new FactRecipe.FactRecipeForm(officeEnglish, ManualMode);
+			if (ChildOpened(frm.Name))
+			{
+				frm.Dispose();
+				this.Cursor = Cursors.Default;
+			}
+			else
+			{
+				frm.MdiParent = this;
+				frm.Show();
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		private void menuItemNormReception_Click(object sender, System.EventArgs e)
+		{
+			this.Refresh();
+			this.Cursor = Cursors.WaitCursor;
+
+			Fenrator.Reception._NormReception frm = new Fenrator.Reception._NormReception(officeEnglish);
+			if (ChildOpened(frm.Name))
+			{
+				frm.Dispose();
+				this.Cursor = Cursors.Default;
+			}
+			else
+			{
+				frm.MdiParent = this;
+				frm.Show();
+				this.Cursor = Cursors.Default;
+			}
+		}
+
+		private void menuItemProizvZadan_Click(object sender, System.EventArgs e)
+		{
+			this.Refresh();
+			this.Cursor = Cursors.WaitCursor;
+
+			Fenrator.Reception.ProizvZadan frm = new Fenrator.Reception.ProizvZadan(officeEnglish);
 			if (ChildOpened(frm.Name))
 			{
 				frm.Dispose();

@@ -56,7 +56,7 @@ namespace Fenrator.Reception
 			this.Text = bAddNew ? "Добавление производственной рецептуры" : "Изменение производственной рецептуры";
 			tbNormRec.Tag = Convert.ToInt32(drv["IdNormRec"]);
 			ShowNormRec();
-			dtpDateDoc.Value = Convert.ToDateTime(drv["DateDoc"]);
+			dtpDateDoc.Value = Convert.ToDateTime(drv["DateDoc"]).Date;
 			dbVyhod.Value = Convert.ToDouble(drv["Vyhod"]);
 		}
 

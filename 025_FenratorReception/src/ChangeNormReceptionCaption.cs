@@ -51,7 +51,7 @@ namespace Fenrator.Reception
 			this.drv = drv;
 			this.Text = bAddNew ? "Добавление нормативной рецептуры" : "Изменение нормативной рецептуры";
 			ibNumDoc.Value = Convert.ToInt32(drv["NumDoc"]);
-			dtpDateDoc.Value = Convert.ToDateTime(drv["DateDoc"]);
+			dtpDateDoc.Value = Convert.ToDateTime(drv["DateDoc"]).Date;
 			tbNameTov.Text = (drv["NameT"].ToString().TrimEnd() + " " + drv["NameSort"].ToString().TrimEnd()).Trim();
 			tbNameTov.Tag = Convert.ToInt32(drv["PNT"]);
 			dbNormVyhoda.Value = Convert.ToDouble(drv["NormVyhoda"]);

@@ -403,6 +403,7 @@ this.grString.Size = new System.Drawing.Size(804, 205);
 this.grString.TabIndex = 4;
 this.grString.TableHeaderFormatStyle.TextAlignment = Janus.Windows.GridEX.TextAlignment.Center;
 this.grString.Click += new System.EventHandler(this.grString_Click);
+this.grString.DoubleClick += new System.EventHandler(this.grString_DoubleClick);
 this.grString.SelectionChanged += new System.EventHandler(this.grString_SelectionChanged);
 this.grString.LoadingRow += new Janus.Windows.GridEX.RowLoadEventHandler(this.grString_LoadingRow);
 this.grString.KeyDown += new System.Windows.Forms.KeyEventHandler(this.grString_KeyDown);
@@ -1010,7 +1011,7 @@ private void OnZamen(DataRowView _drv)
 	DataRowView drv = (DataRowView)cmString.Current;
 
 	drv["PNT"] = _drv["PNT2"];
-	drv["NameTov"] = _drv["NameTov2"];
+	drv["NameTov"] = _drv["NameT2"];
 
 	// Consumption of the substituted material is scaled by Koeff. For example, Rash 2.5 with Koeff
 	// 1.2 becomes 3.0.

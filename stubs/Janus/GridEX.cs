@@ -507,6 +507,8 @@ namespace Janus.Windows.GridEX
 		void Cm_PositionChanged(object sender, EventArgs e)
 		{
 			if (syncing > 0 || addingNew || cm == null) return;
+			// Mono's manager can stay at -1 when an emptied list is filled again: the first row becomes current
+			if (cm.Position < 0 && cm.Count > 0) SetCmPosition(0);
 			// moved by other code (a CurrencyManager of the form) or by a change of the list, whose
 			// ListChanged may still be on its way
 			dirty = true;
