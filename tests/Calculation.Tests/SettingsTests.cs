@@ -10,11 +10,16 @@ using XMLini = IXTEREN.WareHouse.Common.XMLini;
 namespace Calculation.Tests
 {
     // 026 SettingsNew / Settings, 007 Settings: the settings written per production type and read back.
-    public class SettingsTests
+    public class SettingsTests : IDisposable
     {
+        readonly int enterprise;
+
+        public void Dispose() { IXTEREN.WareHouse.Common._Common.IdEnterprise = enterprise; }
+
         public SettingsTests()
         {
             TestSupport.Init();
+            enterprise = IXTEREN.WareHouse.Common._Common.IdEnterprise;
             TestSupport.Scalar("DELETE FROM Technolog.dbo.tbEnterprise WHERE IdEnterprise IN (2, 3); " +
                 "INSERT INTO Technolog.dbo.tbEnterprise (IdEnterprise, NameEnterprise) VALUES (2, 'Кондитерский цех'), (3, 'Столовая')");
         }
