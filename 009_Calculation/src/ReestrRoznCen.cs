@@ -1204,8 +1204,8 @@ namespace Calculation
 			// edits to it are never stored.
 			e.Row.Cells["Descr"].Value = ((object)e.Row.Cells["NameT"].Value).ToString().TrimEnd()+" "+((object)e.Row.Cells["NameSort"].Value).ToString().TrimEnd();
 			// Same rule as in RaschPlanCalcCallback: figure cells are filled only when columns
-			// beyond the nine designer columns exist.
-			if(this.gridDetail.RootTable.Columns.Count>9)
+			// beyond the nine designer columns exist, and only for a line that has a costing.
+			if(this.gridDetail.RootTable.Columns.Count>9 && !Convert.IsDBNull(e.Row.Cells["IdRaschPlanCalc"].Value))
 			{
 				//add data (separate them from plan calc fields.
 				DataRow[]drv = this.ds.tbDataRasch.Select("IdRaschPlanCalc = "+((object)e.Row.Cells["IdRaschPlanCalc"].Value).ToString());

@@ -1127,6 +1127,7 @@ namespace Calculation
 				{
 					if(MdiChildren[i].WindowState == FormWindowState.Minimized)
 						MdiChildren[i].WindowState = FormWindowState.Maximized;
+					MdiChildren[i].Activate();
 					MdiChildren[i].Focus();					
 					return true;
 				}

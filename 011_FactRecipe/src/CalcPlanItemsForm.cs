@@ -788,6 +788,9 @@ namespace FactRecipe {
             // Selects the newly saved row because it has the largest IdRaschPlanCalc.
             MoveToNewMaster();
             this.gridDetail.MoveFirst();
+            // The totals take the saved row's VAT (it was still 0 when the first row of an empty
+            // list became current on being added).
+            UpdateStatusBar();
         }
 
         //Действия

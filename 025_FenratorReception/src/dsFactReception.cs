@@ -319,6 +319,8 @@ namespace Fenrator.Reception {
                 this.columnIdFactStr.AllowDBNull = false;
                 this.columnIdFactStr.Unique = true;
                 this.columnData.DefaultValue = ((double)(0));
+                this.columnIdPriznSyria.DefaultValue = ((int)(0));
+                this.columnPriznakCalcWater.DefaultValue = ((bool)(false));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -1252,6 +1252,8 @@ private void ReCalcSyrie()
 			summRat += ds.tbFactRecString[i].Rash;
 		}
 	}
+	// Without element lines there is no mean moisture (0 / 0) and nothing is rescaled.
+	if(summRat == 0) return;
 	sum = sum / summRat;
 
 	double newOutPutSyrie = 0.0;
