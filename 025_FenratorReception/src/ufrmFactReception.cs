@@ -1088,13 +1088,14 @@ private void _Delete()
 		try
 		{
 			((DataRowView)cmString.Current).Delete();
-			ReCalcSyrie();
 			DataTable dt = ds.tbFactRecString.GetChanges();
 			if(dt != null)
 			{
 				daString.Update(dt);
 				ds.tbFactRecString.AcceptChanges();
 			}
+			// After the deleted row has left the table, so the recalculation reads only live rows.
+			ReCalcSyrie();
 		}
 		catch
 		{

@@ -1560,6 +1560,8 @@ namespace Pririrex.Document
 				drStr["cenpriobr"] = _drvStr["cenpriobr"];
 				drStr["Sertif"] = _drvStr["Sertif"];
 				drStr["KodGr"] = _drvStr ["KodGr"];
+				// The subgroup tells tare (group 93, subgroup 0) from raw material in the costing.
+				drStr["KodPGr"] = _drvStr ["KodPGr"];
 				drStr["NDS"] = _drvStr ["NDS"];
 				drStr["NalTr"] = _drvStr ["NalTr"];
 				drStr["NacPosr"] = _drvStr ["NacPosr"];
@@ -1698,6 +1700,8 @@ namespace Pririrex.Document
 				drStr["cenpriobr"] = _drvStr["cenpriobr"];
 				drStr["Sertif"] = _drvStr["Sertif"];
 				drStr["KodGr"] = _drvStr ["KodGr"];
+				// The subgroup tells tare (group 93, subgroup 0) from raw material in the costing.
+				drStr["KodPGr"] = _drvStr ["KodPGr"];
 				drStr["NDS"] = _drvStr ["NDS"];
 				drStr["NalTr"] = _drvStr ["NalTr"];
 				drStr["NacPosr"] = _drvStr ["NacPosr"];
