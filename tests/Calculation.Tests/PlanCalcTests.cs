@@ -50,7 +50,7 @@ namespace Calculation.Tests
         // A raw material of the sign prizn ("1" main, "2" additional) at its catalogue price.
         public static int Raw(string prizn, double cenO)
         {
-            return Id("INSERT INTO MainDataBase.dbo.SprTovar (NameT, EdIzID, CenO, PriznSyria) VALUES (@p0, 1441, @p1, @p2)", Unique("Сырьё"), cenO, prizn);
+            return Id("INSERT INTO MainDataBase.dbo.SprTovar (NameT, EdIzID, CenO, PriznSyria, KodGr) VALUES (@p0, 1441, @p1, @p2, 21)", Unique("Сырьё"), cenO, prizn);
         }
 
         // A production recipe of the product dated today: lines of (raw material, quantity, IdPriznSyria).
