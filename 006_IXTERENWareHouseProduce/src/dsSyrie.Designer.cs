@@ -640,6 +640,7 @@ namespace IXTEREN.WareHouse.Produce {
                 base.Columns.Add(this.columnSkidPokup);
                 this.columnCenPriobr = new global::System.Data.DataColumn("CenPriobr", typeof(decimal), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnCenPriobr);
+                base.Columns.Add(new global::System.Data.DataColumn("NalProd", typeof(decimal), null, global::System.Data.MappingType.Element));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -393,6 +393,7 @@ namespace Janus.Windows.GridEX
 				if (dot < 0) throw;
 				waitingMaster = (CurrencyManager)context[dataSource, dataMember.Substring(0, dot)];
 				waitingMaster.ListChanged += WaitingMaster_ListChanged;
+				waitingMaster.PositionChanged += WaitingMaster_PositionChanged;
 				return null;
 			}
 		}
@@ -402,11 +403,18 @@ namespace Janus.Windows.GridEX
 			if (waitingMaster != null && waitingMaster.Count > 0) Bind(false);
 		}
 
+		// The master's first row becomes current only after its ListChanged.
+		void WaitingMaster_PositionChanged(object sender, EventArgs e)
+		{
+			WaitingMaster_ListChanged(sender, null);
+		}
+
 		void Unbind()
 		{
 			if (waitingMaster != null)
 			{
 				waitingMaster.ListChanged -= WaitingMaster_ListChanged;
+				waitingMaster.PositionChanged -= WaitingMaster_PositionChanged;
 				waitingMaster = null;
 			}
 			if (cm != null)
@@ -514,8 +522,27 @@ namespace Janus.Windows.GridEX
 			dirty = true;
 			onNewRow = pendingNew != null && Equals(KeyOf(CurrentItemOfManager()), KeyOf(pendingNew));
 			currentChild = null;
+			FollowRelatedManagers();
 			NotifySelection();
 			ScheduleFlush();
+		}
+
+		/// <summary>
+		/// Mono's managers of the relation paths below this one follow its position in the order they
+		/// were made, maybe after this grid; the selection handlers read them, so they follow first.
+		/// </summary>
+		void FollowRelatedManagers()
+		{
+			if (rootDataTable == null || BindingContext == null || cm.Position < 0 || cm.Position >= cm.Count) return;
+			foreach (DataRelation rel in rootDataTable.ChildRelations)
+			{
+				string path = dataMember + "." + rel.RelationName;
+				if (!BindingContext.Contains(dataSource, path)) continue;
+				BindingManagerBase related = BindingContext[dataSource, path];
+				System.Reflection.MethodInfo follow = related.GetType().GetMethod("parent_PositionChanged",
+					System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				if (follow != null) follow.Invoke(related, new object[] { cm, EventArgs.Empty });
+			}
 		}
 
 		/// <summary>A changed data row is loaded again (LoadingRow) the next time it is shown or read.</summary>
@@ -747,7 +774,8 @@ namespace Janus.Windows.GridEX
 			if (selectionKnown && Equals(key, lastSelection)) return;
 			lastSelection = key;
 			selectionKnown = true;
-			if (silentSelection) return;
+			// a list emptied (a master moved to a row without children) leaves no row to select
+			if (silentSelection || (!onNewRow && cm != null && cm.Count == 0)) return;
 			if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
 		}
 

@@ -20,6 +20,13 @@ namespace Calculation.Tests
         {
             TestSupport.Init();
             enterprise = IXTEREN.WareHouse.Common._Common.IdEnterprise;
+            // Other tests point these sections at enterprises of their own, which have no location.
+            foreach (int type in new[] { 2, 3 })
+            {
+                IXTEREN.WareHouse.Common._Common.IdEnterprise = type;
+                IXTEREN.WareHouse.Common._Common.IdPredpr = 0;
+            }
+            IXTEREN.WareHouse.Common._Common.IdEnterprise = enterprise;
             TestSupport.Scalar("DELETE FROM Technolog.dbo.tbEnterprise WHERE IdEnterprise IN (2, 3); " +
                 "INSERT INTO Technolog.dbo.tbEnterprise (IdEnterprise, NameEnterprise) VALUES (2, 'Кондитерский цех'), (3, 'Столовая')");
         }

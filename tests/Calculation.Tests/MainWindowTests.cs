@@ -13,8 +13,15 @@ namespace Calculation.Tests
     {
         public MainWindowTests() { T.Init(); }
 
+        // Windows other tests left open would be taken for the ones the menu opens.
+        static void CloseLeftovers()
+        {
+            foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) f.Dispose();
+        }
+
         static _Main Start()
         {
+            CloseLeftovers();
             var main = new _Main();
             main.Show();
             Application.DoEvents();
@@ -54,6 +61,7 @@ namespace Calculation.Tests
             XmlNode manual = doc.SelectSingleNode("/Settings/Settings/ManualNamePredpr");
             if (manual != null) { manual.ParentNode.RemoveChild(manual); doc.Save("Calculation.xml"); }
 
+            CloseLeftovers();
             var main = new _Main();
             Assert.Equal(FormWindowState.Maximized, main.WindowState);
             main.Show();
