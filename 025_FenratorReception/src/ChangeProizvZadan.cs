@@ -70,6 +70,8 @@ namespace Fenrator.Reception
 				btnOK						.DialogResult = DialogResult.None;
 				// This throws if the query returned no workshops.
 				cbPredpr					.SelectedIndex = 0;
+				// The number's binding fills the box as the form shows, which runs _Change; Mono fills it at once.
+				this.Load					+= new EventHandler(_Change);
 			}
 			else
 			{
