@@ -300,3 +300,12 @@ RETURNS TABLE(idpredpr int, tabn int, fio varchar) LANGUAGE sql AS $$
     SELECT m.IdPredpr, m.TabN, m.fio FROM tbMol m JOIN tbPredpr p ON p.IdPredpr = m.IdPredpr
     WHERE p.IdGrPredpr = 28 ORDER BY m.IdPredpr, m.TabN
 $$;
+
+-- 006 _Produce adds its products by plain SQL with their own name (NameTov) only; the full name NameT,
+-- which the recipes and tasks show, is made from the parts as the handbook's procedures make it.
+CREATE FUNCTION SprTovarNameT() RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+    NEW.NameT := coalesce(NEW.NameT, ProductionNameT(NEW.KodGr, NEW.KodPGr, NEW.KodVid, NEW.KodR1, NEW.KodR2, NEW.NameTov));
+    RETURN NEW;
+END $$;
+CREATE TRIGGER SprTovarNameT BEFORE INSERT ON SprTovar FOR EACH ROW EXECUTE FUNCTION SprTovarNameT();

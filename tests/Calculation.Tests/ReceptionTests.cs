@@ -278,6 +278,7 @@ namespace Calculation.Tests
                 Assert.Equal(1, added.Rows.Count);
                 Assert.Equal(new object[] { (byte)5, (byte)1, (short)2 }, new[] { added.Rows[0]["KodGr"], added.Rows[0]["KodVid"], added.Rows[0]["EdIzID"] });
                 int product = (int)added.Rows[0]["PNT"];
+                Assert.EndsWith(name, (string)T.Scalar("SELECT dbo.GetTovName(@p0)", product));
 
                 MoveTo(T.Get<CurrencyManager>(p, "cm"), "PNT", product);
                 Tool(p, "check");
