@@ -309,3 +309,18 @@ BEGIN
     RETURN NEW;
 END $$;
 CREATE TRIGGER SprTovarNameT BEFORE INSERT ON SprTovar FOR EACH ROW EXECUTE FUNCTION SprTovarNameT();
+
+-- 006 _Produce deletes a product by plain SQL and tells "Удаление невозможно" when the database refuses:
+-- a good still named by a document, a recipe or a production task is not deleted.
+CREATE FUNCTION SprTovarInUse() RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+    IF EXISTS (SELECT 1 FROM tbDocString WHERE PNT = OLD.PNT)
+       OR EXISTS (SELECT 1 FROM tbNormRecCaption WHERE PNT = OLD.PNT)
+       OR EXISTS (SELECT 1 FROM tbNormRecString WHERE PNT = OLD.PNT)
+       OR EXISTS (SELECT 1 FROM tbFactRecString WHERE PNT = OLD.PNT)
+       OR EXISTS (SELECT 1 FROM tbProizvZadanProduceString WHERE PNT = OLD.PNT) THEN
+        RAISE EXCEPTION 'Удаление невозможно: товар используется в документах, рецептурах или заданиях';
+    END IF;
+    RETURN OLD;
+END $$;
+CREATE TRIGGER SprTovarInUse BEFORE DELETE ON SprTovar FOR EACH ROW EXECUTE FUNCTION SprTovarInUse();

@@ -329,6 +329,43 @@ namespace Calculation.Tests
             }
         }
 
+        // The older screen names every line through the goods by its PNT: a recipe element (numbered with the goods)
+        // shows its own name, not that of a good of the same number.
+        [Fact]
+        public void OlderProductionRecipeScreen_NamesAnElementLineByTheElement()
+        {
+            DateTime date = UniqDate(2034);
+            int flour = NewItem("Мука", 21, 14.5m, null);
+            int fact = NewFact(NewNorm(NewItem("Батон", 5, null, 0.4m), 140, 0.4, date, flour, 100.0, 1), 140, date);
+            string water = Uniq("Вода");
+            int element = Convert.ToInt32(T.Scalar("INSERT INTO tbElRec (NameElRec, EdIzId) VALUES (@p0, 1); SELECT @@IDENTITY", water));
+            T.Scalar("INSERT INTO tbFactRecString (IdFactRec, PNT, Rash, IdPriznSyria) VALUES (@p0, @p1, 60, 0)", fact, element);
+            using (var f = new _FactReception(new _FactReception.Callback(drv => { }), date, date, false))
+            {
+                f.Show();
+                Application.DoEvents();
+                Assert.Equal(water, T.Get<dsFactReception>(f, "ds").tbFactRecString.Select("PNT = " + element)[0]["NameT"]);
+            }
+        }
+
+        // A product still named by a recipe is not deleted: the handbook tells so and keeps it.
+        [Fact]
+        public void ProducedGoods_AProductOfARecipeIsNotDeleted()
+        {
+            int product = NewItem("Батон", 5, null, 0.4m);
+            NewNorm(product, 140, 0.4, UniqDate(2035));
+            using (var p = new IXTEREN.WareHouse.Produce._Produce(new IXTEREN.WareHouse.Produce._Produce.Callback(drv => { })))
+            using (var box = T.Answer("OK"))
+            {
+                p.Show();
+                Application.DoEvents();
+                MoveTo(T.Get<CurrencyManager>(p, "cm"), "PNT", product);
+                Tool(p, "delete");
+                Assert.Contains(box.Said, s => s.Contains("Удаление невозможно"));
+            }
+            Assert.Equal(1L, T.Scalar("SELECT count(*) FROM MainDataBase.dbo.SprTovar WHERE PNT = @p0", product));
+        }
+
         // tchRecalcRashVyhod: flour of 14,5 % (the catalogue's) used at 13 % gives the yield 140 * 87 / 85,5, the flour
         // is rescaled for it and the salt follows the flour in the norm's proportion; a flour consumption entered by
         // hand (tchRecalcRashDS) moves the salt too.
