@@ -27,6 +27,8 @@ ALTER TABLE tbProizvZadanProduceCaption ADD FOREIGN KEY (IdProizvZadan)
     REFERENCES tbProizvZadan (IdProizvZadan) ON DELETE CASCADE;
 ALTER TABLE tbProizvZadanProduceString ADD FOREIGN KEY (IdProizvZadanProduceCaption)
     REFERENCES tbProizvZadanProduceCaption (IdProizvZadanProduceCaption) ON DELETE CASCADE;
+-- A production recipe of a task is not deleted (_FactReception tells "Удаление невозможно").
+ALTER TABLE tbProizvZadanProduceCaption ADD FOREIGN KEY (IdFactRec) REFERENCES tbFactRecCaption (IdFactRec);
 
 -- dbo.[GetNumProizvZadan]: RETURN the next task number of a production type.
 CREATE FUNCTION GetNumProizvZadan(IdEnterprise int) RETURNS int LANGUAGE sql AS $$

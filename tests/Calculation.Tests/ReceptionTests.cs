@@ -156,6 +156,17 @@ namespace Calculation.Tests
                 Assert.Equal(1.0, added.Rows[0]["Kolich"]);
                 Assert.Equal(0.4 / 140 * 100, (double)added.Rows[0]["Rash"], 9);
             }
+            // The production recipe of a task is not deleted.
+            using (var r = new _FactReception(new _FactReception.Callback(drv => { }), DateTime.Today, DateTime.Today, false))
+            using (var box = T.Answer("OK"))
+            {
+                r.Show();
+                Application.DoEvents();
+                MoveTo(T.Get<CurrencyManager>(r, "cmCaption"), "IdFactRec", fact);
+                T.Call(r, "Delete");
+                Assert.Contains(box.Said, s => s.Contains("Удаление невозможно"));
+            }
+            Assert.Equal(1L, T.Scalar("SELECT count(*) FROM tbFactRecCaption WHERE IdFactRec = @p0", fact));
         }
 
         [Fact]
