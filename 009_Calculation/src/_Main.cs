@@ -735,42 +735,34 @@ namespace Calculation
 			}
 		}
 
-		private void menuItemNormReception_Click(object sender, System.EventArgs e)
+		/// <summary>
+		/// Opens the window create makes as a child of the main window, or brings forward the open
+		/// one of its name.
+		/// </summary>
+		private void ShowChild(Func<Form> create)
 		{
 			this.Refresh();
 			this.Cursor = Cursors.WaitCursor;
 
-			Fenrator.Reception._NormReception frm = new Fenrator.Reception._NormReception(officeEnglish);
+			Form frm = create();
 			if (ChildOpened(frm.Name))
-			{
 				frm.Dispose();
-				this.Cursor = Cursors.Default;
-			}
 			else
 			{
 				frm.MdiParent = this;
 				frm.Show();
-				this.Cursor = Cursors.Default;
 			}
+			this.Cursor = Cursors.Default;
+		}
+
+		private void menuItemNormReception_Click(object sender, System.EventArgs e)
+		{
+			ShowChild(() => new Fenrator.Reception._NormReception(officeEnglish));
 		}
 
 		private void menuItemProizvZadan_Click(object sender, System.EventArgs e)
 		{
-			this.Refresh();
-			this.Cursor = Cursors.WaitCursor;
-
-			Fenrator.Reception.ProizvZadan frm = new Fenrator.Reception.ProizvZadan(officeEnglish);
-			if (ChildOpened(frm.Name))
-			{
-				frm.Dispose();
-				this.Cursor = Cursors.Default;
-			}
-			else
-			{
-				frm.MdiParent = this;
-				frm.Show();
-				this.Cursor = Cursors.Default;
-			}
+			ShowChild(() => new Fenrator.Reception.ProizvZadan(officeEnglish));
 		}
 
 		private void menuItem13_Click_1(object sender, System.EventArgs e)
@@ -1246,42 +1238,22 @@ namespace Calculation
 		/// </summary>
 		private void menuItem37_Click(object sender, System.EventArgs e)
 		{
-			this.Refresh();
-			this.Cursor = Cursors.WaitCursor;
-
-			Pririrex.Document._Document frm = new Pririrex.Document._Document(1);
-			frm.Name = "_Document1";
-			if (ChildOpened(frm.Name))
+			ShowChild(() =>
 			{
-				frm.Dispose();
-				this.Cursor = Cursors.Default;
-			}
-			else
-			{
-				frm.MdiParent = this;
-				frm.Show();
-				this.Cursor = Cursors.Default;
-			}
+				Pririrex.Document._Document frm = new Pririrex.Document._Document(1);
+				frm.Name = "_Document1";
+				return frm;
+			});
 		}
 
 		private void menuItem38_Click(object sender, System.EventArgs e)
 		{
-			this.Refresh();
-			this.Cursor = Cursors.WaitCursor;
-
-			Pririrex.Document._Document frm = new Pririrex.Document._Document(2);
-			frm.Name = "_Document2";
-			if (ChildOpened(frm.Name))
+			ShowChild(() =>
 			{
-				frm.Dispose();
-				this.Cursor = Cursors.Default;
-			}
-			else
-			{
-				frm.MdiParent = this;
-				frm.Show();
-				this.Cursor = Cursors.Default;
-			}
+				Pririrex.Document._Document frm = new Pririrex.Document._Document(2);
+				frm.Name = "_Document2";
+				return frm;
+			});
 		}
 
 		/// <summary>
@@ -1289,21 +1261,7 @@ namespace Calculation
 		/// </summary>
 		private void menuItem44_Click(object sender, System.EventArgs e)
 		{
-			this.Refresh();
-			this.Cursor = Cursors.WaitCursor;
-
-			Pririrex.Remains._Remains frm = new Pririrex.Remains._Remains();
-			if (ChildOpened(frm.Name))
-			{
-				frm.Dispose();
-				this.Cursor = Cursors.Default;
-			}
-			else
-			{
-				frm.MdiParent = this;
-				frm.Show();
-				this.Cursor = Cursors.Default;
-			}
+			ShowChild(() => new Pririrex.Remains._Remains());
 		}
 
 		/// <summary>
@@ -1311,21 +1269,7 @@ namespace Calculation
 		/// </summary>
 		private void menuItem45_Click(object sender, System.EventArgs e)
 		{
-			this.Refresh();
-			this.Cursor = Cursors.WaitCursor;
-
-			Pririrex.Accounts.Inventory frm = new Pririrex.Accounts.Inventory(IXTEREN.WareHouse.Settings.getSettings.GetInstance().ConStr);
-			if (ChildOpened(frm.Name))
-			{
-				frm.Dispose();
-				this.Cursor = Cursors.Default;
-			}
-			else
-			{
-				frm.MdiParent = this;
-				frm.Show();
-				this.Cursor = Cursors.Default;
-			}
+			ShowChild(() => new Pririrex.Accounts.Inventory(IXTEREN.WareHouse.Settings.getSettings.GetInstance().ConStr));
 		}
 
 		private void menuItem46_Click(object sender, System.EventArgs e)
@@ -1343,21 +1287,7 @@ namespace Calculation
 		/// </summary>
 		private void menuItem47_Click(object sender, System.EventArgs e)
 		{
-			this.Refresh();
-			this.Cursor = Cursors.WaitCursor;
-
-			Storeroom.fWeightPrise frm = new Storeroom.fWeightPrise();
-			if (ChildOpened(frm.Name))
-			{
-				frm.Dispose();
-				this.Cursor = Cursors.Default;
-			}
-			else
-			{
-				frm.MdiParent = this;
-				frm.Show();
-				this.Cursor = Cursors.Default;
-			}
+			ShowChild(() => new Storeroom.fWeightPrise());
 		}
 
 		/// <summary>
@@ -1365,24 +1295,14 @@ namespace Calculation
 		/// </summary>
 		private void menuItem48_Click(object sender, System.EventArgs e)
 		{
-			this.Refresh();
-			this.Cursor = Cursors.WaitCursor;
-
-			IXTEREN.WareHouse.Settings.getSettings settings = IXTEREN.WareHouse.Settings.getSettings.GetInstance();
-			Storeroom.fGoodsAvrPriceReport frm = new Storeroom.fGoodsAvrPriceReport(new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1), DateTime.Now.Date,
-				settings.ConStr, settings.Enterprise, settings.Warehouse, settings.ManufactureType, "Syrie.xml", 1);
-			frm.Name = "fGoodsAvrPriceReport";
-			if (ChildOpened(frm.Name))
+			ShowChild(() =>
 			{
-				frm.Dispose();
-				this.Cursor = Cursors.Default;
-			}
-			else
-			{
-				frm.MdiParent = this;
-				frm.Show();
-				this.Cursor = Cursors.Default;
-			}
+				IXTEREN.WareHouse.Settings.getSettings settings = IXTEREN.WareHouse.Settings.getSettings.GetInstance();
+				Storeroom.fGoodsAvrPriceReport frm = new Storeroom.fGoodsAvrPriceReport(new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1), DateTime.Now.Date,
+					settings.ConStr, settings.Enterprise, settings.Warehouse, settings.ManufactureType, "Syrie.xml", 1);
+				frm.Name = "fGoodsAvrPriceReport";
+				return frm;
+			});
 		}
 
 		/// <summary>
