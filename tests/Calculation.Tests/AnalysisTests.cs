@@ -18,7 +18,6 @@ namespace Calculation.Tests
             TestSupport.Scalar("INSERT INTO MainDataBase.dbo.SprEdIz (EdIzID, EdIz) SELECT 1431, 'кг' WHERE NOT EXISTS (SELECT 1 FROM MainDataBase.dbo.SprEdIz WHERE EdIzID = 1431)");
         }
 
-        static string Unique(string name) { return name + " " + Guid.NewGuid().ToString("N").Substring(0, 6); }
 
         static int Id(string sql, params object[] args)
         {
@@ -87,7 +86,7 @@ namespace Calculation.Tests
         [Fact]
         public void AnalysisItems_AddEditDelete_AnItemNeedsItsFormulas()
         {
-            Item wages = NewItem(Unique("Заработная плата"), null);
+            Item wages = NewItem(TestSupport.Unique("Заработная плата"), null);
             int e = _Common.IdEnterprise;
             var f = new AnalysisItemsForm(false);
             f.Show();
@@ -126,8 +125,8 @@ namespace Calculation.Tests
         public void DeviationPerCalculationUnit_PlanAsRead_FactBroughtToTheUnit()
         {
             DateTime day = Day();
-            string bread = Unique("Хлеб");
-            Item wages = NewItem(Unique("Заработная плата"), 6);
+            string bread = TestSupport.Unique("Хлеб");
+            Item wages = NewItem(TestSupport.Unique("Заработная плата"), 6);
             Calculation(day, bread, 1500, 0, 700, 0, 400, wages, 150.0, 62.0);
 
             var sheet = Prepare(new DeviationCalcForm(false), day, bread);
@@ -139,8 +138,8 @@ namespace Calculation.Tests
         public void DeviationForTheOutput_PlanBroughtToTheOutput_NeedsTheCalculationUnit()
         {
             DateTime day = Day();
-            string bread = Unique("Хлеб");
-            Item wages = NewItem(Unique("Заработная плата"), 6);
+            string bread = TestSupport.Unique("Хлеб");
+            Item wages = NewItem(TestSupport.Unique("Заработная плата"), 6);
             Calculation(day, bread, 1500, 0, 700, 0, 400, wages, 150.0, 62.0);
 
             var sheet = Prepare(new DeviationReleaseForm(false), day, bread);
@@ -163,8 +162,8 @@ namespace Calculation.Tests
         public void DeviationForTheOutput_TwoProducts_ExtraRawMaterialApart_EachItemRoundedByItsMode()
         {
             DateTime day = Day();
-            string bread = Unique("Хлеб"), loaf = Unique("Батон");
-            Item wages = NewItem(Unique("Заработная плата"), 6), overhead = NewItem(Unique("Накладные расходы"), 4);
+            string bread = TestSupport.Unique("Хлеб"), loaf = TestSupport.Unique("Батон");
+            Item wages = NewItem(TestSupport.Unique("Заработная плата"), 6), overhead = NewItem(TestSupport.Unique("Накладные расходы"), 4);
             Calculation(day, bread, 2000, 500, 1100, 240, 500, wages, 200.0, 110.0, overhead, 123.498, 55.25);
             Calculation(day, loaf, 1500, 0, 700, 0, 400, wages, 150.0, 62.0, overhead, 80.0, 33.6);
 

@@ -15,7 +15,6 @@ namespace Calculation.Tests
     {
         public CostingHandbooksTests() { TestSupport.Init(); }
 
-        static string Unique(string name) { return name + " " + Guid.NewGuid().ToString("N").Substring(0, 6); }
 
         static int IndexOf(GridEX grid, string key, object value)
         {
@@ -32,7 +31,7 @@ namespace Calculation.Tests
         [Fact]
         public void CalcItems_AddEditDelete_ANamelessItemIsNotSaved()
         {
-            string a = Unique("Сырьё"), b = Unique("Топливо"), a2 = Unique("Сырьё и материалы");
+            string a = TestSupport.Unique("Сырьё"), b = TestSupport.Unique("Топливо"), a2 = TestSupport.Unique("Сырьё и материалы");
             var f = new CalcItemsForm();
             f.Show();
             var grid = TestSupport.Get<GridEX>(f, "grid");
@@ -82,7 +81,7 @@ namespace Calculation.Tests
         public void ElReception_AddEditDelete_AnElementNeedsAUnit()
         {
             Lookups();
-            string water = Unique("Вода"), leaven = Unique("Закваска"), salt = Unique("Соль");
+            string water = TestSupport.Unique("Вода"), leaven = TestSupport.Unique("Закваска"), salt = TestSupport.Unique("Соль");
             var f = new ElReception();
             f.Show();
             var grid = TestSupport.Get<GridEX>(f, "grid");
@@ -102,7 +101,7 @@ namespace Calculation.Tests
             Assert.Equal("высший", row.Cells["NameSort"].Value);
             Assert.Equal(2, Count("SELECT COUNT(*) FROM tbElRec WHERE NameElRec IN (@p0, @p1) AND EdIzId = 1231", water, leaven));
 
-            string sour = Unique("Закваска ржаная");
+            string sour = TestSupport.Unique("Закваска ржаная");
             grid.MoveTo(IndexOf(grid, "NameElRec", leaven));
             grid.SetValue("NameElRec", sour);
             TestSupport.Call(f, "navSave_LinkClicked", null, null);
@@ -131,7 +130,7 @@ namespace Calculation.Tests
         public void ElReception_AsPicker_HandsTheChosenElementBack()
         {
             Lookups();
-            string name = Unique("Дрожжевая суспензия");
+            string name = TestSupport.Unique("Дрожжевая суспензия");
             int id = Convert.ToInt32(TestSupport.Scalar("INSERT INTO tbElRec (NameElRec, EdIzId, IdSort) VALUES (@p0, 1231, 231); SELECT @@IDENTITY", name));
             DataRowView picked = null;
             var f = new ElReception(drv => picked = drv);
@@ -151,26 +150,21 @@ namespace Calculation.Tests
             f.Dispose();
         }
 
-        static void Press(Form f, string button)
-        {
-            TestSupport.Call(f, "toolBar_ButtonClick", null, new ToolBarButtonClickEventArgs(TestSupport.Get<ToolBarButton>(f, button)));
-        }
-
         [Fact]
         public void StatFact_AddLinkToAPlannedItemDelete()
         {
-            string fact = Unique("Факт. статья"), plan = Unique("Плановая статья");
+            string fact = TestSupport.Unique("Факт. статья"), plan = TestSupport.Unique("Плановая статья");
             TestSupport.Scalar("INSERT INTO tbStatPlan (NameStatPlan) VALUES (@p0)", plan);
             var f = new StatFact();
             f.Show();
             var grid = TestSupport.Get<GridEX>(f, "grid");
-            Press(f, "tbAdd");
+            TestSupport.PressTool(f, "tbAdd");
             grid.SetValue("NameStatFact", fact);
-            Press(f, "tbApply");
+            TestSupport.PressTool(f, "tbApply");
             int id = Convert.ToInt32(TestSupport.Scalar("SELECT IdStatFact FROM tbStatFact WHERE NameStatFact = @p0", fact));
 
             grid.MoveTo(IndexOf(grid, "NameStatFact", fact));
-            Press(f, "tbChange");
+            TestSupport.PressTool(f, "tbChange");
             TestSupport.WhenVisible("StatPlan", p =>
             {
                 var pg = TestSupport.Get<GridEX>(p, "grid");
@@ -178,22 +172,22 @@ namespace Calculation.Tests
                 TestSupport.Call(p, "HandleSelection");
             });
             TestSupport.Call(f, "grid_ColumnButtonClick", grid, new ColumnActionEventArgs(grid.RootTable.Columns["NameStatFact"]));
-            Press(f, "tbApply");
+            TestSupport.PressTool(f, "tbApply");
             Assert.Equal(plan, TestSupport.Scalar("SELECT NameStatFact FROM tbStatFact WHERE IdStatFact = @p0", id));
 
             using (var box = TestSupport.Answer("No"))
             {
                 grid.MoveTo(IndexOf(grid, "NameStatFact", plan));
-                Press(f, "tbChange");
-                Press(f, "tbDelete");                   // ignored while editing
+                TestSupport.PressTool(f, "tbChange");
+                TestSupport.PressTool(f, "tbDelete");                   // ignored while editing
                 Assert.Empty(box.Said);
-                Press(f, "tbApply");
-                Press(f, "tbDelete");
+                TestSupport.PressTool(f, "tbApply");
+                TestSupport.PressTool(f, "tbDelete");
                 Assert.Single(box.Said);
             }
             Assert.Equal(1, Count("SELECT COUNT(*) FROM tbStatFact WHERE IdStatFact = @p0", id));
             using (var box = TestSupport.Answer("Yes"))
-                Press(f, "tbDelete");
+                TestSupport.PressTool(f, "tbDelete");
             Assert.Equal(0, Count("SELECT COUNT(*) FROM tbStatFact WHERE IdStatFact = @p0", id));
             f.Dispose();
         }
@@ -201,7 +195,7 @@ namespace Calculation.Tests
         [Fact]
         public void Shifts_AddEditDeleteSave_AShiftNeedsAName()
         {
-            string first = Unique("Первая"), second = Unique("Вторая"), day = Unique("Дневная"), night = Unique("Ночная");
+            string first = TestSupport.Unique("Первая"), second = TestSupport.Unique("Вторая"), day = TestSupport.Unique("Дневная"), night = TestSupport.Unique("Ночная");
             var f = new ShiftsForm(new SqlConnection(TestSupport.ConStr));
             f.Show();
             var grid = TestSupport.Get<GridEX>(f, "grid");

@@ -19,7 +19,6 @@ namespace Calculation.Tests
     // store of the settings), counterparties and goods, so it sees only its own documents.
     public class DocumentsTests
     {
-        static int seq;
         readonly getSettings gs;
 
         public DocumentsTests()
@@ -30,11 +29,6 @@ namespace Calculation.Tests
             gs.EstimateMethod = 1;
             gs.ChbCheckRemains = true;
             CalcSettings("10", "0");
-        }
-
-        static string Uniq(string name)
-        {
-            return name + " " + (DateTime.Now.Ticks / 10000 % 1000000) + System.Threading.Interlocked.Increment(ref seq);
         }
 
         // The calculation settings of the production type (the settings form writes this file).
@@ -51,7 +45,7 @@ namespace Calculation.Tests
             // ids of their own range, clear of the enterprise ids other tests keep in the settings
             int id = Convert.ToInt32(T.Scalar("SELECT greatest(coalesce(max(IdPredpr), 0), 19000) + 1 FROM MainDataBase.dbo.tbPredpr WHERE IdPredpr < 30000"));
             T.Scalar("INSERT INTO MainDataBase.dbo.tbPredpr (IdPredpr, namePredpr, namePredprShort, IdGrPredpr, UNN, StHoFl, Rschet, Dogovor, FIODir) " +
-                "VALUES (@p0, @p1, @p1, @p2, '100200300', 'ул. Складская, 1', '3012000000011', 'Договор №7', 'Петров П.П.')", id, Uniq(name), (object)group);
+                "VALUES (@p0, @p1, @p1, @p2, '100200300', 'ул. Складская, 1', '3012000000011', 'Договор №7', 'Петров П.П.')", id, T.Unique(name), (object)group);
             return id;
         }
 
@@ -69,7 +63,7 @@ namespace Calculation.Tests
         {
             ArrayList groups = _support.GetGroups("Syrie.xml", gs.ManufactureType);
             int gr = groups.Count > 0 ? Convert.ToInt32(groups[0]) : 21;
-            name = Uniq(name);
+            name = T.Unique(name);
             T.Scalar("INSERT INTO MainDataBase.dbo.SprTovar (KodGr, KodPGr, KodVid, NameT, NameTov, CenO, NDS, PriznSyria) VALUES (@p0, 1, 1, @p1, @p1, @p2, @p3, '1')",
                 gr, name, price, nds);
             int pnt = Convert.ToInt32(T.Scalar("SELECT max(PNT) FROM MainDataBase.dbo.SprTovar WHERE NameT = @p0", name));
@@ -113,13 +107,6 @@ namespace Calculation.Tests
             T.Call(f, item + "_LinkClicked", null, null);
         }
 
-        static int RowOf(GridEX g, string key, object value)
-        {
-            for (int i = 0; i < g.RecordCount; i++)
-                if (Convert.ToString(g.GetRow(i).Cells[key].Value) == Convert.ToString(value)) return i;
-            return -1;
-        }
-
         // In the raw-material picker: ticks the items and presses "Выбрать".
         static void Pick(params int[] pnts)
         {
@@ -128,7 +115,7 @@ namespace Calculation.Tests
                 var g = T.Get<GridEX>(f, "grid");
                 foreach (int pnt in pnts)
                 {
-                    int row = RowOf(g, "PNT", pnt);
+                    int row = T.RowOf(g, "PNT", pnt);
                     if (row < 0) f.Close();
                     Assert.True(row >= 0, "the picker does not list " + pnt);
                     g.GetRow(row).Cells["Selector"].Value = true;
@@ -241,7 +228,7 @@ namespace Calculation.Tests
                 // flour at a fixed-price VAT rate: 20.5 x 1.00 less 5% = 19.475; oil: 100 x 3.20 + 20% = 384
                 Assert.Equal(403.48m, lines.Rows[0]["ItogoTov"]);
 
-                str.MoveTo(RowOf(str, "PNT", oil));
+                str.MoveTo(T.RowOf(str, "PNT", oil));
                 using (new Quantities(Name(rye), "30"))
                 {
                     Pick(rye);
@@ -298,7 +285,7 @@ namespace Calculation.Tests
             int flour = NewItem("Мука пшеничная", 1.10m, 10, 1.00m);
             int oil = NewItem("Масло подсолнечное", 3.20m, 20, 3.00m);
             Doc(store, 1, 1, supplier, new object[] { flour, 20m, 1.10m, 10m, 1.00m }, new object[] { oil, 5m, 3.20m, 20m, 3.00m });
-            string goal = Uniq("Производство хлеба");
+            string goal = T.Unique("Производство хлеба");
             using (T.Answer("OK"))
             using (Form host = Host())
             {

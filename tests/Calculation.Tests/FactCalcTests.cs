@@ -23,7 +23,7 @@ namespace Calculation.Tests
         [Fact]
         public void Formulas_AddEditDelete_ALineWithoutItsItemIsNotSaved()
         {
-            int a = CostingData.Item(CostingData.Unique("Сырьё")), b = CostingData.Item(CostingData.Unique("Наценка"));
+            int a = CostingData.Item(TestSupport.Unique("Сырьё")), b = CostingData.Item(TestSupport.Unique("Наценка"));
             var f = new FormRaschFactCalc(false);
             f.Show();
             var grid = TestSupport.Get<GridEX>(f, "grid");
@@ -70,9 +70,9 @@ namespace Calculation.Tests
         [Fact]
         public void ActualCosting_AddForAPlannedOne_Calculate_Export_RecalculateAll_Copy_Delete()
         {
-            string bread = CostingData.Unique("Хлеб ржаной");
+            string bread = TestSupport.Unique("Хлеб ржаной");
             int plan = CostingData.PlanCosting(db.Recipe(db.Product(bread)), DateTime.Today);
-            string[] names = { CostingData.Unique("Сырьё"), CostingData.Unique("Наценка"), CostingData.Unique("Цена") };
+            string[] names = { TestSupport.Unique("Сырьё"), TestSupport.Unique("Наценка"), TestSupport.Unique("Цена") };
             object[] formulas = { "$OS+$DS", 6, "%$C01", 6, "$C01+$C02", 4 };
             for (int i = 0; i < 3; i++)
                 TestSupport.Scalar("INSERT INTO tbFormRaschFaktCalc (IdEnterprise, IdStatFa\u0441t, Formula, IdOkrugl, UchInDoc) VALUES (@p0, @p1, @p2, @p3, true)",

@@ -57,13 +57,6 @@ namespace Calculation.Tests
             throw new ArgumentException("no node " + tag + " under " + node.FullPath);
         }
 
-        static int RowOf(GridEX g, string key, object value)
-        {
-            for (int i = 0; i < g.RecordCount; i++)
-                if (Equals(Convert.ToString(g.GetRow(i).Cells[key].Value), Convert.ToString(value))) return i;
-            return -1;
-        }
-
         // As TestSupport.WhenShown, but only once the dialog is on the screen: the form may be listed
         // among the open forms while its caller still prepares it.
         static void WhenOnScreen(string formName, Action<Form> act)
@@ -123,12 +116,12 @@ namespace Calculation.Tests
             Assert.Equal(0.98m, Convert.ToDecimal(t.Rows[0]["CenO"]));
             Assert.Equal(1, Count("SELECT COUNT(*) FROM Technolog.dbo.tbProd WHERE PNT = @p0 AND IdEnterprise = 1", pnt));
 
-            grid.MoveTo(RowOf(grid, "PNT", pnt));
+            grid.MoveTo(T.RowOf(grid, "PNT", pnt));
             FillChangeSyrie("рогалик " + u, null, "btnAdd");
             T.Call(f, "EditItem_LinkClicked", null, null);
             Assert.Equal("Хлеб пшеничный рогалик " + u, T.Scalar("SELECT NameT FROM MainDataBase.dbo.SprTovar WHERE PNT = @p0", pnt));
 
-            grid.MoveTo(RowOf(grid, "PNT", pnt));
+            grid.MoveTo(T.RowOf(grid, "PNT", pnt));
             FillChangeSyrie(null, null, "btnMultiple");
             T.Call(f, "EditItem_LinkClicked", null, null);
             DataTable both = T.Table("SELECT st.PNT FROM MainDataBase.dbo.SprTovar st JOIN Technolog.dbo.tbProd p ON p.PNT = st.PNT AND p.IdEnterprise = 1 WHERE st.NameT = @p0", "Хлеб пшеничный рогалик " + u);
@@ -136,7 +129,7 @@ namespace Calculation.Tests
 
             using (T.Answer("Yes"))
             {
-                grid.MoveTo(RowOf(grid, "PNT", pnt));
+                grid.MoveTo(T.RowOf(grid, "PNT", pnt));
                 T.Call(f, "DeleteItem_LinkClicked", null, null);
             }
             Assert.Equal(0, Count("SELECT COUNT(*) FROM MainDataBase.dbo.SprTovar WHERE PNT = @p0", pnt));
@@ -160,7 +153,7 @@ namespace Calculation.Tests
             f.Show();
             var tree = T.Get<TreeView>(f, "treeView");
             var grid = T.Get<GridEX>(f, "grid");
-            grid.MoveTo(RowOf(grid, "PNT", pnt));
+            grid.MoveTo(T.RowOf(grid, "PNT", pnt));
             T.Call(f, "FindInTreeItem_LinkClicked", null, null);
             string gr = (string)T.Scalar("SELECT NameGr FROM MainDataBase.dbo.SprGrup WHERE KodGr = @p0", Gr);
             string pgr = (string)T.Scalar("SELECT NamePGr FROM MainDataBase.dbo.SprPGrup WHERE KodGr = @p0 AND KodPGr = 1", Gr);
@@ -197,7 +190,7 @@ namespace Calculation.Tests
             f.Show();
             var grid = T.Get<GridEX>(f, "grid");
             var target = T.Get<GridEX>(f, "gridTarget");
-            foreach (int p in pnt) grid.GetRow(RowOf(grid, "PNT", p)).Cells["Sel"].Value = true;
+            foreach (int p in pnt) grid.GetRow(T.RowOf(grid, "PNT", p)).Cells["Sel"].Value = true;
             T.Call(f, "AddTargetItem_LinkClicked", null, null);
             T.Call(f, "AddTargetItem_LinkClicked", null, null);
             foreach (int p in pnt)
@@ -205,7 +198,7 @@ namespace Calculation.Tests
 
             using (T.Answer("Yes"))
             {
-                target.MoveTo(RowOf(target, "PNT", pnt[0]));
+                target.MoveTo(T.RowOf(target, "PNT", pnt[0]));
                 T.Call(f, "DeleteTargetItem_LinkClicked", null, null);
             }
             Assert.Equal(0, Count("SELECT COUNT(*) FROM Technolog.dbo.tbProd WHERE PNT = @p0", pnt[0]));
@@ -227,14 +220,14 @@ namespace Calculation.Tests
             object id = T.Scalar("SELECT EdIzID FROM MainDataBase.dbo.SprEdIz WHERE EdIz = @p0", "ед" + u);
             Assert.NotNull(id);
 
-            g.MoveTo(RowOf(g, "EdIzID", id));
+            g.MoveTo(T.RowOf(g, "EdIzID", id));
             g.SetValue("NameEdIzm", "Упаковка " + u);
             g.UpdateData();
             Assert.Equal("Упаковка " + u, T.Scalar("SELECT NameEdIzm FROM MainDataBase.dbo.SprEdIz WHERE EdIzID = @p0", id));
 
             using (var box = T.Answer("Yes"))
             {
-                g.MoveTo(RowOf(g, "EdIzID", id));
+                g.MoveTo(T.RowOf(g, "EdIzID", id));
                 T.Call(f, "DeleteItem_LinkClicked", null, null);
             }
             Assert.Equal(0, Count("SELECT COUNT(*) FROM MainDataBase.dbo.SprEdIz WHERE EdIzID = @p0", id));
@@ -264,16 +257,16 @@ namespace Calculation.Tests
             object id = T.Scalar("SELECT IDPriznSyria FROM MainDataBase.dbo.SprPriznSyria WHERE NamePriznSyria = @p0", "Вода " + u);
             Assert.NotNull(id);
 
-            g.MoveTo(RowOf(g, "IDPriznSyria", id));
+            g.MoveTo(T.RowOf(g, "IDPriznSyria", id));
             g.SetValue("ordnumber", (byte)0);
             g.UpdateData();
             Assert.Equal(0, Convert.ToInt32(T.Scalar("SELECT OrdNumber FROM MainDataBase.dbo.SprPriznSyria WHERE IDPriznSyria = @p0", id)));
             Assert.Equal(0, Convert.ToInt32(g.GetRow(0).Cells["ordnumber"].Value));
 
-            g.MoveTo(RowOf(g, "IDPriznSyria", id));
+            g.MoveTo(T.RowOf(g, "IDPriznSyria", id));
             using (T.Answer("No")) T.Call(f, "DeleteItem_LinkClicked", null, null);
             Assert.Equal(1, Count("SELECT COUNT(*) FROM MainDataBase.dbo.SprPriznSyria WHERE IDPriznSyria = @p0", id));
-            g.MoveTo(RowOf(g, "IDPriznSyria", id));
+            g.MoveTo(T.RowOf(g, "IDPriznSyria", id));
             using (T.Answer("Yes")) T.Call(f, "DeleteItem_LinkClicked", null, null);
             Assert.Equal(0, Count("SELECT COUNT(*) FROM MainDataBase.dbo.SprPriznSyria WHERE IDPriznSyria = @p0", id));
             f.Close();

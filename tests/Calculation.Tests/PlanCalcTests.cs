@@ -32,7 +32,6 @@ namespace Calculation.Tests
 
         public void Dispose() { _Common.IdEnterprise = was; }
 
-        public static string Unique(string name) { return name + " " + Guid.NewGuid().ToString("N").Substring(0, 6); }
 
         public static int Id(string sql, params object[] args)
         {
@@ -50,7 +49,7 @@ namespace Calculation.Tests
         // A raw material of the sign prizn ("1" main, "2" additional) at its catalogue price.
         public static int Raw(string prizn, double cenO)
         {
-            return Id("INSERT INTO MainDataBase.dbo.SprTovar (NameT, EdIzID, CenO, PriznSyria, KodGr) VALUES (@p0, 1441, @p1, @p2, 21)", Unique("Сырьё"), cenO, prizn);
+            return Id("INSERT INTO MainDataBase.dbo.SprTovar (NameT, EdIzID, CenO, PriznSyria, KodGr) VALUES (@p0, 1441, @p1, @p2, 21)", TestSupport.Unique("Сырьё"), cenO, prizn);
         }
 
         // A production recipe of the product dated today: lines of (raw material, quantity, IdPriznSyria).
@@ -74,7 +73,7 @@ namespace Calculation.Tests
             int[] ids = new int[formulaMode.Length / 2];
             for (int i = 0; i < ids.Length; i++)
                 ids[i] = Id("INSERT INTO tbFormRaschPlanCalc (IdEnterprise, IdStatPlan, Formula, IdOkrugl, UchInDoc) VALUES (@p0, @p1, @p2, @p3, true)",
-                    Ent, Item(Unique("Статья")), formulaMode[2 * i], formulaMode[2 * i + 1]);
+                    Ent, Item(TestSupport.Unique("Статья")), formulaMode[2 * i], formulaMode[2 * i + 1]);
             return ids;
         }
 
@@ -85,9 +84,9 @@ namespace Calculation.Tests
 
         public static int Row(GridEX grid, string key, object value)
         {
-            for (int i = 0; i < grid.RecordCount; i++)
-                if (Convert.ToString(grid.GetRow(i).Cells[key].Value) == Convert.ToString(value)) return i;
-            throw new ArgumentException("no row " + value);
+            int i = TestSupport.RowOf(grid, key, value);
+            if (i < 0) throw new ArgumentException("no row " + value);
+            return i;
         }
 
         public static double?[] Results(string sql, object id)
@@ -114,7 +113,7 @@ namespace Calculation.Tests
         [Fact]
         public void Formulas_AddEditDelete_AFormulaWithoutItsItemIsNotSaved()
         {
-            int a = CostingData.Item(CostingData.Unique("Сырьё и материалы")), b = CostingData.Item(CostingData.Unique("Прибыль"));
+            int a = CostingData.Item(TestSupport.Unique("Сырьё и материалы")), b = CostingData.Item(TestSupport.Unique("Прибыль"));
             var f = new FormRaschPlanCalc(false);
             f.Show();
             var grid = TestSupport.Get<GridEX>(f, "grid");
@@ -159,7 +158,7 @@ namespace Calculation.Tests
         [Fact]
         public void PlannedCosting_AddForARecipe_Calculate_Copy_Delete()
         {
-            string bread = CostingData.Unique("Хлеб пшеничный");
+            string bread = TestSupport.Unique("Хлеб пшеничный");
             int flour = CostingData.Raw("1", 0.5), yeast = CostingData.Raw("2", 2.5);
             int idFact = db.Recipe(db.Product(bread), flour, 400.0, 1, yeast, 10.0, 2);
             db.PlanFormulas("$OS+$DS", 6, "", 6, "%$C01", 6, "$C01+$C02+$C03", 9, "$C04*$NDS/100", 6, "$C04+$C05", 0);
@@ -216,7 +215,7 @@ namespace Calculation.Tests
         public void PreliminaryCalculation_CostsTheLinesAtTheEnteredPrice()
         {
             int flour = CostingData.Raw("1", 0.5), butter = CostingData.Raw("2", 9.2);
-            int idFact = db.Recipe(db.Product(CostingData.Unique("Батон")), flour, 260.0, 1, butter, 12.0, 2);
+            int idFact = db.Recipe(db.Product(TestSupport.Unique("Батон")), flour, 260.0, 1, butter, 12.0, 2);
             int id = CostingData.PlanCosting(idFact, DateTime.Today);
             var f = new CalcPlanItemsForm(false, true);
             TestSupport.Get<DateTimePicker>(f, "DateBegin").Value = DateTime.Today;
@@ -241,7 +240,7 @@ namespace Calculation.Tests
         // The costing window for a costing of the period, as CalcPlanItemsForm opens it, with the recipe's sums.
         DataPlanCalcForm Open(double os, double ds, out int id)
         {
-            id = CostingData.PlanCosting(db.Recipe(db.Product(CostingData.Unique("Рогалик"))), DateTime.Today);
+            id = CostingData.PlanCosting(db.Recipe(db.Product(TestSupport.Unique("Рогалик"))), DateTime.Today);
             var d = new DataPlanCalcForm(id, new dsCalcPlanItems());
             d.OS = os;
             d.DS = ds;
@@ -308,15 +307,10 @@ namespace Calculation.Tests
             d.Dispose();
         }
 
-        static void Press(ReestrRoznCen f, string button)
-        {
-            TestSupport.Call(f, "toolBar_ButtonClick", null, new ToolBarButtonClickEventArgs(TestSupport.Get<ToolBarButton>(f, button)));
-        }
-
         [Fact]
         public void RetailPriceRegister_AddProducts_ChangeACosting_DeleteALine_Export_EmptyOnesGoOnClosing()
         {
-            string bun = CostingData.Unique("Булка"), loaf = CostingData.Unique("Батон");
+            string bun = TestSupport.Unique("Булка"), loaf = TestSupport.Unique("Батон");
             int pBun = db.Product(bun), pLoaf = db.Product(loaf);
             int[] f1 = db.PlanFormulas("$OS", 0, "%$C01", 0);
             TestSupport.Scalar("UPDATE tbFormRaschPlanCalc SET Reestr = true WHERE IdEnterprise = @p0", db.Ent);
@@ -343,7 +337,7 @@ namespace Calculation.Tests
             var grid = TestSupport.Get<GridEX>(f, "grid");
             var gd = TestSupport.Get<GridEX>(f, "gridDetail");
             grid.Focus();
-            Press(f, "tbAdd");
+            TestSupport.PressTool(f, "tbAdd");
             grid.SetValue("NumReestr", num);
             TestSupport.Call(f, "grid_KeyUp", grid, new KeyEventArgs(Keys.Return));
             int reg = Convert.ToInt32(TestSupport.Scalar("SELECT IdReestrCenRoz FROM tbReestrCenRozCaption WHERE NumReestr = @p0 AND IdEnterprise = @p1 AND DateReestr = @p2", num, db.Ent, DateTime.Today));
@@ -358,7 +352,7 @@ namespace Calculation.Tests
                     TestSupport.Call(p, "SelectItem_LinkClicked", null, null);
                 });
                 gd.Focus();
-                Press(f, "tbAdd");
+                TestSupport.PressTool(f, "tbAdd");
             }
             const string lines = "SELECT PNT, IdRaschPlanCalc FROM tbReestrCenRozString WHERE IdReestrCenRoz = @p0 ORDER BY IdReestrCenRozStr";
             DataTable t = TestSupport.Table(lines, reg);
@@ -382,16 +376,16 @@ namespace Calculation.Tests
             gd.MoveTo(CostingData.Row(gd, "PNT", pBun));
             gd.Focus();
             using (TestSupport.Answer("Yes"))
-                Press(f, "tbDelete");
+                TestSupport.PressTool(f, "tbDelete");
             Assert.Equal(1, TestSupport.Table(lines, reg).Rows.Count);
 
-            Press(f, "tbPrint");
+            TestSupport.PressTool(f, "tbPrint");
             var sheet = TestSupport.Sheet("Реестр розничных цен № " + num + " от " + DateTime.Today.ToShortDateString());
             Assert.Contains(sheet, r => r[0].StartsWith(loaf) && Array.IndexOf(r, "300") > 0 && Array.IndexOf(r, "45") > 0);
             Assert.DoesNotContain(sheet, r => r[0].StartsWith(bun));
 
             grid.Focus();
-            Press(f, "tbAdd");
+            TestSupport.PressTool(f, "tbAdd");
             int empty = Convert.ToInt32(grid.GetValue("IdReestrCenRoz"));
             Assert.NotEqual(reg, empty);
             f.Close();

@@ -79,13 +79,6 @@ namespace Calculation.Tests
             throw new ArgumentException("no node " + tag + " under " + node.FullPath);
         }
 
-        static int RowOf(GridEX g, string key, object value)
-        {
-            for (int i = 0; i < g.RecordCount; i++)
-                if (Convert.ToString(g.GetRow(i).Cells[key].Value) == Convert.ToString(value)) return i;
-            return -1;
-        }
-
         // Runs a handler of the raw-materials handbook's base form _Syrie.
         static object CallSyrie(object form, string method)
         {
@@ -139,7 +132,7 @@ namespace Calculation.Tests
             WhenOnScreen("frmRawMaterialCalc", f =>
             {
                 var g = T.Get<GridEX>(f, "grid");
-                g.MoveTo(RowOf(g, "PNT", pnt));
+                g.MoveTo(T.RowOf(g, "PNT", pnt));
                 CallSyrie(f, "Check");
             });
         }
@@ -181,17 +174,17 @@ namespace Calculation.Tests
                 Write(cs.tbNameProduce);
                 T.Get<Button>(cs, "btnAdd").PerformClick();
             });
-            grid.MoveTo(RowOf(grid, "PNT", pnt));
+            grid.MoveTo(T.RowOf(grid, "PNT", pnt));
             CallSyrie(f, "Change");
             Assert.Equal("сухое обезжиренное " + u, T.Scalar("SELECT NameT FROM MainDataBase.dbo.SprTovar WHERE PNT = @p0", pnt));
 
             using (T.Answer("Yes"))
             {
-                grid.MoveTo(RowOf(grid, "PNT", pnt));
+                grid.MoveTo(T.RowOf(grid, "PNT", pnt));
                 CallSyrie(f, "Delete");
             }
             Assert.Equal(0, Count("SELECT COUNT(*) FROM Technolog.dbo.tbSyrie WHERE PNT = @p0", pnt));
-            Assert.Equal(-1, RowOf(grid, "PNT", pnt));
+            Assert.Equal(-1, T.RowOf(grid, "PNT", pnt));
             host.Close();
         }
 
@@ -209,8 +202,8 @@ namespace Calculation.Tests
             WhenOnScreen("frmRawMaterialCalc", f =>
             {
                 var g = T.Get<GridEX>(f, "grid");
-                g.GetRow(RowOf(g, "PNT", a)).Cells["Selector"].Value = true;
-                g.GetRow(RowOf(g, "PNT", b)).Cells["Selector"].Value = true;
+                g.GetRow(T.RowOf(g, "PNT", a)).Cells["Selector"].Value = true;
+                g.GetRow(T.RowOf(g, "PNT", b)).Cells["Selector"].Value = true;
                 CallSyrie(f, "Check");
             });
             new frmRawMaterialCalc(new _Syrie.Callback2((drvs, op) => many = drvs), true, false, 1, 5, 1, true).ShowDialog();
@@ -231,7 +224,7 @@ namespace Calculation.Tests
             _Common.MetodOcenki = 1;
             var f = OpenHandbook(host);
             var grid = T.Get<GridEX>(f, "grid");
-            GridEXRow row = grid.GetRow(RowOf(grid, "PNT", pnt));
+            GridEXRow row = grid.GetRow(T.RowOf(grid, "PNT", pnt));
             Assert.True(grid.RootTable.Columns["Remains"].Visible);
             Assert.Equal(25m, Convert.ToDecimal(row.Cells["Remains"].Value));
             Assert.Equal(2.25m, Convert.ToDecimal(row.Cells["CenO"].Value));
@@ -240,7 +233,7 @@ namespace Calculation.Tests
             _Common.MetodOcenki = 4;
             f = OpenHandbook(host);
             grid = T.Get<GridEX>(f, "grid");
-            row = grid.GetRow(RowOf(grid, "PNT", pnt));
+            row = grid.GetRow(T.RowOf(grid, "PNT", pnt));
             Assert.False(grid.RootTable.Columns["Remains"].Visible);
             Assert.Equal(-1, T.Get<SqlDataAdapter>(f, "daTovar").SelectCommand.Parameters["@KodSkl"].Value);
             Assert.Equal(3m, Convert.ToDecimal(row.Cells["CenO"].Value));
@@ -259,14 +252,14 @@ namespace Calculation.Tests
             f.Show();
             var grid = T.Get<GridEX>(f, "grid");
             var target = T.Get<GridEX>(f, "gridTarget");
-            grid.GetRow(RowOf(grid, "PNT", a)).Cells["Sel"].Value = true;
-            grid.GetRow(RowOf(grid, "PNT", b)).Cells["Sel"].Value = true;
+            grid.GetRow(T.RowOf(grid, "PNT", a)).Cells["Sel"].Value = true;
+            grid.GetRow(T.RowOf(grid, "PNT", b)).Cells["Sel"].Value = true;
             T.Call(f, "AddTargetItem_LinkClicked", null, null);
             Assert.Equal(2, Count("SELECT COUNT(*) FROM Technolog.dbo.tbSyrie WHERE PNT IN (@p0, @p1) AND IdEnterprise = 1", a, b));
 
             using (T.Answer("Yes"))
             {
-                target.MoveTo(RowOf(target, "PNT", a));
+                target.MoveTo(T.RowOf(target, "PNT", a));
                 T.Call(f, "DeleteTargetItem_LinkClicked", null, null);
             }
             Assert.Equal(0, Count("SELECT COUNT(*) FROM Technolog.dbo.tbSyrie WHERE PNT = @p0", a));
@@ -292,10 +285,10 @@ namespace Calculation.Tests
             using (T.Answer("Yes"))
             using (var box = T.Answer("OK"))
             {
-                target.MoveTo(RowOf(target, "PNT", inZamen));
+                target.MoveTo(T.RowOf(target, "PNT", inZamen));
                 T.Call(f, "DeleteTargetItem_LinkClicked", null, null);
                 Assert.Contains(box.Said, s => s.Contains("Удаление невозможно. Сырье используется, в справочнике замен."));
-                target.MoveTo(RowOf(target, "PNT", inRecipe));
+                target.MoveTo(T.RowOf(target, "PNT", inRecipe));
                 T.Call(f, "DeleteTargetItem_LinkClicked", null, null);
                 Assert.Contains(box.Said, s => s.Contains("Удаление невозможно. Сырье используется в документах производства."));
             }
@@ -306,12 +299,12 @@ namespace Calculation.Tests
             using (T.Answer("Yes"))
             using (var box = T.Answer("OK"))
             {
-                grid.MoveTo(RowOf(grid, "PNT", inZamen));
+                grid.MoveTo(T.RowOf(grid, "PNT", inZamen));
                 CallSyrie(h, "Delete");
                 Assert.Contains(box.Said, s => s.Contains("Удаление невозможно !!!"));
             }
             Assert.Equal(1, Count("SELECT COUNT(*) FROM Technolog.dbo.tbSyrie WHERE PNT = @p0 AND IdEnterprise = 1", inZamen));
-            Assert.NotEqual(-1, RowOf(grid, "PNT", inZamen));
+            Assert.NotEqual(-1, T.RowOf(grid, "PNT", inZamen));
             host.Close();
         }
 
@@ -354,7 +347,7 @@ namespace Calculation.Tests
 
             using (T.Answer("Yes"))
             {
-                grid.MoveTo(RowOf(grid, "IdZamen", id));
+                grid.MoveTo(T.RowOf(grid, "IdZamen", id));
                 T.Call(z, "DeleteString");
             }
             Assert.Equal(0, Count("SELECT COUNT(*) FROM Technolog.dbo.tbZamen WHERE IdZamen = @p0", id));

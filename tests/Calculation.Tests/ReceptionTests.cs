@@ -23,11 +23,6 @@ namespace Calculation.Tests
             if (_Common.IdEnterprise != 1) _Common.IdEnterprise = 1;
         }
 
-        static string Uniq(string name)
-        {
-            return name + " " + (DateTime.Now.Ticks / 10000 % 1000000) + System.Threading.Interlocked.Increment(ref seq);
-        }
-
         // A day of its own for the recipes of a test: the period of a recipe screen then shows only them.
         static DateTime UniqDate(int year)
         {
@@ -37,7 +32,7 @@ namespace Calculation.Tests
         // A good of the enterprise: group 21 carries moisture, 5 is a product (tbProd), others raw materials (tbSyrie).
         static int NewItem(string name, int kodGr, decimal? vlajn, decimal? fasov)
         {
-            name = Uniq(name);
+            name = T.Unique(name);
             T.Scalar("INSERT INTO MainDataBase.dbo.SprTovar (KodGr, KodPGr, KodVid, NameT, NameTov, Vlajn, Fasov, CenO, PriznSyria) VALUES (@p0, 1, 1, @p1, @p1, @p2, @p3, 1, '1')",
                 kodGr, name, vlajn, fasov);
             int pnt = Convert.ToInt32(T.Scalar("SELECT max(PNT) FROM MainDataBase.dbo.SprTovar WHERE NameT = @p0", name));
@@ -63,10 +58,10 @@ namespace Calculation.Tests
         static int NewWorkshop(out int tabN)
         {
             int id = Convert.ToInt32(T.Scalar("SELECT coalesce(max(IdPredpr), 0) + 1 FROM MainDataBase.dbo.tbPredpr"));
-            string name = Uniq("Цех");
+            string name = T.Unique("Цех");
             T.Scalar("INSERT INTO MainDataBase.dbo.tbPredpr (IdPredpr, namePredpr, namePredprShort, IdGrPredpr) VALUES (@p0, @p1, @p1, 28)", id, name);
             tabN = 100 + id;
-            T.Scalar("INSERT INTO MainDataBase.dbo.tbMol (IdPredpr, TabN, fio) VALUES (@p0, @p1, @p2)", id, tabN, Uniq("Бригадир"));
+            T.Scalar("INSERT INTO MainDataBase.dbo.tbMol (IdPredpr, TabN, fio) VALUES (@p0, @p1, @p2)", id, tabN, T.Unique("Бригадир"));
             return id;
         }
 
@@ -85,10 +80,8 @@ namespace Calculation.Tests
 
         static void MoveTo(GridEX grid, string key, int value)
         {
-            GridEXRow[] rows = grid.GetRows();
-            for (int i = 0; i < rows.Length; i++)
-                if (Convert.ToInt32(((DataRowView)rows[i].DataRow)[key]) == value) { grid.Row = i; Application.DoEvents(); return; }
-            throw new ArgumentException("no row " + key + " = " + value);
+            grid.Row = CostingData.Row(grid, key, value);
+            Application.DoEvents();
         }
 
         // Typed into a box: its binding takes the text as focus leaving the box would make it.
@@ -264,7 +257,7 @@ namespace Calculation.Tests
             T.Scalar("INSERT INTO MainDataBase.dbo.SprPGrup (KodGr, KodPGr, NamePGr) SELECT 5, 1, 'Хлеб' WHERE NOT EXISTS (SELECT 1 FROM MainDataBase.dbo.SprPGrup WHERE KodGr = 5 AND KodPGr = 1)");
             T.Scalar("INSERT INTO MainDataBase.dbo.SprVid (KodGr, KodPGr, KodVid, NameVid) SELECT 5, 1, 1, 'Батоны' WHERE NOT EXISTS (SELECT 1 FROM MainDataBase.dbo.SprVid WHERE KodGr = 5 AND KodPGr = 1 AND KodVid = 1)");
             T.Scalar("INSERT INTO MainDataBase.dbo.SprEdIz (EdIzID, EdIz) SELECT 2, 'шт' WHERE NOT EXISTS (SELECT 1 FROM MainDataBase.dbo.SprEdIz WHERE EdIzID = 2)");
-            string name = Uniq("Батон горчичный");
+            string name = T.Unique("Батон горчичный");
             DataRowView picked = null;
             using (var p = new IXTEREN.WareHouse.Produce._Produce(new IXTEREN.WareHouse.Produce._Produce.Callback(drv => picked = drv)))
             using (var box = T.Answer("OK"))
@@ -348,7 +341,7 @@ namespace Calculation.Tests
             DateTime date = UniqDate(2034);
             int flour = NewItem("Мука", 21, 14.5m, null);
             int fact = NewFact(NewNorm(NewItem("Батон", 5, null, 0.4m), 140, 0.4, date, flour, 100.0, 1), 140, date);
-            string water = Uniq("Вода");
+            string water = T.Unique("Вода");
             int element = Convert.ToInt32(T.Scalar("INSERT INTO tbElRec (NameElRec, EdIzId) VALUES (@p0, 1); SELECT @@IDENTITY", water));
             T.Scalar("INSERT INTO tbFactRecString (IdFactRec, PNT, Rash, IdPriznSyria) VALUES (@p0, @p1, 60, 0)", fact, element);
             using (var f = new _FactReception(new _FactReception.Callback(drv => { }), date, date, false))

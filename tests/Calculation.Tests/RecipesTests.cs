@@ -20,7 +20,6 @@ namespace Calculation.Tests
             TestSupport.Scalar("INSERT INTO MainDataBase.dbo.tbSort (IdSort, NameSort) SELECT 232, '1 сорт' WHERE NOT EXISTS (SELECT 1 FROM MainDataBase.dbo.tbSort WHERE IdSort = 232)");
         }
 
-        static string Unique(string name) { return name + " " + Guid.NewGuid().ToString("N").Substring(0, 6); }
 
         static int Id(string sql, params object[] args)
         {
@@ -57,9 +56,7 @@ namespace Calculation.Tests
 
         static void MoveTo(GridEX grid, string key, object value)
         {
-            for (int i = 0; i < grid.RecordCount; i++)
-                if (Convert.ToString(grid.GetRow(i).Cells[key].Value) == Convert.ToString(value)) { grid.MoveTo(i); return; }
-            throw new ArgumentException("no row " + value);
+            grid.MoveTo(CostingData.Row(grid, key, value));
         }
 
         static FactRecipeForm OpenFactRecipes()
@@ -74,7 +71,7 @@ namespace Calculation.Tests
         [Fact]
         public void NormRecipe_AddWithLines_ChoosePeriod_Copy_Print_Delete_TheOutputNormIsAskedFor()
         {
-            string bread = Unique("Хлеб"), flour = Unique("Мука"), yeast = Unique("Дрожжи");
+            string bread = TestSupport.Unique("Хлеб"), flour = TestSupport.Unique("Мука"), yeast = TestSupport.Unique("Дрожжи");
             int pBread = Goods(bread), pFlour = Goods(flour, 8, "1"), pYeast = Goods(yeast, 21, "2");
             var f = new NormRecipeForm(false, true);
             f.Show();
@@ -131,7 +128,7 @@ namespace Calculation.Tests
         [Fact]
         public void FactRecipe_AddCopyDeleteLines_AddAnElement_Print()
         {
-            string bread = Unique("Батон"), flour = Unique("Мука"), yeast = Unique("Дрожжи"), water = Unique("Вода");
+            string bread = TestSupport.Unique("Батон"), flour = TestSupport.Unique("Мука"), yeast = TestSupport.Unique("Дрожжи"), water = TestSupport.Unique("Вода");
             int pFlour = Goods(flour, 8, "1"), pYeast = Goods(yeast, 21, "2");
             int idFact = NewFactRecipe(Goods(bread), pFlour, 50.0);
             int idEl = Id("INSERT INTO tbElRec (NameElRec, EdIzId, IdSort) VALUES (@p0, 1331, 232)", water);
@@ -168,7 +165,7 @@ namespace Calculation.Tests
         [Fact]
         public void FactRecipe_AsPicker_InPlannedMode_HandsTheRecipeBack()
         {
-            int idFact = NewFactRecipe(Goods(Unique("Рогалик")));
+            int idFact = NewFactRecipe(Goods(TestSupport.Unique("Рогалик")));
             DataRowView picked = null;
             var f = new FactRecipeForm(drv => picked = drv, DateTime.Today, DateTime.Today, false, true, true);
             f.Show();
@@ -183,7 +180,7 @@ namespace Calculation.Tests
         public void NextDocumentNumber_FollowsTheLargestOfTheSameEnterprise()
         {
             int e = _Common.IdEnterprise;
-            int pnt = Goods(Unique("Булка"));
+            int pnt = Goods(TestSupport.Unique("Булка"));
             int top = Convert.ToInt32(TestSupport.Scalar("SELECT ISNULL(MAX(NumDoc), 0) FROM tbNormRecCaption WHERE IdEnterprise = @p0", e)) + 100;
             TestSupport.Scalar("INSERT INTO tbNormRecCaption (IdEnterprise, NumDoc, PNT, DateDoc) VALUES (@p0, @p1, @p2, '2001-01-01'), (@p3, @p4, @p2, '2001-01-01')",
                 e, top, pnt, e + 1000, top + 50);
@@ -201,7 +198,7 @@ namespace Calculation.Tests
         [Fact]
         public void ProductionRecipe_CopiesTheNormativeOnePickedInNormRecipeForm()
         {
-            int pBread = Goods(Unique("Хлеб")), pFlour = Goods(Unique("Мука"), 8, "1"), pSugar = Goods(Unique("Сахар"), 21, "2");
+            int pBread = Goods(TestSupport.Unique("Хлеб")), pFlour = Goods(TestSupport.Unique("Мука"), 8, "1"), pSugar = Goods(TestSupport.Unique("Сахар"), 21, "2");
             int idNorm = NewNormRecipe(pBread, 0, 140);
             TestSupport.Scalar("INSERT INTO tbNormRecString (IdNormRec, PNT, NormRash, IdPriznSyria) VALUES (@p0, @p1, 100.5, 1), (@p0, @p2, 1.25, 2)", idNorm, pFlour, pSugar);
             var f = OpenFactRecipes();
@@ -232,8 +229,8 @@ namespace Calculation.Tests
         [Fact]
         public void Substitution_TakesTheOtherMaterial_AndTheQuantityTimesTheCoefficient()
         {
-            int pFlour = Goods(Unique("Мука пшеничная"), 8, "1"), pRye = Goods(Unique("Мука ржаная"), 8, "1");
-            int idFact = NewFactRecipe(Goods(Unique("Хлеб")), pFlour, 5.0);
+            int pFlour = Goods(TestSupport.Unique("Мука пшеничная"), 8, "1"), pRye = Goods(TestSupport.Unique("Мука ржаная"), 8, "1");
+            int idFact = NewFactRecipe(Goods(TestSupport.Unique("Хлеб")), pFlour, 5.0);
             TestSupport.Scalar("INSERT INTO tbZamen (PNT1, PNT2, Koeff) VALUES (@p0, @p1, 1.2)", pFlour, pRye);
             var f = OpenFactRecipes();
             MoveTo(TestSupport.Get<GridEX>(f, "gridMaster"), "IdFactRec", idFact);

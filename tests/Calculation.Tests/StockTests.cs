@@ -16,7 +16,6 @@ namespace Calculation.Tests
     // Every test makes its own store (the store of the settings) and goods, so it sees only its documents.
     public class StockTests
     {
-        static int seq;
 
         public StockTests()
         {
@@ -24,16 +23,11 @@ namespace Calculation.Tests
             if (_Common.IdEnterprise != 1) _Common.IdEnterprise = 1;
         }
 
-        static string Uniq(string name)
-        {
-            return name + " " + (DateTime.Now.Ticks / 10000 % 1000000) + System.Threading.Interlocked.Increment(ref seq);
-        }
-
         // A new raw-material store (group "Склад сырья"), made the store of the settings.
         static int NewStore()
         {
             int id = Convert.ToInt32(T.Scalar("SELECT coalesce(max(IdPredpr), 0) + 1 FROM MainDataBase.dbo.tbPredpr"));
-            string name = Uniq("Склад");
+            string name = T.Unique("Склад");
             T.Scalar("INSERT INTO MainDataBase.dbo.tbPredpr (IdPredpr, namePredpr, namePredprShort, IdGrPredpr) VALUES (@p0, @p1, @p1, 29)", id, name);
             getSettings.GetInstance().Warehouse = id;
             return id;
@@ -48,7 +42,7 @@ namespace Calculation.Tests
 
         static int NewItem(string name, int gr, int subGr)
         {
-            name = Uniq(name);
+            name = T.Unique(name);
             T.Scalar("INSERT INTO MainDataBase.dbo.SprTovar (KodGr, KodPGr, KodVid, NameT, PriznSyria) VALUES (@p0, @p1, 1, @p2, '1')", gr, subGr, name);
             return Convert.ToInt32(T.Scalar("SELECT max(PNT) FROM MainDataBase.dbo.SprTovar WHERE NameT = @p0", name));
         }
@@ -207,7 +201,7 @@ namespace Calculation.Tests
         public void MovingRawMaterialByName_ListsTheDocumentsOfThePeriod_AndSavesRunningTotals()
         {
             int store = NewStore();
-            string supplierName = Uniq("Мелькомбинат");
+            string supplierName = T.Unique("Мелькомбинат");
             int supplier = NewSupplier(supplierName);
             int flour = NewItem("Мука ржаная", 21, 2);
             Doc(store, "2021-05-03", 1, flour, 40, 8m, supplier);

@@ -162,6 +162,23 @@ namespace Calculation.Tests
             throw new FileNotFoundException("No saved sheet holds " + text);
         }
 
+        // A name no other test or run has used: the name with a suffix of its own.
+        public static string Unique(string name) { return name + " " + Guid.NewGuid().ToString("N").Substring(0, 6); }
+
+        // The grid's row whose cell key shows value, or -1.
+        public static int RowOf(Janus.Windows.GridEX.GridEX grid, string key, object value)
+        {
+            for (int i = 0; i < grid.RecordCount; i++)
+                if (Convert.ToString(grid.GetRow(i).Cells[key].Value) == Convert.ToString(value)) return i;
+            return -1;
+        }
+
+        // A click on the toolbar button held in the form's field button, as the form's toolbar handler gets it.
+        public static void PressTool(Form f, string button)
+        {
+            Call(f, "toolBar_ButtonClick", null, new ToolBarButtonClickEventArgs(Get<ToolBarButton>(f, button)));
+        }
+
         public static Control Find(Control parent, string name)
         {
             return parent.Controls.Find(name, true)[0];
