@@ -591,6 +591,7 @@ namespace IXTEREN.WareHouse.Produce {
                 DataRowView drvNew = dsSyrie.SprTovar.DefaultView.AddNew();
                 drvNew.Row.ItemArray = drv.Row.ItemArray;
                 drv.CancelEdit();
+                drv.Row.RejectChanges();
                 drvNew.EndEdit();
                 daTovar.InsertCommand.Parameters["@InsTbSyrie"].Value = true;
                 ApplyChanges();

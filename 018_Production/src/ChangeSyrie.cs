@@ -1053,15 +1053,15 @@ namespace Production
 
 		/// <summary>
 		/// Save is disabled while the pending price differs from the stored one; putting the price
-		/// back enables it again. This check runs only while the row is being edited and already
-		/// has a stored version. A newly added row has no Original version, so the check is
-		/// skipped.
+		/// back enables it again. The pending price is the Proposed one while the row is being edited,
+		/// else the Current one (Mono's bindings end the edit at once). A newly added row has no
+		/// Original version, so the check is skipped.
 		/// </summary>
 		private void CheckCenO()
 		{
-			if(drv.Row.HasVersion(DataRowVersion.Proposed) && drv.Row.HasVersion(DataRowVersion.Original))
+			if(drv.Row.HasVersion(DataRowVersion.Original))
 			{
-				double CenO=Convert.ToDouble(drv.Row["CenO", DataRowVersion.Proposed]);
+				double CenO=Convert.ToDouble(drv.Row["CenO", drv.Row.HasVersion(DataRowVersion.Proposed) ? DataRowVersion.Proposed : DataRowVersion.Current]);
 				double oldCenO=Convert.ToDouble(drv.Row["CenO", DataRowVersion.Original]);
 				bool b=oldCenO!=CenO;
 				btnAdd.Enabled=!b;

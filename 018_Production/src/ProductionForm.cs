@@ -1149,6 +1149,7 @@ public class ProductionForm : Form
 			DataRowView drvNew = ds.SprTovar.DefaultView.AddNew();	
 			drvNew.Row.ItemArray = drv.Row.ItemArray;
 			drv.CancelEdit();
+			drv.Row.RejectChanges();
 			drvNew.EndEdit();
 			ApplyChanges();
 			MoveToNew();
@@ -1180,7 +1181,7 @@ public class ProductionForm : Form
 	
 	private void FindDirItem()
 	{
-		FindForm ff=new FindForm();
+		FindForm ff=new FindForm(new FindForm.FindPrior(FindPrior), new FindForm.FindNext(FindNext));
 		ff.Show();
 	}
 

@@ -345,6 +345,7 @@ namespace Fenrator.Reception
 		private void cbPredpr_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			FillcbMOL();
+			_Change(sender, e);
 		}
 	}
 }

@@ -23,6 +23,10 @@ namespace Calculation.Tests
             Assert.Equal("одна тысяча двести тридцать четыре  зпт пятьдесят шесть", translateNumberToText.numberToText("1234,56").Trim());
             Assert.Equal("сто двадцать пять  зпт пять", translateNumberToText.numberToText("125,05").Trim());
             Assert.Equal("три миллиона четыреста тысяч пятьсот", translateNumberToText.numberToText("3400500").Trim());
+            Assert.Equal("пять", translateNumberToText.numberToText("5").Trim());
+            Assert.Equal("двенадцать  зпт пять", translateNumberToText.numberToText("12,5").Trim());
+            Assert.Equal("три тысячи", translateNumberToText.numberToText("3000").Trim());
+            Assert.Equal("один миллион", translateNumberToText.numberToText("1000000").Trim());
         }
 
         [Fact]

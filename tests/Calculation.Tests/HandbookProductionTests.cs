@@ -146,6 +146,9 @@ namespace Calculation.Tests
                 Gr, "Хлеб пшеничный нарезной " + u, "нарезной " + u);
             int pnt = Convert.ToInt32(T.Scalar("SELECT PNT FROM MainDataBase.dbo.SprTovar WHERE NameTov = @p0", "нарезной " + u));
             T.Scalar("INSERT INTO Technolog.dbo.tbProd (PNT, IdEnterprise) VALUES (@p0, 1)", pnt);
+            // A second product, so that the search has a row to start from.
+            T.Scalar("INSERT INTO MainDataBase.dbo.SprTovar (KodGr, KodPGr, KodVid, KodR1, KodR2, NameT, NameTov, EdIzID, CenO) VALUES (@p0, 1, 1, 0, 0, @p1, @p1, 1, 1.25)", Gr, "Хлеб ржаной " + u);
+            T.Scalar("INSERT INTO Technolog.dbo.tbProd (PNT, IdEnterprise) SELECT PNT, 1 FROM MainDataBase.dbo.SprTovar WHERE NameT = @p0", "Хлеб ржаной " + u);
             DateTime start = DateTime.Now.AddSeconds(-1);
 
             var f = new Production.ProductionForm(false);
@@ -153,18 +156,23 @@ namespace Calculation.Tests
             f.Show();
             var tree = T.Get<TreeView>(f, "treeView");
             var grid = T.Get<GridEX>(f, "grid");
-            grid.MoveTo(T.RowOf(grid, "PNT", pnt));
+            T.Call(f, "grid_KeyUp", grid, new KeyEventArgs(Keys.F3));
+            var find = Application.OpenForms.Cast<Form>().OfType<FindForm>().FirstOrDefault();
+            Assert.NotNull(find);
+            // The search runs from the current row on: forward from the first row, back from the last.
+            int at = T.RowOf(grid, "PNT", pnt);
+            grid.MoveTo(at == 0 ? grid.RecordCount - 1 : 0);
+            find.tbFindText.Text = "нарезной " + u;
+            ((Button)T.Find(find, at == 0 ? "btnFindBackward" : "btnFindForward")).PerformClick();
+            Assert.Equal(pnt, Convert.ToInt32(grid.GetValue("PNT")));
+            find.Close();
+
             T.Call(f, "FindInTreeItem_LinkClicked", null, null);
             string gr = (string)T.Scalar("SELECT NameGr FROM MainDataBase.dbo.SprGrup WHERE KodGr = @p0", Gr);
             string pgr = (string)T.Scalar("SELECT NamePGr FROM MainDataBase.dbo.SprPGrup WHERE KodGr = @p0 AND KodPGr = 1", Gr);
             string vid = (string)T.Scalar("SELECT NameVid FROM MainDataBase.dbo.SprVid WHERE KodGr = @p0 AND KodPGr = 1 AND KodVid = 1", Gr);
             Assert.Equal(string.Join("\\", "Продукция", gr, pgr, vid, "Хлеб пшеничный нарезной " + u), tree.SelectedNode.FullPath);
             Assert.Equal(pnt, Convert.ToInt32(grid.GetValue("PNT")));
-
-            T.Call(f, "grid_KeyUp", grid, new KeyEventArgs(Keys.F3));
-            Form find = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "FindForm");
-            Assert.NotNull(find);
-            find.Close();
 
             T.Call(f, "ExportItem_LinkClicked", null, null);
             string csv = Directory.GetFiles(Environment.CurrentDirectory, "Excel_*_Sheet1.csv")
@@ -173,6 +181,48 @@ namespace Calculation.Tests
             Assert.NotNull(csv);
             Assert.Contains("СПРАВОЧНИК ГОТОВОЙ ПРОДУКЦИИ", csv);
             f.Close();
+        }
+
+        [Fact]
+        public void ProductionHandbook_AChangedPriceLocksSave_DuplicateKeepsTheOriginalsPrice()
+        {
+            string u = Uniq();
+            T.Scalar("INSERT INTO MainDataBase.dbo.SprTovar (KodGr, KodPGr, KodVid, KodR1, KodR2, NameT, NameTov, EdIzID, CenO, IdPriznNac) VALUES (@p0, 1, 1, 0, 0, @p1, @p2, 1, 31, 1)",
+                Gr, "Хлеб пшеничный подовый " + u, "подовый " + u);
+            int pnt = Convert.ToInt32(T.Scalar("SELECT PNT FROM MainDataBase.dbo.SprTovar WHERE NameTov = @p0", "подовый " + u));
+            T.Scalar("INSERT INTO Technolog.dbo.tbProd (PNT, IdEnterprise) VALUES (@p0, 1)", pnt);
+            var f = new Production.ProductionForm(false);
+            f.ConStr = T.ConStr;
+            f.Show();
+            var grid = T.Get<GridEX>(f, "grid");
+            T.Get<TreeView>(f, "treeView").SelectedNode = Child(Child(Child(T.Get<TreeView>(f, "treeView").Nodes[0], Gr), 1), 1);
+            grid.MoveTo(T.RowOf(grid, "PNT", pnt));
+            bool saveAfterChange = true, saveAfterReturn = false;
+            WhenOnScreen("ChangeSyrie", d =>
+            {
+                var cs = (Production.ChangeSyrie)d;
+                var save = T.Get<Button>(cs, "btnAdd");
+                T.Get<TabControl>(cs, "tabControl1").SelectedIndex = 1;
+                cs.dbCenO.Text = "33";
+                Write(cs.dbCenO);
+                T.Click(cs, "dbCenO_Validated");
+                saveAfterChange = save.Enabled;
+                cs.dbCenO.Text = "31";
+                Write(cs.dbCenO);
+                T.Click(cs, "dbCenO_Validated");
+                saveAfterReturn = save.Enabled;
+                cs.dbCenO.Text = "33";
+                Write(cs.dbCenO);
+                T.Get<Button>(cs, "btnMultiple").PerformClick();
+            });
+            T.Call(f, "EditItem_LinkClicked", null, null);
+            f.Close();
+            Assert.False(saveAfterChange);
+            Assert.True(saveAfterReturn);
+            Assert.Equal(31m, Convert.ToDecimal(T.Scalar("SELECT CenO FROM MainDataBase.dbo.SprTovar WHERE PNT = @p0", pnt)));
+            DataTable copy = T.Table("SELECT CenO FROM MainDataBase.dbo.SprTovar WHERE NameTov = @p0 AND PNT <> @p1", "подовый " + u, pnt);
+            Assert.Equal(1, copy.Rows.Count);
+            Assert.Equal(33m, Convert.ToDecimal(copy.Rows[0]["CenO"]));
         }
 
         [Fact]

@@ -163,6 +163,34 @@ namespace Calculation.Tests
         }
 
         [Fact]
+        public void ProductionTask_OnAWorkshopWithoutAForeman_TheDialogStaysOpenAndNoTaskIsAdded()
+        {
+            int tabN;
+            int shop = NewWorkshop(out tabN);
+            T.Scalar("DELETE FROM MainDataBase.dbo.tbMol WHERE TabN = @p0", tabN);
+            using (var f = new ProizvZadan(false))
+            using (var box = T.Answer("OK"))
+            {
+                f.Show();
+                Application.DoEvents();
+                int rows = T.Get<dsProizvZadan>(f, "ds").tbProizvZadan.Count;
+                DialogResult afterOK = DialogResult.Abort;
+                T.WhenVisible("ChangeProizvZadan", d =>
+                {
+                    T.Choose((ComboBox)T.Find(d, "cbPredpr"), shop);
+                    Press(d, "btnOK");
+                    afterOK = d.DialogResult;
+                    Press(d, "tbCancel");
+                });
+                T.Call(f, "AddMain");
+                Assert.Contains(box.Said, s => s.Contains("Необходимо выбрать бригадира (мастера)"));
+                Assert.Equal(DialogResult.None, afterOK);
+                Assert.Equal(rows, T.Get<dsProizvZadan>(f, "ds").tbProizvZadan.Count);
+            }
+            Assert.Equal(0L, T.Scalar("SELECT count(*) FROM tbProizvZadan WHERE IdPredpr = @p0", shop));
+        }
+
+        [Fact]
         public void ProductionRecipe_MadeFromANormativeRecipeWithItsYield()
         {
             DateTime date = UniqDate(2031);

@@ -45,9 +45,9 @@ namespace NumberToText
             string tempText = "";
             int intSriteGa = strNumber.Length - 1;
 
-            // A single-digit string starts the result as "0", and the converted digit is placed in
-            // front of it.
-            if (intSriteGa <= 0)
+            // An empty string or one of zeros starts the result as "0"; the words of the groups are
+            // placed in front of it.
+            if (strNumber.Trim('0').Length == 0)
             {
                 resText = "0";
             }
@@ -70,8 +70,8 @@ namespace NumberToText
                 // a sign or a space.
                 tempText = ConvertNumberToWord(Convert.ToInt64(n));
                 // The whole digit string is passed so the scale word can depend on the total
-                // length, not just on this group.
-                translateGen(intCount, ref tempText, strNumber);
+                // length, not just on this group; a group of zeros gets no scale word.
+                if (tempText != "") translateGen(intCount, ref tempText, strNumber);
                 resText = tempText + " " + resText;
                 intCount = intCount + 1;
             }
@@ -96,7 +96,7 @@ namespace NumberToText
                 {
                     resTextTemp = "две тысячи";
                 }
-                else if (strNumber.Length >= 4 && strNumber.LastIndexOf("0") == 0 && (resTextTemp == "три" || resTextTemp.Contains("четыре")))
+                else if (strNumber.Length >= 4 && (resTextTemp.EndsWith("три") || resTextTemp.EndsWith("четыре")))
                 {
                     resTextTemp = resTextTemp + " тысячи";
                 }
