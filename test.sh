@@ -1,6 +1,6 @@
 #!/bin/bash
 # Installs what is missing on a Debian machine, builds everything, starts a fresh database with the
-# SQL Server stand-in, and runs the tests under Mono and Xvfb.
+# SQL Server stand-in and the printer's stand-in, and runs the tests under Mono and Xvfb.
 set -e
 cd "$(dirname "$0")"
 need=()
@@ -13,6 +13,7 @@ if [ ${#need[@]} -gt 0 ]; then
 fi
 dotnet build Calculation.sln -nologo -v q
 if [ -f db/start.sh ]; then bash db/start.sh --fresh; fi
+bash stubs/Printer/start.sh
 export MONO_IOMAP=all LANG=ru_RU.UTF-8 DOTNET_CLI_UI_LANGUAGE=en
 set +e
 xvfb-run -a dotnet test tests/Calculation.Tests/Calculation.Tests.csproj --no-build -nologo 2>&1 | tee /tmp/calculation-tests.log

@@ -22,6 +22,7 @@ namespace Calculation
 	{
 		private IContainer components = null;
 		private bool officeEnglish;
+		private bool updating;
 		private System.Data.DataTable tbFormRaschPlanCalc;
 		private System.Data.DataColumn colIdFormula;
 		private System.Data.DataColumn colIdEnterprise;
@@ -101,7 +102,10 @@ namespace Calculation
 		/// </summary>
 		private void ApplyChanges()
 		{
-			grid.UpdateData();
+			// UpdateData raises RecordAdded/RecordUpdated, which call here again: that call does nothing.
+			if (updating) return;
+			updating = true;
+			try { grid.UpdateData(); } finally { updating = false; }
 			DataTable tb = tbFormRaschPlanCalc.GetChanges();
 			if (tb == null) return;
 

@@ -1320,6 +1320,12 @@ namespace Calculation
 			calc.startCalcPriceStart();
 			calc.startCalcPriceEnd();
 			calc.startCalc();
+			// The sheet's heading: the period, the production type and the store, as the movement report gives them.
+			IXTEREN.WareHouse.Settings.getSettings s = IXTEREN.WareHouse.Settings.getSettings.GetInstance();
+			string enterprise, wareHouse;
+			IXTEREN.WareHouse.Common.dataBaseConnect.getEnterprise(s.Enterprise, out enterprise, s.ConStr);
+			IXTEREN.WareHouse.Common.dataBaseConnect.getWarehouse(s.Warehouse, out wareHouse, s.ConStr);
+			ds.tbReportParam.Rows.Add(period.DateBegin.Date, period.DateEnd.Date, enterprise, wareHouse);
 			new WareHouse.Reports.PrepareReport(ds);
 		}
 

@@ -500,6 +500,12 @@ namespace Janus.Windows.GridEX
 				case ListChangedType.PropertyDescriptorDeleted:
 					columnsDirty = true;
 					break;
+				case ListChangedType.ItemAdded:
+				case ListChangedType.ItemDeleted:
+				case ListChangedType.ItemMoved:
+					// the rows shown moved under their places: they are loaded again (LoadingRow)
+					foreach (RowState st in states.Values) st.Loaded = false;
+					break;
 			}
 			if (pendingNew != null && !pendingNew.IsNew)
 			{

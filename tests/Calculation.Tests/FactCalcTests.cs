@@ -53,6 +53,8 @@ namespace Calculation.Tests
             t = TestSupport.Table(Saved, db.Ent);
             Assert.Equal(1, t.Rows.Count);
             Assert.Equal(b, t.Rows[0][0]);
+            // The line after the deleted one is numbered again.
+            Assert.Equal(1, Convert.ToInt32(grid.GetRow(CostingData.Row(grid, IdStatFact, b)).Cells["Numbers"].Value));
 
             using (var box = TestSupport.Answer("OK"))
             {

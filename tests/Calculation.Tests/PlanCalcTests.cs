@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Calculation;
 using FactRecipe;
@@ -149,7 +150,7 @@ namespace Calculation.Tests
                 TestSupport.Call(f, "AddItem_LinkClicked", null, null);
                 grid.SetValue("Formula", "$C01*2");
                 TestSupport.Call(f, "navSave_LinkClicked", null, null);
-                Assert.Contains(box.Said, s => s.Contains("Не выбрана статья калькуляции."));
+                Assert.Single(box.Said, s => s.Contains("Не выбрана статья калькуляции."));
             }
             Assert.Equal(1, TestSupport.Table(saved, db.Ent).Rows.Count);
             f.Dispose();
@@ -167,6 +168,7 @@ namespace Calculation.Tests
             TestSupport.Get<DateTimePicker>(f, "DateEnd").Value = DateTime.Today;
             f.Show();
             var gm = TestSupport.Get<GridEX>(f, "gridMaster");
+            var printed = new System.Collections.Generic.List<string>();
 
             TestSupport.WhenVisible("FactRecipeForm", p =>
             {
@@ -191,9 +193,19 @@ namespace Calculation.Tests
                 g.SetValue("Data", 15.0);
                 g.MoveTo(0);
                 TestSupport.Call(d, "CalculateItem_LinkClicked", null, null);
+                TestSupport.WhenVisible("SimpleReport", r =>
+                {
+                    printed = ((IXTEREN.WareHouse.Common.SimpleReport)r).report.SelectMany(p => p.Bands).SelectMany(b => b.Sections).Select(s => s.Text).ToList();
+                    r.Close();
+                });
+                TestSupport.Call(d, "PrintItem_LinkClicked", null, null);
                 d.Close();
             });
             TestSupport.Call(f, "RecipeCalcItem_LinkClicked", null, null);
+            // The preview of "Печать" shows the computed items.
+            Assert.Contains("Итого сырья", printed.Select(t => t.Substring(t.IndexOf(' ') + 1)));
+            Assert.Contains("225,00", printed);
+            Assert.Contains("324,00", printed);
             // 225; 12.5 entered; 15 % of 225; 271.25 to tens; its VAT 20 %; and the sum.
             Assert.Equal(new double?[] { 225, 12.5, 33.75, 270, 54, 324 }, CostingData.Results(Results, id));
             Assert.Equal(200.0, Convert.ToDouble(TestSupport.Scalar("SELECT OS FROM tbRaschPlanCalc WHERE IdRaschPlanCalc = @p0", id)));

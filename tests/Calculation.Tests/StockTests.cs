@@ -300,6 +300,13 @@ namespace Calculation.Tests
                 Assert.Equal(new[] { 90m, 990m, 30m, 450m, 20m, 300m },
                     new[] { "COL2", "COL3", "COL4", "COL5", "COL6", "COL7" }.Select(c => (decimal)row[c]));
                 Assert.Equal("Мука", ds.tbGroups.Rows[0]["NAME_GR"]);
+                // The heading: the period, the production type and the store.
+                object enterprise = T.Scalar("SELECT namePredpr FROM MainDataBase.dbo.tbPredpr WHERE IdPredpr = @p0", getSettings.GetInstance().Enterprise);
+                DataRow param = ds.tbReportParam.Rows.Cast<DataRow>().Single();
+                Assert.Equal(new DateTime(2021, 7, 15), param["startDate"]);
+                Assert.Equal(new DateTime(2021, 7, 31), param["endDate"]);
+                Assert.Equal(Convert.ToString(enterprise), Convert.ToString(param["enterprise"]));
+                Assert.Equal(T.Scalar("SELECT namePredprShort FROM MainDataBase.dbo.tbPredpr WHERE IdPredpr = @p0", store), param["wareHouse"]);
             });
         }
 
