@@ -210,6 +210,8 @@ namespace IXTEREN.WareHouse.Common
 			switch ((string)e.Button.Tag)
 			{
 				case "print":
+					// Mono's preview leaves its own controller on the document: printing goes to the printer again.
+					printDocument.PrintController = new System.Drawing.Printing.StandardPrintController();
 					printDocument.Print();
 					break;
 				case "prior":
@@ -249,6 +251,8 @@ namespace IXTEREN.WareHouse.Common
 						if (sect.Kind == SectionKind.Cell) textRect.Inflate(-2, -1);
 						StringFormat format = (StringFormat)sect.format.Clone();
 						format.LineAlignment = sect.vert_al == VertAlignment.VA_Middle ? StringAlignment.Center : StringAlignment.Near;
+						// Mono's printing drops a line whose layout box it measures as too low: the text is not clipped.
+						format.FormatFlags |= StringFormatFlags.NoClip;
 						g.DrawString(sect.Text, sect.font != null ? sect.font : defaultFont, Brushes.Black, textRect, format);
 						format.Dispose();
 						if (sect.Border)

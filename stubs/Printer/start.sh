@@ -16,8 +16,9 @@ if [ ${#need[@]} -gt 0 ]; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
 fi
 export PATH="$PATH:/usr/sbin"
-pgrep -x cupsd >/dev/null || cupsd
-for _ in $(seq 100); do lpstat -r >/dev/null 2>&1 && break; sleep 0.1; done
+running() { LANG=C lpstat -r 2>/dev/null | grep -q "is running"; }
+running || cupsd
+for _ in $(seq 100); do running && break; sleep 0.1; done
 if ! lpstat -p PDF >/dev/null 2>&1; then
     lpadmin -p PDF -E -v cups-pdf:/ -P "$PPD" 2>/dev/null
     lpadmin -d PDF
