@@ -337,6 +337,8 @@ namespace Calculation.Tests
                 });
                 inv = Printed("frmBeforePrintingInvTr", () => Nav(doc, "ibPrint"), f => T.Get<dsInvoice>(f, "dsInv"));
                 Assert.Equal("Сидоров С.С.", inv.tbInvoiceSender.Rows[0]["driver"]);
+                // The VAT of 12,00 at 10 % in words.
+                Assert.Equal("Один  зпт два  руб.", inv.tbAdded.Rows[0]["Rez2"]);
                 Assert.Equal("АВ 1234-7", T.Scalar("SELECT i.NUMBERCAR FROM tbInvoiceIssue i JOIN tbDocCaption d ON d.IdDoc = i.ID_DOC WHERE d.KodSkl = @p0 AND i.TYPE = 1", store));
             }
         }

@@ -81,6 +81,16 @@ namespace Calculation.Tests
             foreach (Binding b in c.DataBindings) b.WriteValue();
         }
 
+        // A product of the group's kind 1 in the enterprise's list.
+        static int Product(string nameT, string nameTov, decimal price, byte? priznNac)
+        {
+            T.Scalar("INSERT INTO MainDataBase.dbo.SprTovar (KodGr, KodPGr, KodVid, KodR1, KodR2, NameT, NameTov, EdIzID, CenO, IdPriznNac) VALUES (@p0, 1, 1, 0, 0, @p1, @p2, 1, @p3, @p4)",
+                Gr, nameT, nameTov, price, priznNac);
+            int pnt = Convert.ToInt32(T.Scalar("SELECT PNT FROM MainDataBase.dbo.SprTovar WHERE NameTov = @p0", nameTov));
+            T.Scalar("INSERT INTO Technolog.dbo.tbProd (PNT, IdEnterprise) VALUES (@p0, 1)", pnt);
+            return pnt;
+        }
+
         // Fills the product dialog as a user does and presses the given button.
         static void FillChangeSyrie(string nameTov, string price, string button)
         {
@@ -142,13 +152,9 @@ namespace Calculation.Tests
         public void ProductionHandbook_FindsTheProductInTheTree_OpensTheSearch_ExportsToExcel()
         {
             string u = Uniq();
-            T.Scalar("INSERT INTO MainDataBase.dbo.SprTovar (KodGr, KodPGr, KodVid, KodR1, KodR2, NameT, NameTov, EdIzID, CenO) VALUES (@p0, 1, 1, 0, 0, @p1, @p2, 1, 1.25)",
-                Gr, "Хлеб пшеничный нарезной " + u, "нарезной " + u);
-            int pnt = Convert.ToInt32(T.Scalar("SELECT PNT FROM MainDataBase.dbo.SprTovar WHERE NameTov = @p0", "нарезной " + u));
-            T.Scalar("INSERT INTO Technolog.dbo.tbProd (PNT, IdEnterprise) VALUES (@p0, 1)", pnt);
+            int pnt = Product("Хлеб пшеничный нарезной " + u, "нарезной " + u, 1.25m, null);
             // A second product, so that the search has a row to start from.
-            T.Scalar("INSERT INTO MainDataBase.dbo.SprTovar (KodGr, KodPGr, KodVid, KodR1, KodR2, NameT, NameTov, EdIzID, CenO) VALUES (@p0, 1, 1, 0, 0, @p1, @p1, 1, 1.25)", Gr, "Хлеб ржаной " + u);
-            T.Scalar("INSERT INTO Technolog.dbo.tbProd (PNT, IdEnterprise) SELECT PNT, 1 FROM MainDataBase.dbo.SprTovar WHERE NameT = @p0", "Хлеб ржаной " + u);
+            Product("Хлеб ржаной " + u, "ржаной " + u, 1.25m, null);
             DateTime start = DateTime.Now.AddSeconds(-1);
 
             var f = new Production.ProductionForm(false);
@@ -187,10 +193,7 @@ namespace Calculation.Tests
         public void ProductionHandbook_AChangedPriceLocksSave_DuplicateKeepsTheOriginalsPrice()
         {
             string u = Uniq();
-            T.Scalar("INSERT INTO MainDataBase.dbo.SprTovar (KodGr, KodPGr, KodVid, KodR1, KodR2, NameT, NameTov, EdIzID, CenO, IdPriznNac) VALUES (@p0, 1, 1, 0, 0, @p1, @p2, 1, 31, 1)",
-                Gr, "Хлеб пшеничный подовый " + u, "подовый " + u);
-            int pnt = Convert.ToInt32(T.Scalar("SELECT PNT FROM MainDataBase.dbo.SprTovar WHERE NameTov = @p0", "подовый " + u));
-            T.Scalar("INSERT INTO Technolog.dbo.tbProd (PNT, IdEnterprise) VALUES (@p0, 1)", pnt);
+            int pnt = Product("Хлеб пшеничный подовый " + u, "подовый " + u, 31m, (byte)1);
             var f = new Production.ProductionForm(false);
             f.ConStr = T.ConStr;
             f.Show();
