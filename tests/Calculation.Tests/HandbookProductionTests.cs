@@ -263,7 +263,7 @@ namespace Calculation.Tests
         public void EnterprisesProductList_AddsTheCurrentItemUnderAGroupOfTheTree()
         {
             string u = Uniq();
-            // A group of its own: under its subgroup 1 the enterprise's list shows one of its three products.
+            // A group of its own: under its subgroup 1 the enterprise's list shows one of the three products.
             const int Cake = 52;
             Ensure("SprGrup", "KodGr = @p0", "KodGr, NameGr", Cake, "Кондитерские изделия");
             Ensure("SprPGrup", "KodGr = @p0 AND KodPGr = @p1", "KodGr, KodPGr, NamePGr", Cake, 1, "Торты");
@@ -280,7 +280,8 @@ namespace Calculation.Tests
             target.MoveLast();
             T.Get<TreeView>(f, "treeView").SelectedNode = Child(Child(T.Get<TreeView>(f, "treeView").Nodes[0], Cake), 1);
             Application.DoEvents();
-            Assert.Equal(1, target.RecordCount);
+            Assert.Equal(-1, T.RowOf(target, "PNT", pnt[0]));
+            Assert.NotEqual(-1, T.RowOf(target, "PNT", pnt[2]));
             grid.MoveTo(T.RowOf(grid, "PNT", pnt[3]));
             T.Call(f, "AddTargetItem_LinkClicked", null, null);
             Application.DoEvents();

@@ -203,7 +203,7 @@ namespace Calculation.Tests
             });
             TestSupport.Call(f, "RecipeCalcItem_LinkClicked", null, null);
             // The preview of "Печать" shows the computed items.
-            Assert.Contains("Итого сырья", printed.Select(t => t.Substring(t.IndexOf(' ') + 1)));
+            Assert.Contains(printed, t => t != null && t.EndsWith(". Итого сырья"));
             Assert.Contains("225,00", printed);
             Assert.Contains("324,00", printed);
             // 225; 12.5 entered; 15 % of 225; 271.25 to tens; its VAT 20 %; and the sum.
