@@ -78,6 +78,16 @@ namespace Janus.Windows.GridEX
 			{
 				return e.Handled || base.ProcessDataGridViewKey(e);
 			}
+
+			/// <summary>
+			/// Makes a cell current. Mono's scroll to a row below the rows shown reads row -1 when no whole
+			/// row fits the grid, so then the cell is made current without that scroll.
+			/// </summary>
+			public void MakeCurrent(int column, int row)
+			{
+				if (DisplayedRowCount(false) > 0) CurrentCell = this[column, row];
+				else SetCurrentCellAddressCore(column, row, true, false, false);
+			}
 		}
 
 		static readonly object NewRowKey = new object();
@@ -1447,7 +1457,7 @@ namespace Janus.Windows.GridEX
 					{
 						if (curCol == null) curCol = (GridEXColumn)view.Columns[c].Tag;
 						if (view.CurrentCell == null || view.CurrentCell.RowIndex != r || view.CurrentCell.ColumnIndex != c)
-							view.CurrentCell = view[c, r];
+							view.MakeCurrent(c, r);
 						if (!view.Rows[r].Selected && view.SelectedRows.Count <= 1)
 						{
 							view.ClearSelection();

@@ -263,21 +263,23 @@ namespace Calculation.Tests
         public void EnterprisesProductList_AddsTheCurrentItemUnderAGroupOfTheTree()
         {
             string u = Uniq();
-            // A group of its own: under its subgroup 1 the enterprise's list shows one of the three products.
+            // A group of its own: under its subgroup 1 the enterprise's list shows two of its four products,
+            // and the product added sorts between them.
             const int Cake = 52;
             Ensure("SprGrup", "KodGr = @p0", "KodGr, NameGr", Cake, "Кондитерские изделия");
             Ensure("SprPGrup", "KodGr = @p0 AND KodPGr = @p1", "KodGr, KodPGr, NamePGr", Cake, 1, "Торты");
             Ensure("SprPGrup", "KodGr = @p0 AND KodPGr = @p1", "KodGr, KodPGr, NamePGr", Cake, 2, "Пирожные");
             var pnt = new System.Collections.Generic.List<int>();
-            foreach (int pgr in new[] { 2, 2, 1, 1 })
+            foreach (int pgr in new[] { 2, 2, 1, 1, 1 })
                 pnt.Add(Convert.ToInt32(T.Scalar("INSERT INTO MainDataBase.dbo.SprTovar (KodGr, KodPGr, KodVid, KodR1, KodR2, NameT, EdIzID, CenO) VALUES (@p0, @p1, 1, 0, 0, @p2, 1, 2); SELECT SCOPE_IDENTITY()",
                     Cake, pgr, "Торт " + pnt.Count + " " + u)));
-            for (int i = 0; i < 3; i++) T.Scalar("INSERT INTO Technolog.dbo.tbProd (PNT, IdEnterprise) VALUES (@p0, 1)", pnt[i]);
+            foreach (int i in new[] { 0, 1, 2, 4 }) T.Scalar("INSERT INTO Technolog.dbo.tbProd (PNT, IdEnterprise) VALUES (@p0, 1)", pnt[i]);
             var f = new Production.ExportProductionForm();
             f.Show();
+            // a window too short for a whole row of the enterprise's list
+            f.ClientSize = new System.Drawing.Size(728, 275);
             var grid = T.Get<GridEX>(f, "grid");
             var target = T.Get<GridEX>(f, "gridTarget");
-            target.MoveLast();
             T.Get<TreeView>(f, "treeView").SelectedNode = Child(Child(T.Get<TreeView>(f, "treeView").Nodes[0], Cake), 1);
             Application.DoEvents();
             Assert.Equal(-1, T.RowOf(target, "PNT", pnt[0]));
