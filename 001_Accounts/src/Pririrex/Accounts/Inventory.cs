@@ -549,9 +549,10 @@ namespace Pririrex.Accounts
 
 		private void Print()
 		{
-			// The report reads the date from the first goods row, so an empty goods table makes
-			// this line throw.
-			dataRemains.Tables["tbGoods"].Rows[0]["Date"] = dtpDate.Value.Date;
+			// The report reads the date from the first goods row, which exists only when the
+			// goods table is not empty.
+			if (dataRemains.Tables["tbGoods"].Rows.Count > 0)
+				dataRemains.Tables["tbGoods"].Rows[0]["Date"] = dtpDate.Value.Date;
 			this.rpt = new global::Accounts.crInventory();
 			CrystalDecisions.Shared.ParameterFields fields = new CrystalDecisions.Shared.ParameterFields();
 			CrystalDecisions.Shared.ParameterField field = new CrystalDecisions.Shared.ParameterField();
