@@ -266,12 +266,12 @@ namespace IXTEREN.WareHouse.Common
 
 		private void btnFindBackward_Click(object sender, System.EventArgs e)
 		{
-			this.findPrior(this.tbFindText.Text, this.chbCaseSensitive.Checked);
+			if (this.findPrior != null) this.findPrior(this.tbFindText.Text, this.chbCaseSensitive.Checked);
 		}
 
 		private void btnFindForward_Click(object sender, System.EventArgs e)
 		{
-			this.findNext(this.tbFindText.Text, this.chbCaseSensitive.Checked);
+			if (this.findNext != null) this.findNext(this.tbFindText.Text, this.chbCaseSensitive.Checked);
 		}
 
 		/// <summary>
@@ -284,12 +284,12 @@ namespace IXTEREN.WareHouse.Common
 			{
 				case Keys.F2:
 				{
-					this.findPrior(this.tbFindText.Text, this.chbCaseSensitive.Checked);
+					if (this.findPrior != null) this.findPrior(this.tbFindText.Text, this.chbCaseSensitive.Checked);
 					break;
 				}
 				case Keys.F3:
 				{
-					this.findNext(this.tbFindText.Text, this.chbCaseSensitive.Checked);
+					if (this.findNext != null) this.findNext(this.tbFindText.Text, this.chbCaseSensitive.Checked);
 					break;
 				}
 			}
