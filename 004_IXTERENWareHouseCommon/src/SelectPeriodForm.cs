@@ -414,6 +414,7 @@ namespace IXTEREN.WareHouse.Common
 			{
 				dtpDateBegin.Enabled=dtpDateEnd.Enabled=true;
 				cbQuarters.Enabled=cbMonth.Enabled=dtpDay.Enabled=false;
+				DateEnd=dtpDateEnd.Value;
 				dtpDateBegin_ValueChanged(null,null);
 			}
 		}
