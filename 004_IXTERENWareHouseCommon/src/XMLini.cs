@@ -62,8 +62,8 @@ namespace IXTEREN.WareHouse.Common
 							switch ( r.Depth )
 							{
 								case 0: break;
-								case 1: {items = new Items();items.Name = r.Name;  break;}
-								case 2: {item = new Item(); item.Name = r.Name; break;}
+								case 1: {items = new Items();items.Name = r.Name; if (r.IsEmptyElement) this.Sections.Add (items); break;}
+								case 2: {item = new Item(); item.Name = r.Name; if (r.IsEmptyElement) items.Add ( item); break;}
 								case 3: break;
 							}
 							break;
@@ -82,7 +82,7 @@ namespace IXTEREN.WareHouse.Common
 							break;
 						}
 						// A self-closing element raises no EndElement, so an empty field or
-						// section written in that form is never added.
+						// section written in that form is added where its start is read.
 						case XmlNodeType.EndElement:
 						{
 							switch ( r.Depth )
@@ -106,6 +106,7 @@ namespace IXTEREN.WareHouse.Common
 			}
 			catch
 			{
+				r.Close();
 				Create();
 				return false;
 			}
