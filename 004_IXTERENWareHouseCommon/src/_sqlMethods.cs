@@ -289,11 +289,11 @@ namespace IXTEREN.WareHouse.Common
             get
             {
                 string _String;
-                // The case-insensitive lookbehind returns only the \w+ run after "Server=". A
-                // value such as host\SQLEXPRESS yields just "host". Indexing [0] throws
+                // The case-insensitive lookbehind returns the value after "Server=" up to the next
+                // semicolon or whitespace. Indexing [0] throws
                 // ArgumentOutOfRangeException when the key is absent.
                 _String = System.Text.RegularExpressions.Regex.Matches
-                (ConnectionInfo.String, @"(?i:(?<=(Server)\s*=\s*)\w+)")[0].Value;
+                (ConnectionInfo.String, @"(?i:(?<=(Server)\s*=\s*)[^;\s]+)")[0].Value;
                 return _String;
             }
         }
@@ -302,7 +302,7 @@ namespace IXTEREN.WareHouse.Common
             get
             {
                 string _String;
-                // The value is cut at the first non-word character in the same way, so a database
+                // The value is cut at the first non-word character, so a database
                 // name containing a dot or hyphen comes back shortened.
                 _String = System.Text.RegularExpressions.Regex.Matches
                 (ConnectionInfo.String, @"(?i:(?<=(Database)\s*=\s*)\w+)")[0].Value;
@@ -326,10 +326,10 @@ namespace IXTEREN.WareHouse.Common
             get
             {
                 string _String;
-                // Only "PWD" is recognised, and the value is cut at the first character outside
-                // letters, digits and underscore. So "PWD=ab-c" yields "ab".
+                // Only "PWD" is recognised, and the value runs up to the next semicolon.
+                // So "PWD=ab-c" yields "ab-c".
                 _String = System.Text.RegularExpressions.Regex.Matches
-                (ConnectionInfo.String, @"(?i:(?<=(PWD)\s*=\s*)\w+)")[0].Value;
+                (ConnectionInfo.String, @"(?i:(?<=(PWD)\s*=\s*)[^;]+)")[0].Value;
                 return _String;
             }
         }
