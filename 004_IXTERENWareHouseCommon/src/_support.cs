@@ -323,10 +323,10 @@ namespace IXTEREN.WareHouse.Common
 			g.c7=0;
 			g.c8=0;
 			CoCreateGuid(ref g);
-			// Each part is hex without leading zeros, so the text is not fixed-length: Data2 =
-			// 0x00AB gives "AB", and byte 0x05 gives "5".
-			return ("{"+g.Data1.ToString("X")+"-"+g.Data2.ToString("X")+"-"+g.Data3.ToString("X")+"-"+g.c1.ToString("X")+
-				g.c2.ToString("X")+g.c3.ToString("X")+g.c4.ToString("X")+g.c5.ToString("X")+g.c6.ToString("X")+g.c7.ToString("X")+g.c8.ToString("X")+"}");
+			// Each part is zero-padded hex, so the text is fixed-length: Data2 = 0x00AB gives
+			// "00AB", and byte 0x05 gives "05".
+			return ("{"+g.Data1.ToString("X8")+"-"+g.Data2.ToString("X4")+"-"+g.Data3.ToString("X4")+"-"+g.c1.ToString("X2")+
+				g.c2.ToString("X2")+"-"+g.c3.ToString("X2")+g.c4.ToString("X2")+g.c5.ToString("X2")+g.c6.ToString("X2")+g.c7.ToString("X2")+g.c8.ToString("X2")+"}");
 		}
 
 		public static string DecimalSeparator()
