@@ -517,7 +517,7 @@ namespace IXTEREN.WareHouse.Common
             cmdU.Connection = con;
             cmdU.Parameters.Add(new System.Data.SqlClient.SqlParameter("@RETURN_VALUE", System.Data.SqlDbType.Int, 4, System.Data.ParameterDirection.ReturnValue, false, 0, 0, "", System.Data.DataRowVersion.Current, null));
             cmdU.Parameters.Add(new System.Data.SqlClient.SqlParameter("@NumOtchNew", System.Data.SqlDbType.Int, 4, "NumOtch"));
-            cmdU.Parameters.Add(new System.Data.SqlClient.SqlParameter("@NumOtchOld", System.Data.SqlDbType.Int, 4, "NumOtch"));
+            cmdU.Parameters.Add(new System.Data.SqlClient.SqlParameter("@NumOtchOld", System.Data.SqlDbType.Int, 4, System.Data.ParameterDirection.Input, false, 0, 0, "NumOtch", System.Data.DataRowVersion.Original, null));
             cmdU.Parameters.Add(new System.Data.SqlClient.SqlParameter("@DateOtch", System.Data.SqlDbType.DateTime, 8, "DateOtch"));
             cmdU.Parameters.Add(new System.Data.SqlClient.SqlParameter("@TabN", System.Data.SqlDbType.Int, 4, "TabN"));
             cmdU.Parameters.Add(new System.Data.SqlClient.SqlParameter("@KodSkl", System.Data.SqlDbType.Int, 4, "KodSkl"));
