@@ -18,7 +18,8 @@ namespace IXTEREN.WareHouse.Common
         /// <summary>
         /// Builds an adapter for the shift list whose insert, update and delete commands call
         /// stored procedures. Each command binds to DataTable columns by source-column name, so the
-        /// table passed to Update must use the names id_shift, name_shift and start_working_time.
+        /// table passed to Update must use the names id_shift, name_shift, start_working_time and
+        /// end_working_time.
         /// </summary>
         public static SqlDataAdapter createDA_Shifts(SqlConnection con)
         {
@@ -40,7 +41,7 @@ namespace IXTEREN.WareHouse.Common
             cmdIns.Parameters.Add(new SqlParameter("@ID_SHIFT", SqlDbType.TinyInt, 1, "id_shift"));
             cmdIns.Parameters.Add(new SqlParameter("@NAME_SHIFT", SqlDbType.NVarChar, 50, "name_shift"));
             cmdIns.Parameters.Add(new SqlParameter("@START_WORKING_TIME", SqlDbType.SmallDateTime, 4, "start_working_time"));
-            cmdIns.Parameters.Add(new SqlParameter("@END_WORKING_TIME", SqlDbType.SmallDateTime, 4, "start_working_time"));
+            cmdIns.Parameters.Add(new SqlParameter("@END_WORKING_TIME", SqlDbType.SmallDateTime, 4, "end_working_time"));
 
             da.InsertCommand = cmdIns;
 
@@ -77,7 +78,7 @@ namespace IXTEREN.WareHouse.Common
 
             cmdUpd.Parameters.Add(new SqlParameter("@NAME_SHIFT", SqlDbType.NVarChar, 50, "name_shift"));
             cmdUpd.Parameters.Add(new SqlParameter("@START_WORKING_TIME", SqlDbType.SmallDateTime, 4, "start_working_time"));
-            cmdUpd.Parameters.Add(new SqlParameter("@END_WORKING_TIME", SqlDbType.SmallDateTime, 4, "start_working_time"));
+            cmdUpd.Parameters.Add(new SqlParameter("@END_WORKING_TIME", SqlDbType.SmallDateTime, 4, "end_working_time"));
 
 
             da.UpdateCommand = cmdUpd;

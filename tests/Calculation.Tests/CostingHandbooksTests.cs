@@ -196,6 +196,10 @@ namespace Calculation.Tests
         public void Shifts_AddEditDeleteSave_AShiftNeedsAName()
         {
             string first = TestSupport.Unique("Первая"), second = TestSupport.Unique("Вторая"), day = TestSupport.Unique("Дневная"), night = TestSupport.Unique("Ночная");
+            string timed = TestSupport.Unique("Вечерняя");
+            int timedCode = Convert.ToInt32(TestSupport.Scalar("SELECT coalesce(max(Id_Shift), 0) + 1 FROM tbShifts"));
+            TestSupport.Scalar("INSERT INTO tbShifts (Id_Shift, Name_Shift, Start_Working_Time, End_Working_Time) VALUES (@p0, @p1, @p2, @p3)",
+                timedCode, timed, new DateTime(2000, 1, 1, 16, 0, 0), new DateTime(2000, 1, 1, 23, 0, 0));
             var f = new ShiftsForm(new SqlConnection(TestSupport.ConStr));
             f.Show();
             var grid = TestSupport.Get<GridEX>(f, "grid");
@@ -214,7 +218,12 @@ namespace Calculation.Tests
             grid.UpdateData();
             grid.MoveTo(IndexOf(grid, "col2", second));
             grid.Delete();
+            // A shift renamed keeps its working hours.
+            grid.MoveTo(IndexOf(grid, "col2", timed));
+            grid.SetValue("col2", timed + "!");
+            grid.UpdateData();
             TestSupport.Call(f, "navSave_LinkClicked", null, null);
+            Assert.Equal(new DateTime(2000, 1, 1, 23, 0, 0), TestSupport.Scalar("SELECT End_Working_Time FROM tbShifts WHERE Id_Shift = @p0", timedCode));
             Assert.Equal(day, TestSupport.Scalar("SELECT Name_Shift FROM tbShifts WHERE Id_Shift = @p0", code));
             Assert.Equal(0, Count("SELECT COUNT(*) FROM tbShifts WHERE Name_Shift = @p0", second));
 
