@@ -88,11 +88,11 @@ namespace IXTEREN.WareHouse.Handbook
 			{ 
 				try
 				{
-					daHandBook.Update(tb);
-					// Update works on the GetChanges copy, so the form's own table still holds its
-					// pending rows; accepting them here keeps the next save from sending the same
-					// rows again. If Update throws, this is skipped and the edits stay pending for
-					// another try.
+					daHandBook.Update(ds.Tables["tbShifts"]);
+					// Update works on the form's own table, so rows saved before a failing row are
+					// accepted at once and are not sent again; accepting the rest here keeps the
+					// next save from sending the same rows again. If Update throws, this is skipped
+					// and the unsaved edits stay pending for another try.
 					ds.Tables["tbShifts"].AcceptChanges();
 				}
 				catch (SqlException ex) 
