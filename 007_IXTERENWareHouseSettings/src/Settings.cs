@@ -904,6 +904,9 @@ namespace IXTEREN.WareHouse.Settings
 			{
 				_MessageBox.MessageError(ex.Message);
 			}			
+			catch(ArgumentOutOfRangeException)
+			{
+			}
 		}
 		
 		private void btnSelectSyrie_Click(object sender, System.EventArgs e)
@@ -1065,9 +1068,9 @@ namespace IXTEREN.WareHouse.Settings
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			// Both VAT rates are required. When either is empty, nothing is saved and the form is
-			// not closed here.
-			if(tbRate1.Text == "" || tbRate2.Text == "")
+			// Both VAT rates are required. When either is empty or not a number, nothing is saved
+			// and the form is not closed here.
+			if(tbRate1.Text == "" || tbRate2.Text == "" || !isRate(tbRate1.Text) || !isRate(tbRate2.Text))
 			{
 				MessageBox.Show("Пожалуйста, укажите ставку НДС по фиксированной цене.");
 			}
@@ -1099,13 +1102,34 @@ namespace IXTEREN.WareHouse.Settings
 
 				globalSettings.EstimateMethod = (int)cbMetodOcenki.SelectedValue;
 				_data storageName = (_data)cbStock.SelectedItem;
-				globalSettings.Warehouse = storageName.Value;
-				globalSettings.WarehouseName = storageName.Name;
-				globalSettings.Enterprise = (int)cbEnterprise.SelectedValue;
+				if(storageName != null)
+				{
+					globalSettings.Warehouse = storageName.Value;
+					globalSettings.WarehouseName = storageName.Name;
+				}
+				if(cbEnterprise.SelectedValue != null)
+					globalSettings.Enterprise = (int)cbEnterprise.SelectedValue;
 				globalSettings.writeAppSettings();
 				writeAccountSettingsTab();
 				saveAccount();
 				this.Close();
+			}
+		}
+
+		private bool isRate(string text)
+		{
+			try
+			{
+				Convert.ToDecimal(text);
+				return true;
+			}
+			catch(FormatException)
+			{
+				return false;
+			}
+			catch(OverflowException)
+			{
+				return false;
 			}
 		}
 
@@ -1155,6 +1179,7 @@ namespace IXTEREN.WareHouse.Settings
 		{
 			bool saveAcc = false;
 			_data account = (_data)cbMainAccount.SelectedItem;
+			if (account == null) return saveAcc;
 			SqlCommand sc = new SqlCommand();
 			sc.CommandText = "dbo.saveAccount";
 			sc.CommandType = CommandType.StoredProcedure;
@@ -1166,8 +1191,7 @@ namespace IXTEREN.WareHouse.Settings
 			sc.Parameters.Add(new SqlParameter("@ACCOUNT_VALUE", SqlDbType.Int, 4));
 
 			sc.Parameters["@CODE_WAREHOUSE"].Value = globalSettings.Warehouse;
-			// An empty rate is sent as 0. Text that is not a number throws from Convert.ToDecimal
-			// here, outside the try, so the procedure is not called.
+			// An empty rate is sent as 0; btnOK_Click lets only numbers through.
 			sc.Parameters["@NDS_1"].Value = tbRate1.Text != "" ? Convert.ToDecimal(tbRate1.Text) : 0 ;
 			sc.Parameters["@NDS_2"].Value = tbRate2.Text != "" ? Convert.ToDecimal(tbRate2.Text) : 0; 
 			sc.Parameters["@ACCOUNT_NAME"].Value = account.Name; 
