@@ -434,12 +434,12 @@ namespace WareHouse.CalcAvrPrice
                             remForAvr = ArrivedOutside - LeftOutside + ArrivedInside - LeftInside;
                             ArrivedInside_forCalculation += ArrivedInside;
                             LeftInside_forCalculation += LeftInside;
-                            // The divisor adds issues to receipts instead of subtracting them.
-                            // With 10 in for 100 and 2 out for 20 the price is 80 / 12 ≈ 6.67.
-                            // When both are 0 the price is 0.
-                            if (ArrivedOutside + LeftOutside > 0)
+                            // The divisor is receipts minus issues.
+                            // With 10 in for 100 and 2 out for 20 the price is 80 / 8 = 10.
+                            // When the net quantity is not positive the price is 0.
+                            if (ArrivedOutside - LeftOutside > 0)
                             {
-                                avrPrice = (ArrivedSumOutside - LeftSumOutside) / (ArrivedOutside + LeftOutside); // Цена за единицу определяется по приходам
+                                avrPrice = (ArrivedSumOutside - LeftSumOutside) / (ArrivedOutside - LeftOutside); // Цена за единицу определяется по приходам
                             }
                             else
                             {
@@ -454,9 +454,12 @@ namespace WareHouse.CalcAvrPrice
                     {
                         // Only external movements change the price; internal movements change the
                         // quantity alone. When remForAvr + ArrivedOutside - LeftOutside is 0 the
-                        // decimal division throws DivideByZeroException.
-                        avrPrice = (remForAvr * avrPrice + (ArrivedSumOutside - LeftSumOutside))
-                            / (remForAvr + ArrivedOutside - LeftOutside);
+                        // price stays as it was and the remaining rows are still processed.
+                        if (remForAvr + ArrivedOutside - LeftOutside != 0)
+                        {
+                            avrPrice = (remForAvr * avrPrice + (ArrivedSumOutside - LeftSumOutside))
+                                / (remForAvr + ArrivedOutside - LeftOutside);
+                        }
                         remForAvr = remForAvr + ArrivedOutside - LeftOutside + ArrivedInside - LeftInside;
                     }
                 }

@@ -96,6 +96,16 @@ namespace Calculation.Tests
             return f;
         }
 
+        // The weighted average prices of a month of 2021 worked out and saved for the store of the settings.
+        static Form ClosedMonth(Form host, int month)
+        {
+            var f = Child(host, new Storeroom.fWeightPrise());
+            T.Get<DateTimePicker>(f, "dtpStartDate").Value = new DateTime(2021, month, 1);
+            T.Get<DateTimePicker>(f, "dtpEndDate").Value = new DateTime(2021, month, DateTime.DaysInMonth(2021, month));
+            T.Click(f, "bSaveAvrPrice_Click");
+            return f;
+        }
+
         static DataRow Row(DataTable t, string key, int pnt)
         {
             return t.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r[key]) == pnt);
@@ -233,10 +243,7 @@ namespace Calculation.Tests
             int flour = Flour(store, 5);
             using (Form host = Host())
             {
-                var f = Child(host, new Storeroom.fWeightPrise());
-                T.Get<DateTimePicker>(f, "dtpStartDate").Value = new DateTime(2021, 5, 1);
-                T.Get<DateTimePicker>(f, "dtpEndDate").Value = new DateTime(2021, 5, 31);
-                T.Click(f, "bSaveAvrPrice_Click");
+                var f = ClosedMonth(host, 5);
 
                 DataRow row = Row(T.Get<DataTable>(f, "tbGoods"), "PNTASKEY", flour);
                 Assert.Equal(11.4m, (decimal)row["CENA"]);
@@ -249,6 +256,24 @@ namespace Calculation.Tests
                 Assert.True(Previewed(() => T.Click(f, "bPrint_Click")));
                 DataRow printed = Row(T.Get<DataSet>(f, "dsPrint").Tables["tbGoods"], "PNTASKEY", flour);
                 Assert.Equal(1140m, (decimal)printed["TOTAL"]);
+            }
+        }
+
+        [Fact]
+        public void WeightedPrice_StockSoldOutThenBoughtAgain_TheRowsAfterAreStillCounted()
+        {
+            int store = NewStore();
+            int salt = NewItem("Соль", 21, 1);
+            Doc(store, "2021-09-01", 1, salt, 10, 10m);
+            Doc(store, "2021-09-05", 5, salt, 10, 10m);
+            Doc(store, "2021-09-10", 1, salt, 10, 12m);
+            using (Form host = Host())
+            {
+                var f = ClosedMonth(host, 9);
+
+                DataRow row = Row(T.Get<DataTable>(f, "tbGoods"), "PNTASKEY", salt);
+                Assert.Equal(12m, (decimal)row["CENA"]);
+                Assert.Equal(10m, (decimal)row["OSTATOK"]);
             }
         }
 
