@@ -124,6 +124,7 @@ namespace WareHouse.CalcAvrPrice
             // A new hashtable each run; its keys are the distinct enterprise ids and its values
             // are empty strings.
             this.hashEnterprises = new Hashtable();
+            this.dsR.tbGoodsTotals.Rows.Clear();
             dsReportData.tbGoodsTotalsRow rowTotals;
             Int32 idPntAsKey;
             Int32 iNumDoc;
