@@ -93,6 +93,10 @@ namespace Document
             // passed to ReportForm.
             if (rbListArrivedGoods.Checked)
             {
+                codesGroups = "";
+                codesSubGroups = "";
+                codesAssortments = "";
+                codesGoods = "";
                 BeforePrintListArrivedReport();
                 // The sort is set on the DefaultView after Fill; it orders by group, then document
                 // date, then item name.
