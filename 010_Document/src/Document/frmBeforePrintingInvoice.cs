@@ -335,12 +335,12 @@ namespace Document
 			{
 				drSender["F2"] = (string) drSender["F2"] + ", " + (string) drSender["zipcode"] + "," + (string) drSender["nametown"]+ "," +
 					(string) drSender["StHoFl"] + ", " + (string) drSender["stockNamePredpr"] + ", р/с № " + drSender["rschet"] + ", код " + 
-					drSender["kodmfo"] + ", " + (string) sqlReader["bankNamePredpr"];
+					drSender["kodmfo"] + ", " + Convert.ToString(sqlReader["bankNamePredpr"]);
 			}
 			else
 			{
 				drSender["F2"] = (string) drSender["F2"] + ", " + (string) drSender["zipcode"] + "," + (string) drSender["nametown"]+ ", " +
-					(string) drSender["StHoFl"] + ", р/с № " + drSender["rschet"] + ", код " + drSender["kodmfo"] + ", " + (string) sqlReader["bankNamePredpr"];
+					(string) drSender["StHoFl"] + ", р/с № " + drSender["rschet"] + ", код " + drSender["kodmfo"] + ", " + Convert.ToString(sqlReader["bankNamePredpr"]);
 			}
 			drSender["dogovor"] = (sqlReader["dogovor"] == DBNull.Value ? "" : (string) sqlReader["dogovor"]);
 			drSender["bankNamepredpr"] = (sqlReader["bankNamePredpr"] == DBNull.Value ? "" : (string) sqlReader["bankNamePredpr"]);
@@ -367,7 +367,7 @@ namespace Document
 			drRecipient["KodOKPO"] = (sqlReader["enterprKodOKPO"] == DBNull.Value ? "" : (string) sqlReader["enterprKodOKPO"]);
 			drRecipient["Lic"] = (sqlReader["enterprLic"] == DBNull.Value ? "" : (string) sqlReader["enterprLic"]);
 			drRecipient["stockNamePredpr"] = (sqlReader["stockNamePredprShort"] == DBNull.Value ? "" : (string) sqlReader["stockNamePredprShort"]);
-			if ((string) sqlReader["enterprName"] != (string) drRecipient["stockNamePredpr"])
+			if (Convert.ToString(sqlReader["enterprName"]) != (string) drRecipient["stockNamePredpr"])
 			{
 				drRecipient["zipcode"] = sqlReader["enterprName"];
 			}
@@ -377,15 +377,15 @@ namespace Document
 			}			
 			if ((short) sqlReader["idplat"] != (short) sqlReader["idpredpr"])
 			{
-				drRecipient["zipcode"] = (string) drRecipient["zipcode"] + ", " + (string) sqlReader["zipcode"] + ", " + (string) sqlReader["nametown"] + ", " +
-					(string) sqlReader["StHoFl"] + (string) drRecipient["stockNamePredpr"] + ", р/с № " + (string) sqlReader["rschet"] + ", код " + (string) sqlReader["kodmfo"] + ", " + 
-					(string) sqlReader["bankNamePredpr"];
+				drRecipient["zipcode"] = (string) drRecipient["zipcode"] + ", " + Convert.ToString(sqlReader["zipcode"]) + ", " + Convert.ToString(sqlReader["nametown"]) + ", " +
+					Convert.ToString(sqlReader["StHoFl"]) + (string) drRecipient["stockNamePredpr"] + ", р/с № " + Convert.ToString(sqlReader["rschet"]) + ", код " + Convert.ToString(sqlReader["kodmfo"]) + ", " + 
+					Convert.ToString(sqlReader["bankNamePredpr"]);
 			}
 			else
 			{
-				drRecipient["zipcode"] = drRecipient["zipcode"] + ", " +(string) sqlReader["zipcode"] + ", " + (string) sqlReader["nametown"] + ", " +
-					(string) sqlReader["StHoFl"] + ", р/с № " + (string) sqlReader["rschet"] + ", код " + (string) sqlReader["kodmfo"] + ", " + 
-					(string) sqlReader["bankNamePredpr"];
+				drRecipient["zipcode"] = drRecipient["zipcode"] + ", " +Convert.ToString(sqlReader["zipcode"]) + ", " + Convert.ToString(sqlReader["nametown"]) + ", " +
+					Convert.ToString(sqlReader["StHoFl"]) + ", р/с № " + Convert.ToString(sqlReader["rschet"]) + ", код " + Convert.ToString(sqlReader["kodmfo"]) + ", " + 
+					Convert.ToString(sqlReader["bankNamePredpr"]);
 			}
 			drRecipient["dogovor"] = (sqlReader["dogovor"] == DBNull.Value ? "" : (string) sqlReader["dogovor"]);
 			drRecipient["bankNamePredpr"] = (sqlReader["bankNamePredpr"] == DBNull.Value ? "" : (string) sqlReader["bankNamePredpr"]);
@@ -435,7 +435,7 @@ namespace Document
 				drInit["vat"] = (sqlReader["nds"] == DBNull.Value ? "" : ((decimal)sqlReader["nds"]).ToString("0.##"));
 				// The sum adds the two-decimal display strings, not the raw values. For example,
 				// two rows of 1.004 show "1" each and total 2, not 2.008.
-				sum += Convert.ToDecimal(drInit["kolf"]);
+				sum += (sqlReader["kolf"] == DBNull.Value ? new Decimal(0) : Convert.ToDecimal(drInit["kolf"]));
 				dsInv.tbGoods.Rows.Add(drInit);
 				// The builder is reset per row. Without this, each name would also carry the parts
 				// of every previous row.
