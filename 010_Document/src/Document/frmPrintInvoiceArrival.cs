@@ -346,7 +346,7 @@ namespace Document
 									+ ", код " 
 									+ dsInvSender["kodmfo"]							
 									+ ", " 
-									+ (string)sqlReader["bankNamePredpr"];
+									+ Convert.ToString(sqlReader["bankNamePredpr"]);
 			}else
 				dsInvSender["F2"]	= (string)dsInvSender["F2"] + ", "
 									+ (string)dsInvSender["zipcode"] 
@@ -359,7 +359,7 @@ namespace Document
 									+ ", код " 
 									+ dsInvSender["kodmfo"]							
 									+ ", " 
-									+ (string)sqlReader["bankNamePredpr"];
+									+ Convert.ToString(sqlReader["bankNamePredpr"]);
 							   
 			// ===
 			dsInvSender["dogovor"]				= sqlReader["dogovor"]			== DBNull.Value ? "" : (string)sqlReader["dogovor"];
@@ -390,39 +390,39 @@ namespace Document
 			dsInvRecipient["Lic"]				= sqlReader["enterprLic"]		== DBNull.Value ? "" : (string)sqlReader["enterprLic"];
 			dsInvRecipient["stockNamePredpr"]	= sqlReader["stockNamePredprShort"] == DBNull.Value ? "" : (string)sqlReader["stockNamePredprShort"];
 			// The recipient's composed address line is stored in the zipcode column.
-			if((string)sqlReader["enterprName"] != (string)dsInvRecipient["stockNamePredpr"])
-				dsInvRecipient["zipcode"]		= (string)sqlReader["enterprName"];
+			if(Convert.ToString(sqlReader["enterprName"]) != (string)dsInvRecipient["stockNamePredpr"])
+				dsInvRecipient["zipcode"]		= Convert.ToString(sqlReader["enterprName"]);
 			else
 				dsInvRecipient["zipcode"] 		= (string)dsInvRecipient["stockNamePredpr"];
 
 			if((short)sqlReader["idplat"] != (short)sqlReader["idpredpr"]){
 				dsInvRecipient["zipcode"] = (string)dsInvRecipient["zipcode"] + ", "
-											+ (string)sqlReader["zipcode"] 
+											+ Convert.ToString(sqlReader["zipcode"]) 
 											+  ", " 
-											+ (string)sqlReader["nametown"]		
+											+ Convert.ToString(sqlReader["nametown"])		
 											+  ", " 
-											+ (string)sqlReader["StHoFl"]			
+											+ Convert.ToString(sqlReader["StHoFl"])			
 											+ ", " 
 											+  (string)dsInvRecipient["stockNamePredpr"]
 											+ ", р/с № "	
-											+ (string)sqlReader["rschet"]							
+											+ Convert.ToString(sqlReader["rschet"])							
 											+ ", код " 
-											+ (string)sqlReader["kodmfo"]							
+											+ Convert.ToString(sqlReader["kodmfo"])							
 											+ ", " 
-											+ (string)sqlReader["bankNamePredpr"];
+											+ Convert.ToString(sqlReader["bankNamePredpr"]);
 				}else
 				dsInvRecipient["zipcode"] = (string)dsInvRecipient["zipcode"] + ", "
-											+ (string)sqlReader["zipcode"] 
+											+ Convert.ToString(sqlReader["zipcode"]) 
 											+  ", " 
-											+ (string)sqlReader["nametown"]		
+											+ Convert.ToString(sqlReader["nametown"])		
 											+  ", " 
-											+ (string)sqlReader["StHoFl"]
+											+ Convert.ToString(sqlReader["StHoFl"])
 											+ ", р/с № "	
-											+ (string)sqlReader["rschet"]							
+											+ Convert.ToString(sqlReader["rschet"])							
 											+ ", код " 
-											+ (string)sqlReader["kodmfo"]							
+											+ Convert.ToString(sqlReader["kodmfo"])							
 											+ ", " 
-											+ (string)sqlReader["bankNamePredpr"];
+											+ Convert.ToString(sqlReader["bankNamePredpr"]);
 			dsInvRecipient["dogovor"]			= sqlReader["dogovor"]			== DBNull.Value ? "" : (string)sqlReader["dogovor"];
 			dsInvRecipient["bankNamePredpr"]	= sqlReader["bankNamePredpr"]	== DBNull.Value ? "" : (string)sqlReader["bankNamePredpr"];
 			dsInvRecipient["goal"]				= cbGoalOfPurchasing.Text;
