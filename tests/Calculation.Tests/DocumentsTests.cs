@@ -239,6 +239,12 @@ namespace Calculation.Tests
                 Assert.Equal(new[] { flour, rye }, lines.Rows.Cast<DataRow>().Select(r => (int)r["PNT"]).ToArray());
                 Assert.Equal(46.48m, lines.Rows[0]["ItogoTov"]);
 
+                // A line of the saved document deleted: the totals are those of the line left.
+                str.MoveTo(T.RowOf(str, "PNT", rye));
+                Nav(doc, "ibDeleteRawMaterial");
+                Nav(doc, "ibSave");
+                Assert.Equal(19.48m, Lines(store).Rows[0]["ItogoTov"]);
+
                 Nav(doc, "ibDelete");
                 Assert.Equal(0, Lines(store).Rows.Count);
                 Assert.Equal(0, Convert.ToInt32(T.Scalar("SELECT count(*) FROM tbDocCaption WHERE KodSkl = @p0", store)));

@@ -67,6 +67,7 @@ namespace Pririrex.Document
 		private System.Windows.Forms.Panel pnlString;
 		private System.Windows.Forms.Splitter splitter2;
 		private decimal oldKolfValue = 0;
+		private DataRow oldKolfRow;
         private getSettings globalSettings;
         private int idGrOper;
 		private Hashtable ht;
@@ -1250,7 +1251,7 @@ namespace Pririrex.Document
 					{
 						// The full form compounds percentage markups. For example, 10 × 5 × 1.10 ×
 						// 1.20 = 66.
-						costRawMaterial += kolf*cost*(1 + nacobp/100)*(1 + nds/100);
+						costRawMaterial += kolf*cost*(1 + naltr/100)*(1 + nacobp/100)*(1 + nds/100);
 					}
 				}
 			}
@@ -1415,6 +1416,8 @@ namespace Pririrex.Document
 						else
 						{
 							_IdDoc = _IdDocNew;
+						}
+						{
 							// All lines of the document are rescanned, not just the changed ones,
 							// so the cost totals cover the whole document.
 							System.Data.DataRow[] allCaptionRows = dsDocument1.dbo_selDocString.Select("IdDoc = " + _IdDoc);
@@ -1434,7 +1437,7 @@ namespace Pririrex.Document
 									// The index check keeps the changed-rows table in step only
 									// while it has rows. It can be shorter than the full line
 									// list.
-									if (i < changedStr.Rows.Count)
+									if (i < changedStr.Rows.Count && changedStr.Rows[i].RowState != DataRowState.Deleted)
 									{
 										changedStr.Rows[i]["DateDoc"] = grCaption.GetRow().Cells["colDateDoc"].Value;
 										changedStr.Rows[i]["CodeWarehouse"] = this.globalSettings.Warehouse;
@@ -1655,7 +1658,10 @@ namespace Pririrex.Document
 			}
 			if (idGrOper == 2)
 			{
-				strPris = strPris + " Цена: " + ((decimal)dr["CenO"]).ToString("N",nfi);
+				if (dr["CenO"] != System.DBNull.Value)
+				{
+					strPris = strPris + " Цена: " + ((decimal)dr["CenO"]).ToString("N",nfi);
+				}
 				if (_drvStr["Ostatok"] != System.DBNull.Value)
 				{
 					// As a side effect, groups 2 and 4 copy the stock value into the line's
@@ -1945,16 +1951,21 @@ namespace Pririrex.Document
 		}
 
 		/// <summary>
-		/// Remembers the line's quantity before the edit, but only while oldKolfValue is 0, so
-		/// repeated edits keep the first value until Save resets it to 0.
+		/// Remembers the line's saved quantity, or for a line not yet saved its quantity before the
+		/// edit. Repeated edits of the same line keep that value until Save resets it to 0 or
+		/// another line is edited.
 		/// </summary>
 		private void grString_UpdatingCell(object sender, Janus.Windows.GridEX.UpdatingCellEventArgs e)
 		{
 			if ((idGrOper == 2) || (idGrOper == 4))
 			{
-				if (oldKolfValue == 0)
+				DataRow row = ((DataRowView)cmDocString.Current).Row;
+				if (oldKolfValue == 0 || row != oldKolfRow)
 				{
-					oldKolfValue = (decimal)grString.GetRow().Cells["Kolf"].Value;
+					oldKolfValue = row.HasVersion(DataRowVersion.Original)
+						? (decimal)row["KolF", DataRowVersion.Original]
+						: (decimal)grString.GetRow().Cells["Kolf"].Value;
+					oldKolfRow = row;
 				}
 			}
 		}
