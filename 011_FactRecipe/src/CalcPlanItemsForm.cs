@@ -806,6 +806,7 @@ namespace FactRecipe {
         }
 
         private void CopyMasterString() {
+            if (gridMaster.RowCount == 0) return;
             // The copy keeps the recipe and its stored OS, DS, OSF, DSF and GP values, but it is
             // dated today.
             ds.tbRaschPlanCalc.AddtbRaschPlanCalcRow(
@@ -964,8 +965,9 @@ namespace FactRecipe {
 
         private void UpdateStatusBar(){
             double _Summ;
-            // With no detail lines, nothing is recomputed and the panels show the current totals,
-            // which are zero after FillDetail.
+            OS = DS = OSDS = 0;
+            // With no detail lines, nothing is recomputed and the panels show zero raw-material
+            // totals.
             if (ds.tbFactRecString.Count > 0){
                 _Summ = 0;
                 for (int i1 = 0; i1 < ds.tbFactRecString.Rows.Count; i1++){
@@ -982,7 +984,7 @@ namespace FactRecipe {
                 }
                 object obj;
                 // The category names must match the stored NamePriznSyria text exactly. When no
-                // line matches, Compute returns DBNull and OS keeps its current value.
+                // line matches, Compute returns DBNull and OS stays at zero.
                 obj=ds.tbFactRecString.Compute("SUM(Summ)", "NamePriznSyria = 'Основное сырье'");
                 if(obj != DBNull.Value) OS = Convert.ToDouble(obj);
                 // DS adds up both additional raw-material categories.
@@ -1101,16 +1103,16 @@ namespace FactRecipe {
             // In DateDoc the culture's decimal separator is replaced by '.'. In other columns '.'
             // is replaced by the culture's separator, so either key can be used for numbers.
             if (gridMaster.CurrentColumn.Key == "DateDoc") {
-                if (e.KeyChar.ToString() == System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator) { e.Handled = true; if (gridMaster.CurrentColumn.Key == "DateDoc") SendKeys.Send("."); }
+                if (e.KeyChar.ToString() == System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator && System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator != ".") { e.Handled = true; if (gridMaster.CurrentColumn.Key == "DateDoc") SendKeys.Send("."); }
             }
             else {
-                if (e.KeyChar == '.') { e.Handled = true; SendKeys.Send(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator); }
+                if (e.KeyChar == '.' && System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator != ".") { e.Handled = true; SendKeys.Send(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator); }
             }
         }
 
         private void gridDetail_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e){
             // Typing '.' enters the culture's decimal separator instead.
-            if (e.KeyChar == '.') { e.Handled = true; SendKeys.Send(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator); }
+            if (e.KeyChar == '.' && System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator != ".") { e.Handled = true; SendKeys.Send(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator); }
         }
 
         private void RecipeDeleteItem_LinkClicked(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e) {
