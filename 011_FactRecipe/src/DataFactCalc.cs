@@ -521,7 +521,7 @@ namespace FactRecipe
 
 			// If the first row is not editable, the cursor moves down to the first row that is. If
 			// no row is editable, it stays where it is.
-			if ( Convert.IsDBNull(grid.GetRow(i).Cells["AllowEnter"].Value) || !Convert.ToBoolean(grid.GetRow(i).Cells["AllowEnter"].Value) )
+			if ( i >= 0 && (Convert.IsDBNull(grid.GetRow(i).Cells["AllowEnter"].Value) || !Convert.ToBoolean(grid.GetRow(i).Cells["AllowEnter"].Value)) )
 				for (int k=i+1; k< grid.RowCount; k++)
 				{
 					if ( !Convert.IsDBNull(grid.GetRow(k).Cells["AllowEnter"].Value) && Convert.ToBoolean(grid.GetRow(k).Cells["AllowEnter"].Value) )
@@ -813,7 +813,7 @@ namespace FactRecipe
 		{
 			// The Data column becomes editable only on rows whose AllowEnter is true; a null value
 			// counts as false.
-			if ( grid.GetRow().DataRow != null )
+			if ( grid.GetRow() != null && grid.GetRow().DataRow != null )
 			{
 				System.Data.DataRowView r = (System.Data.DataRowView)(Object)grid.GetRow().DataRow;
 				bool allowEnter = Convert.ToBoolean(Convert.IsDBNull(r["AllowEnter"])?false:r["AllowEnter"]);
@@ -920,7 +920,7 @@ namespace FactRecipe
 		{
 			// A typed dot is replaced by the current culture's decimal separator, so a number can
 			// be typed on the keypad whatever the locale.
-			if (e.KeyChar == '.')
+			if (e.KeyChar == '.' && System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator != ".")
 			{
 				e.Handled = true;
 				SendKeys.Send(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
