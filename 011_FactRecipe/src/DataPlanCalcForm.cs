@@ -576,7 +576,7 @@ namespace FactRecipe
 				}
 			Save();
 			// Выбираем первую доступную строку 
-			if (!(!Convert.IsDBNull(grid.GetRow(i).Cells["AllowEnter"].Value) && Convert.ToBoolean(grid.GetRow(i).Cells["AllowEnter"].Value)))
+			if (i >= 0 && !(!Convert.IsDBNull(grid.GetRow(i).Cells["AllowEnter"].Value) && Convert.ToBoolean(grid.GetRow(i).Cells["AllowEnter"].Value)))
 			{
 				while (i < grid.RowCount-1)
 				{
@@ -630,7 +630,7 @@ namespace FactRecipe
 
 		private void grid_SelectionChanged(object sender, System.EventArgs e)
 		{
-			if (grid.GetRow().DataRow != null)
+			if (grid.GetRow() != null && grid.GetRow().DataRow != null)
 			{
 				DataRowView dataView = (DataRowView) grid.GetRow().DataRow;
 				bool bAllowEnter = Convert.ToBoolean(Convert.IsDBNull(dataView["AllowEnter"]) ? false : dataView["AllowEnter"]);
@@ -1098,6 +1098,7 @@ namespace FactRecipe
 			{
 				report.report.Add(page);
 				page = new IXTEREN.WareHouse.Common.SimpleReport.Page("Page");
+				topPosition = report.printDocument.DefaultPageSettings.Margins.Top;
 			}
 			band = new IXTEREN.WareHouse.Common.SimpleReport.Band("Footer", topPosition, descrDetailHeight, IXTEREN.WareHouse.Common.SimpleReport.BandKind.Footer);
 			sect = new IXTEREN.WareHouse.Common.SimpleReport.Section("FooterDetail", IXTEREN.WareHouse.Common.SimpleReport.SectionKind.Text,
