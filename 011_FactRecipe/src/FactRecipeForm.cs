@@ -1182,7 +1182,7 @@ namespace FactRecipe
 
 		private	void	HandleSelection()
 		{
-			if (callback != null)
+			if (callback != null && gridMaster.GetRow() != null)
 			{
 				// The caller gets the current caption row, and the form then closes with OK.
 				callback((DataRowView)gridMaster.GetRow().DataRow);
@@ -1392,7 +1392,7 @@ namespace FactRecipe
 			// decimal separator.
 			if	(gridMaster.CurrentColumn.Key == "DateDoc")
 			{
-				if	(e.KeyChar.ToString() == System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator)
+				if	(e.KeyChar.ToString() == System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator && System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator != ".")
 				{
 					e.Handled	= true;
 					if	(gridMaster.CurrentColumn.Key == "DateDoc")
@@ -1400,7 +1400,7 @@ namespace FactRecipe
 				}
 			}
 			else
-				if	(e.KeyChar == '.')
+				if	(e.KeyChar == '.' && System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator != ".")
 				{
 					e.Handled	= true;
 					SendKeys.Send(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
@@ -1409,7 +1409,7 @@ namespace FactRecipe
 
 		private void gridDetail_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == '.') 
+			if (e.KeyChar == '.' && System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator != ".") 
 			{
 				e.Handled	= true;
 				SendKeys.Send(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
@@ -1531,9 +1531,11 @@ namespace FactRecipe
 				app.Visible	= true;
 				app	= null;
 			}
-			catch
+			catch (Exception ex)
 			{
 				app.Quit();
+				this.Cursor = Cursors.Default;
+				MessageBox.Show(ex.Message, "АРМ 'Калькуляция'", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
 			this.Cursor		= Cursors.Default;
