@@ -592,6 +592,10 @@ namespace Ixteren.FormTemplates
             DataRow newRow = null;
             if (gridGoodsFocus)
             {
+                if (cm.Count == 0)
+                {
+                    return;
+                }
                 // This must run before the row is added: on a level change it clears
                 // tbSelectedGoods, and afterwards it would drop the new row too.
                 hideSelectedGoodsGridColumns(4);
