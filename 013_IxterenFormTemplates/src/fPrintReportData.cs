@@ -813,6 +813,8 @@ namespace Ixteren.FormTemplates
 			{
 				// The mode switch runs before the row is added. Switching afterwards could clear
 				// the row just added.
+				if (cm.Position < 0)
+					return;
 				hideSelectedGoodsGridColumns(4);
 				copyGoodsToSelectedTable();
 			}
