@@ -306,6 +306,8 @@ namespace GeographicalLocationEnterprise
         public void cbCountry_Leave1()
         {      
             string _iD = Convert.ToString(cbCountry.SelectedValue);
+            if (_iD.Length == 0)
+                _iD = "-1";
 
             DataView dataView = ds.Tables["TbObl"].DefaultView; 
             dataView.RowFilter = "idCountry = " + _iD;
@@ -319,8 +321,9 @@ namespace GeographicalLocationEnterprise
         {
             DataView dataView = ds.Tables["TbRaion"].DefaultView;
             // This uses the row count from the step before. If the area list matched no rows for
-            // the chosen country, filter by -1 instead of the area combo's current value.
-            if (recordFilterCountry>0)
+            // the chosen country, or no area is chosen, filter by -1 instead of the area combo's
+            // current value.
+            if (recordFilterCountry>0 && cbArea.SelectedValue != null)
                 dataView.RowFilter = "idObl = " + Convert.ToString(cbArea.SelectedValue);
             else
                 dataView.RowFilter = "idObl = -1";
@@ -333,7 +336,7 @@ namespace GeographicalLocationEnterprise
         {
             DataView dataView = ds.Tables["TbTown"].DefaultView;
             
-            if (recordFilterArea>0)
+            if (recordFilterArea>0 && cbRegion.SelectedValue != null)
                 dataView.RowFilter = "idRaion = " + Convert.ToString(cbRegion.SelectedValue);
             else
                 dataView.RowFilter = "idRaion = -1";
@@ -346,7 +349,7 @@ namespace GeographicalLocationEnterprise
         {
             DataView dataView = ds.Tables["TbPredpr"].DefaultView;
             
-            if (recordFilterRaion>0)
+            if (recordFilterRaion>0 && cbCity.SelectedValue != null)
             {
                 dataView.RowFilter = "idTown = " + Convert.ToString(cbCity.SelectedValue);
             }
