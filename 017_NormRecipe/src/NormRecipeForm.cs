@@ -965,7 +965,7 @@ namespace NormRecipe
 				gridMaster.SetValue("NameT", Convert.ToString(drv["NameT"]));
 				gridMaster.SetValue("EdIz", Convert.ToString(drv["EdIz"]));
 				gridMaster.SetValue("NameSort",	Convert.ToString(drv["NameSort"]));
-				gridMaster.SetValue("Fasov", Convert.ToDouble(drv["Fasov"]));
+				gridMaster.SetValue("Fasov", Convert.ToDouble(Convert.IsDBNull(drv["Fasov"])?0:drv["Fasov"]));
 				gridMaster.SetValue("Descr", (gridMaster.GetValue("NameT")).ToString().TrimEnd( new char[]{}) + " " +
 					(gridMaster.GetValue("NameSort")).ToString().TrimEnd( new char[]{}));
 			}
@@ -1320,6 +1320,7 @@ namespace NormRecipe
 		private void HandleSelection()
 		{
 			// Hands over the current header and its raw materials, then closes with OK.
+			if (gridMaster.GetRow() == null) return;
 			callback(gridMaster.GetRow().DataRow as DataRowView, ds.tbNormRecString);
 			DialogResult = DialogResult.OK; Close();
 		}
@@ -1406,13 +1407,14 @@ namespace NormRecipe
 			// and ',' becomes '.' in dates.
 			if (gridMaster.CurrentColumn.Key == "DateDoc")
 			{
-				if (e.KeyChar.ToString() == System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator)
+				if (e.KeyChar.ToString() == System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator
+					&& System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator != ".")
 				{
 					e.Handled = true;
 					if (gridMaster.CurrentColumn.Key == "DateDoc") SendKeys.Send(".");
 				}
 			}
-			else if (e.KeyChar == '.')
+			else if (e.KeyChar == '.' && System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator != ".")
 			{
 				e.Handled = true;
 				SendKeys.Send(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
@@ -1421,7 +1423,7 @@ namespace NormRecipe
 
 		private void gridDetail_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == '.')
+			if (e.KeyChar == '.' && System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator != ".")
 			{
 				e.Handled = true;
 				SendKeys.Send(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
