@@ -490,7 +490,7 @@ namespace Production
 			// 
 			// sqlCommand2
 			// 
-			this.sqlCommand2.CommandText = @"INSERT INTO tbProd (PNT, IdEnterprise) VALUES (@PNT, @IdEnterprise); SELECT tp.PNT, tp.IdEnterprise, st.NameT, st.CenO, ei.EdIz, ss.NameSort, pn.NamePriznNac FROM tbProd tp LEFT OUTER JOIN MainDataBase.dbo.SprTovar st ON tp.PNT = st.PNT LEFT OUTER JOIN MainDataBase.dbo.SprEdIz ei ON st.EdIzID = ei.EdIzID LEFT OUTER JOIN MainDataBase.dbo.tbSort ss ON ss.IdSort = st.IdSort LEFT OUTER JOIN MainDataBase.dbo.tbPriznNac pn ON pn.IdPriznNac = st.IdPriznNac WHERE (tp.PNT = @PNT)";
+			this.sqlCommand2.CommandText = @"INSERT INTO tbProd (PNT, IdEnterprise) VALUES (@PNT, @IdEnterprise); SELECT tp.PNT, tp.IdEnterprise, st.NameT, st.CenO, ei.EdIz, ss.NameSort, pn.NamePriznNac FROM tbProd tp LEFT OUTER JOIN MainDataBase.dbo.SprTovar st ON tp.PNT = st.PNT LEFT OUTER JOIN MainDataBase.dbo.SprEdIz ei ON st.EdIzID = ei.EdIzID LEFT OUTER JOIN MainDataBase.dbo.tbSort ss ON ss.IdSort = st.IdSort LEFT OUTER JOIN MainDataBase.dbo.tbPriznNac pn ON pn.IdPriznNac = st.IdPriznNac WHERE (tp.PNT = @PNT) AND (tp.IdEnterprise = @IdEnterprise)";
 			this.sqlCommand2.Connection = this.Connection;
 			this.sqlCommand2.Parameters.Add(new System.Data.SqlClient.SqlParameter("@PNT", System.Data.SqlDbType.Int, 4, "PNT"));
 			this.sqlCommand2.Parameters.Add(new System.Data.SqlClient.SqlParameter("@IdEnterprise", System.Data.SqlDbType.Int, 4, "IdEnterprise"));
@@ -746,9 +746,9 @@ namespace Production
 				}
 				case 4:
 				{
-					// Leaf text is matched as a suffix of NameT; single quotes are doubled so the
+					// Leaf text must match the whole of NameT; single quotes are doubled so the
 					// name cannot break the filter expression.
-					ds.SprTovar.DefaultView.RowFilter = ds.tbProd.DefaultView.RowFilter = s = "KodGr = " + (int)e.Node.Parent.Parent.Parent.Tag + " AND KodPGr = " + (int)e.Node.Parent.Parent.Tag + " AND KodVid = " + (int)e.Node.Parent.Tag + " AND NameT LIKE '%" + e.Node.Text.Replace("'", "''") + "'";
+					ds.SprTovar.DefaultView.RowFilter = ds.tbProd.DefaultView.RowFilter = s = "KodGr = " + (int)e.Node.Parent.Parent.Parent.Tag + " AND KodPGr = " + (int)e.Node.Parent.Parent.Tag + " AND KodVid = " + (int)e.Node.Parent.Tag + " AND TRIM(NameT) = '" + e.Node.Text.Trim().Replace("'", "''") + "'";
 					break;
 				}
 			}

@@ -239,6 +239,8 @@ namespace Calculation.Tests
                     Gr, "Батон " + i + " " + u);
                 pnt[i] = Convert.ToInt32(T.Scalar("SELECT PNT FROM MainDataBase.dbo.SprTovar WHERE NameT = @p0", "Батон " + i + " " + u));
             }
+            // Another enterprise already has the first one; its row stays.
+            T.Scalar("INSERT INTO Technolog.dbo.tbProd (PNT, IdEnterprise) VALUES (@p0, 0)", pnt[0]);
             var f = new Production.ExportProductionForm();
             f.Show();
             var grid = T.Get<GridEX>(f, "grid");
@@ -254,7 +256,8 @@ namespace Calculation.Tests
                 target.MoveTo(T.RowOf(target, "PNT", pnt[0]));
                 T.Call(f, "DeleteTargetItem_LinkClicked", null, null);
             }
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM Technolog.dbo.tbProd WHERE PNT = @p0", pnt[0]));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM Technolog.dbo.tbProd WHERE PNT = @p0 AND IdEnterprise = 1", pnt[0]));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM Technolog.dbo.tbProd WHERE PNT = @p0 AND IdEnterprise = 0", pnt[0]));
             Assert.Equal(1, Count("SELECT COUNT(*) FROM Technolog.dbo.tbProd WHERE PNT = @p0", pnt[1]));
             f.Close();
         }
