@@ -792,12 +792,12 @@ namespace Production
                     ds.SprTovar.DefaultView.RowFilter = ds.tbProd.DefaultView.RowFilter = S = "KodGr = " +
                          (int)e.Node.Parent.Parent.Tag + " AND KodPGr = " + (int)e.Node.Parent.Tag + " AND KodVid = " + (int)e.Node.Tag;
                     break;
-                // A level-4 node is a goods name under a Vid node, and its text must match the end
+                // A level-4 node is a goods name under a Vid node, and its text must match the whole
                 // of NameT.
                 case 4:
                     ds.SprTovar.DefaultView.RowFilter = ds.tbProd.DefaultView.RowFilter = S = "KodGr = " +
                          (int)e.Node.Parent.Parent.Parent.Tag + " AND KodPGr = " + (int)e.Node.Parent.Parent.Tag + " AND KodVid = " +
-                        (int)e.Node.Parent.Tag + " AND NameT LIKE '%" + e.Node.Text + "'";
+                        (int)e.Node.Parent.Tag + " AND TRIM(NameT) = '" + e.Node.Text.Trim().Replace("'", "''") + "'";
                     break;
             }           
           
