@@ -844,6 +844,7 @@ namespace Production
 			cbSort.ValueChanged += new System.EventHandler(_CBChanged);
 			cbEdIzm.ValueChanged += new System.EventHandler(_CBChanged);
 			dtpDatePrih.ValueChanged += new System.EventHandler(_TBDatePrihChange);
+			dtpSrokGodn.ValueChanged += new System.EventHandler(_TBSrokGodnChange);
 			cbTar1.SelectedIndexChanged += new System.EventHandler(this.cbTar1_SelectedIndexChanged);
 			cbTar2.SelectedIndexChanged += new System.EventHandler(this.cbTar2_SelectedIndexChanged);
 			CheckFields();
@@ -884,6 +885,10 @@ namespace Production
 		{
 			// Only the date part is stored, so the picker's time of day never reaches the row.
 			drv["DatePrih"] = dtpDatePrih.Value.Date;
+		}
+		private void _TBSrokGodnChange(object sender, System.EventArgs e)
+		{
+			drv["SrokGodn"] = dtpSrokGodn.Value.Date;
 		}
 		public void cbTar1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
