@@ -808,9 +808,9 @@ public class ProductionForm : Form
 				AddItem.Enabled=true;
 				break;
 			case 4:
-				// The name must end with the node text; single quotes are doubled for the
+				// The name must match the node text; single quotes are doubled for the
 				// RowFilter expression.
-				ds.SprTovar.DefaultView.RowFilter = "KodGr = "+ (int)e.Node.Parent.Parent.Parent.Tag + " AND KodPGr = " + (int)e.Node.Parent.Parent.Tag + " AND KodVid = " + (int)e.Node.Parent.Tag + " AND NameT LIKE '%" + e.Node.Text.Replace("'", "''")+"'";
+				ds.SprTovar.DefaultView.RowFilter = "KodGr = "+ (int)e.Node.Parent.Parent.Parent.Tag + " AND KodPGr = " + (int)e.Node.Parent.Parent.Tag + " AND KodVid = " + (int)e.Node.Parent.Tag + " AND TRIM(NameT) = '" + e.Node.Text.Trim().Replace("'", "''")+"'";
 				break;
 		}
 		if(CurPNT>0)
@@ -869,7 +869,7 @@ public class ProductionForm : Form
 	#region Callback handling
 	public void HandleSelection()
 	{
-		if(callback == null)
+		if(callback == null || grid.GetRow() == null)
 			return;
 		DataRowView drw = (DataRowView)((Janus.Windows.GridEX.GridEXRow)grid.GetRow()).DataRow;
 		callback(drw);
@@ -892,10 +892,12 @@ public class ProductionForm : Form
 			if (checkedRows.GetLength(0) == 0)
 			{
 				// With nothing checked, the current row alone is passed back.
+				if (grid.GetRow() == null) return;
 				DataRowView[] selections = new DataRowView[1];
 				selections[0] = (DataRowView)((Janus.Windows.GridEX.GridEXRow)grid.GetRow()).DataRow;
 				callbackMulti(selections);
 				Close();
+				return;
 			}
 		}
 		// Turn the array of selected GridEXRows into an array of DataRowViews
@@ -980,6 +982,7 @@ public class ProductionForm : Form
 			level = _support.GetNodeLevel(treeView.SelectedNode);
 			if(level < 3)
 			{
+				drv.CancelEdit();
 				this.Cursor = Cursors.Default;
 				return;
 			}
