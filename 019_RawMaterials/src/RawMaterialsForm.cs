@@ -75,7 +75,8 @@ namespace RawMaterials
 		{
 			callback = _callback;
 			SelectItem.Visible = true;
-			grid.RootTable.Columns["Selector"].Visible = true;
+			if (grid.RootTable != null)
+				grid.RootTable.Columns["Selector"].Visible = true;
 			this.Text += " (Выбор)";
 		}
 
@@ -518,8 +519,10 @@ namespace RawMaterials
 				rows = grid.GetCheckedRows();
 				if (rows.GetLength(0) == 0) 
 				{
+					GridEXRow currentRow = grid.GetRow();
+					if (currentRow == null) return;
 					DataRowView[] drvs = new DataRowView[1];
-					drvs[0] = (DataRowView)grid.GetRow().DataRow;
+					drvs[0] = (DataRowView)currentRow.DataRow;
 					callback.Invoke(drvs);
 					this.DialogResult = DialogResult.OK;
 					Close();
