@@ -200,10 +200,14 @@ namespace Fenrator.Common
 								case 1: // Подраздел
 									fields = new Items();
 									fields.Name = reader.Name;
+									if( reader.IsEmptyElement )
+										Sections.Add( fields );
 									break;
 								case 2: // Ключ
 									field = new Item();
 									field.Name = reader.Name;
+									if( reader.IsEmptyElement )
+										fields.Add( field );
 									break;
 							}
 							break;
@@ -255,6 +259,7 @@ namespace Fenrator.Common
 			{
 				// Any failure, including a missing file or bad XML, overwrites FileName with an
 				// empty root. Sections already added stay in memory.
+				reader.Close();
 				Create();
 				return(false); 
 			}
