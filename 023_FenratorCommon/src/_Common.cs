@@ -363,9 +363,9 @@ namespace Fenrator.Common
         get
         {
           System.Text.RegularExpressions.Match result;
-          // Takes the word after "Server=" case-insensitively; \w+ stops at characters such as '.'
-          // or '\', so "Server=host\inst" yields "host". Throws if the key is absent.
-          result = System.Text.RegularExpressions.Regex.Matches(String, @"(?i:(?<=(Server)\s*=\s*)\w+)")[0];
+          // Takes the value after "Server=" case-insensitively, up to the next ';' or whitespace,
+          // so "Server=host\inst" yields "host\inst". Throws if the key is absent.
+          result = System.Text.RegularExpressions.Regex.Matches(String, @"(?i:(?<=(Server)\s*=\s*)[^;\s]+)")[0];
           return result.Value;
         }
       }
@@ -395,8 +395,8 @@ namespace Fenrator.Common
         get
         {
           System.Text.RegularExpressions.Match result;
-          // Only the leading word characters of the value are returned.
-          result = System.Text.RegularExpressions.Regex.Matches(String, @"(?i:(?<=(PWD)\s*=\s*)\w+)")[0];
+          // The value up to the next ';' is returned.
+          result = System.Text.RegularExpressions.Regex.Matches(String, @"(?i:(?<=(PWD)\s*=\s*)[^;]+)")[0];
           return result.Value;
         }
       }
