@@ -21,7 +21,7 @@ namespace Fenrator.Controls
 		{
 			get
 			{
-				return Convert.ToDouble(this.Text.Replace(".",","));
+				return Convert.ToDouble(this.Text.Replace(".",",").Replace(",", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
 			}
 
 			set
