@@ -77,6 +77,7 @@ namespace Fenrator.Reception
         // Recipe elements are never counted in the water calculation, and the user cannot change
         // this.
         cbPriznakCalcWater.Checked = false;
+        drv["PriznakCalcWater"] = false;
         cbPriznakCalcWater.Enabled = false;
         typeName = "элемента рецептуры";
       }
@@ -490,6 +491,7 @@ namespace Fenrator.Reception
 
     private void btnOK_Click(object sender, System.EventArgs e)
     {
+      DialogResult = DialogResult.None;
       if (tbNameElRec.Text == "")
       {
         System.Windows.Forms.MessageBox.Show("Необходимо выбрать наименование !!!");
