@@ -931,6 +931,7 @@ namespace Fenrator.Reception
 				{
 					MessageBox.Show("Количество не может быть меньше единицы !!!");
 					row.Kolich = 1;
+					row.Ves = row.Kolich * row.Fasov;
 				}
 				dsProizvZadan.tbProizvZadanProduceStringRow[] rows = row.GettbProizvZadanProduceStringRows();
 
@@ -952,8 +953,9 @@ namespace Fenrator.Reception
 				// sum.
 				Ves = row.Ves / row.SkorNormVyhoda * 100;
 
-				for(int i = 0; i < c; i++)
-					rows[i].Rash = Ves * rows[i].Rash/sum;
+				if(sum != 0)
+					for(int i = 0; i < c; i++)
+						rows[i].Rash = Ves * rows[i].Rash/sum;
 			}
 		}
 
