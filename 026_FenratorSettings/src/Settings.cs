@@ -644,7 +644,7 @@ namespace Fenrator.Settings
 			{
 				int i;
 				i = _support.CBGetIndexOfValue(cbStock, _Common.IdStock);
-				if (i == -1) cbStock.SelectedIndex = 0;
+				if (i == -1) { if (cbStock.Items.Count > 0) cbStock.SelectedIndex = 0; }
 				else cbStock.SelectedIndex = i;
 			}
 			catch (SqlException xe)
@@ -670,7 +670,7 @@ namespace Fenrator.Settings
             {
                 int i;
                 i = _support.CBGetIndexOfValue(cbStockProduction, _Common.IdStockProduction);
-                if (i == -1) cbStockProduction.SelectedIndex = 0;
+                if (i == -1) { if (cbStockProduction.Items.Count > 0) cbStockProduction.SelectedIndex = 0; }
                 else cbStockProduction.SelectedIndex = i;
             }
             catch (SqlException xe)
@@ -740,11 +740,15 @@ namespace Fenrator.Settings
         {
             // The XML file is committed first. If a later assignment throws, the name is already
             // saved but _Common is only partly updated.
-            AppSettings.WriteString("Settings", "NamePredpr", textBoxNamePredpr.Text.Trim());
-            AppSettings.Commit();
+            if (tcSettings.TabPages.Contains(tbProduction))
+            {
+                AppSettings.WriteString("Settings", "NamePredpr", textBoxNamePredpr.Text.Trim());
+                AppSettings.Commit();
+            }
 
             // The type goes first: the values below are kept in the section of the current type.
-            _Common.IdEnterprise = ((_data)cbEnterprise.SelectedItem).Value;
+            if (cbEnterprise.SelectedItem != null)
+                _Common.IdEnterprise = ((_data)cbEnterprise.SelectedItem).Value;
             _Common.BaseJirn = Convert.ToDouble(dbBaseJirn.Text);
             _Common.BaseVlajn = Convert.ToDouble(dbBaseVlajn.Text);
             // Any failure reading the enterprise, such as no item selected, stores 0.
@@ -757,19 +761,29 @@ namespace Fenrator.Settings
                 _Common.IdPredpr = 0;
             }
 
-            _Common.IdStock = ((_data)cbStock.SelectedItem).Value;
-            _Common.IdStockProduction = ((_data)cbStockProduction.SelectedItem).Value;
-            _Common.IdEdRasch = ((_data)cbEdRasch.SelectedItem).Value;
-            _Common.MetodOcenki = ((_data)cbMetodOcenki.SelectedItem).Value;
-            _Common.CalcEd = ((_data)cbCalcEd.SelectedItem).Value;
-            // The item named "Выбрать" maps to 0. Any other item's name must parse as an integer:
-            // a name of "100" gives 100, and a non-numeric name throws FormatException.
-            if (((_data)cbCalcEd.SelectedItem).Name == "Выбрать"
-                ) _Common.ValueCalcEd = 0;
-            else _Common.ValueCalcEd = Convert.ToInt32(((_data)cbCalcEd.SelectedItem).Name);
+            if (cbStock.SelectedItem != null)
+                _Common.IdStock = ((_data)cbStock.SelectedItem).Value;
+            if (cbStockProduction.SelectedItem != null)
+                _Common.IdStockProduction = ((_data)cbStockProduction.SelectedItem).Value;
+            if (cbEdRasch.SelectedItem != null)
+                _Common.IdEdRasch = ((_data)cbEdRasch.SelectedItem).Value;
+            if (cbMetodOcenki.SelectedItem != null)
+                _Common.MetodOcenki = ((_data)cbMetodOcenki.SelectedItem).Value;
+            if (cbCalcEd.SelectedItem != null)
+            {
+                _Common.CalcEd = ((_data)cbCalcEd.SelectedItem).Value;
+                // The item named "Выбрать" maps to 0. Any other item's name must parse as an integer:
+                // a name of "100" gives 100, and a non-numeric name throws FormatException.
+                if (((_data)cbCalcEd.SelectedItem).Name == "Выбрать"
+                    ) _Common.ValueCalcEd = 0;
+                else _Common.ValueCalcEd = Convert.ToInt32(((_data)cbCalcEd.SelectedItem).Name);
+            }
 
-            _Common.EdIzId = Convert.ToInt32(((_data)cbEdIz.SelectedItem).Value);
-            _Common.EdIz = ((_data)cbEdIz.SelectedItem).Name;
+            if (cbEdIz.SelectedItem != null)
+            {
+                _Common.EdIzId = Convert.ToInt32(((_data)cbEdIz.SelectedItem).Value);
+                _Common.EdIz = ((_data)cbEdIz.SelectedItem).Name;
+            }
 
             // btnOK has DialogResult.OK, so ShowDialog returns OK after this Close.
             Close();
