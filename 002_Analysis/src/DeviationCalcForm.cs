@@ -485,9 +485,11 @@ namespace Analysis
 				progressBar.Value = progressBar.Maximum;
 				app.Visible=true;
 			}
-			catch
+			catch (Exception ex)
 			{
 				app.Quit();
+				this.Cursor = Cursors.Default;
+				MessageBox.Show(ex.Message, "Анализ отклонений", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 						
 			app = null;
