@@ -471,7 +471,7 @@ namespace Fenrator.Common
             updateCmd.Connection = con;
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@RETURN_VALUE", System.Data.SqlDbType.Int, 4, System.Data.ParameterDirection.ReturnValue, false, ((System.Byte)(0)), ((System.Byte)(0)), "", System.Data.DataRowVersion.Current, null));
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@NumOtchNew", System.Data.SqlDbType.Int, 4, "NumOtch"));
-            updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@NumOtchOld", System.Data.SqlDbType.Int, 4, "NumOtch"));
+            updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@NumOtchOld", System.Data.SqlDbType.Int, 4, System.Data.ParameterDirection.Input, false, 0, 0, "NumOtch", System.Data.DataRowVersion.Original, null));
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@DateOtch", System.Data.SqlDbType.DateTime, 8, "DateOtch"));
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@TabN", System.Data.SqlDbType.Int, 4, "TabN"));
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@KodSkl", System.Data.SqlDbType.Int, 4, "KodSkl"));
