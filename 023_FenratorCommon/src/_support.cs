@@ -338,8 +338,8 @@ namespace Fenrator.Common
     }
 
     /// <summary>
-    /// Builds the text from each field in hex without zero padding, so a byte of 0x05 prints as "5"
-    /// and the result can be shorter than the usual 38-character form.
+    /// Builds the text from each field in zero-padded hex, so a byte of 0x05 prints as "05" and
+    /// the result has the usual 38-character form.
     /// </summary>
     public static String GetGUID() //Функция возвращает GUID
     {
@@ -359,12 +359,12 @@ namespace Fenrator.Common
 
       CoCreateGuid(ref structGuid); //Создание GUID
       String guid;
-      guid = "{" + structGuid.Data1.ToString("X") + "-"
-                   + structGuid.Data2.ToString("X") + "-"
-                   + structGuid.Data3.ToString("X") + "-"
-                   + structGuid.c1.ToString("X") + structGuid.c2.ToString("X")+
-                   structGuid.c3.ToString("X") + structGuid.c4.ToString("X") + structGuid.c5.ToString("X")+
-                   structGuid.c6.ToString("X") + structGuid.c7.ToString("X") + structGuid.c8.ToString("X") + "}";
+      guid = "{" + structGuid.Data1.ToString("X8") + "-"
+                   + structGuid.Data2.ToString("X4") + "-"
+                   + structGuid.Data3.ToString("X4") + "-"
+                   + structGuid.c1.ToString("X2") + structGuid.c2.ToString("X2") + "-" +
+                   structGuid.c3.ToString("X2") + structGuid.c4.ToString("X2") + structGuid.c5.ToString("X2")+
+                   structGuid.c6.ToString("X2") + structGuid.c7.ToString("X2") + structGuid.c8.ToString("X2") + "}";
       return (guid); //Возврат значения
 
     }
