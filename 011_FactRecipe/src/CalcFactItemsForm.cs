@@ -1281,7 +1281,7 @@ namespace FactRecipe
         {
             // The '.' key is replaced by the current culture's decimal separator, so numbers can
             // be typed with the dot key even where the separator is a comma.
-            if(e.KeyChar == '.')
+            if(e.KeyChar == '.' && System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator != ".")
             {
                 e.Handled = true;
                 System.Windows.Forms.SendKeys.Send(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
