@@ -681,7 +681,7 @@ namespace IXTEREN.WareHouse.Produce {
                     dsSyrie.SprTovar.DefaultView.RowFilter = "KodGr = " + (int) e.Node.Parent.Parent.Parent.Tag +
                         " AND KodPGr = " + (int) e.Node.Parent.Parent.Tag +
                         " AND KodVid = " + (int) e.Node.Parent.Tag +
-                        " AND NameT LIKE '%" + e.Node.Text.Replace("'", "''") + "'";
+                        " AND TRIM(NameT) = '" + e.Node.Text.Trim().Replace("'", "''") + "'";
                     tbAdd.Enabled = true;
                     break;
             }
