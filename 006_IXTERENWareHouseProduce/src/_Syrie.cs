@@ -532,6 +532,7 @@ namespace IXTEREN.WareHouse.Produce {
 
                 _callback2(drvs, idGrOper);
             }
+            else if (grid.GetRow() == null) return;
             else _callback((DataRowView) grid.GetRow().DataRow, idGrOper);
             this.DialogResult = DialogResult.OK;
             Close();
