@@ -627,6 +627,7 @@ namespace IXTEREN.WareHouse.Produce
 		private void HandleSelection()
 		{
 			// The current row is handed to the caller before the form closes.
+			if (grid.GetRow() == null) return;
 			this._callback((DataRowView)grid.GetRow().DataRow);
 			Close();
 		}
