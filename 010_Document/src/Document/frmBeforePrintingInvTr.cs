@@ -497,12 +497,12 @@ namespace Document
 			drSender["UNN"] = (string) sqlReader["stockunn"];
 			drSender["KodOKPO"] = (string) sqlReader["stockKodOKPO"];
 			drSender["Lic"] = (string) sqlReader["stockLic"];
-			drSender["Rschet"] = (string) sqlReader["Rschet"];
+			drSender["Rschet"] = Convert.ToString(sqlReader["Rschet"]);
 			drSender["stockNamePredpr"] = (string) sqlReader["stockNamePredprShort"];
-			drSender["zipcode"] = (string) sqlReader["zipcode"];
-			drSender["nametown"] = (string) sqlReader["nametown"];
-			drSender["StHoFl"] = (string) sqlReader["StHoFl"];
-			drSender["KodMFO"] = (string) sqlReader["KodMFO"];
+			drSender["zipcode"] = Convert.ToString(sqlReader["zipcode"]);
+			drSender["nametown"] = Convert.ToString(sqlReader["nametown"]);
+			drSender["StHoFl"] = Convert.ToString(sqlReader["StHoFl"]);
+			drSender["KodMFO"] = Convert.ToString(sqlReader["KodMFO"]);
 			// The shipper opens with the store's name when the store is not the enterprise itself;
 			// the payer's name follows the address when the store has another payer.
 			string shipper = globalSettings.Enterprise != Convert.ToInt32(sqlReader["idpredpr"]) ? (string) sqlReader["skladName"] : enterpriseName;
@@ -511,9 +511,9 @@ namespace Document
 			{
 				shipper = shipper + ", " + drSender["stockNamePredpr"];
 			}
-			drSender["F2"] = shipper + ", р/с № " + drSender["Rschet"] + ", код " + drSender["KodMFO"] + ", " + (string) sqlReader["bankNamePredpr"];
+			drSender["F2"] = shipper + ", р/с № " + drSender["Rschet"] + ", код " + drSender["KodMFO"] + ", " + Convert.ToString(sqlReader["bankNamePredpr"]);
 			drSender["dogovor"] = (string) sqlReader["dogovor"];
-			drSender["bankNamepredpr"] = (string) sqlReader["bankNamePredpr"];
+			drSender["bankNamepredpr"] = Convert.ToString(sqlReader["bankNamePredpr"]);
 			drSender["goal"] = cbGoalOfPurchasing.Text;
 			drSender["F3"] = Convert.ToString(dr["NumDoc"]);
 			drSender["unit"] = cbMOL.Text;
@@ -530,20 +530,20 @@ namespace Document
 		private void getRecipientDataReport(SqlDataReader sqlReader)
 		{
 			DataRow drRecipient = dsInv.tbInvoiceRecipient.NewRow();
-			drRecipient["nametown"] = (string) sqlReader["enterprName"];
+			drRecipient["nametown"] = Convert.ToString(sqlReader["enterprName"]);
 			drRecipient["unn"] = (string) sqlReader["enterprunn"];
 			drRecipient["KodOKPO"] = (string) sqlReader["enterprKodOKPO"];
 			drRecipient["Lic"] = (string) sqlReader["enterprLic"];
 			drRecipient["stockNamePredpr"] = (string) sqlReader["stockNamePredprShort"];
 			// The consignee line: name, address, the payer when it is another enterprise, account.
-			string consignee = (string) sqlReader["enterprName"] + ", " + (string) sqlReader["zipcode"] + ", " + (string) sqlReader["nametown"] + ", " + (string) sqlReader["StHoFl"];
+			string consignee = Convert.ToString(sqlReader["enterprName"]) + ", " + Convert.ToString(sqlReader["zipcode"]) + ", " + Convert.ToString(sqlReader["nametown"]) + ", " + Convert.ToString(sqlReader["StHoFl"]);
 			if ((short) sqlReader["idplat"] != (short) sqlReader["idpredpr"])
 			{
 				consignee = consignee + ", " + drRecipient["stockNamePredpr"];
 			}
-			drRecipient["zipcode"] = consignee + ", р/с № " + (string) sqlReader["rschet"] + ", код " + (string) sqlReader["kodmfo"] + ", " + (string) sqlReader["bankNamePredpr"];
+			drRecipient["zipcode"] = consignee + ", р/с № " + Convert.ToString(sqlReader["rschet"]) + ", код " + Convert.ToString(sqlReader["kodmfo"]) + ", " + Convert.ToString(sqlReader["bankNamePredpr"]);
 			drRecipient["dogovor"] = (string) sqlReader["dogovor"];
-			drRecipient["bankNamePredpr"] = (string) sqlReader["bankNamePredpr"];
+			drRecipient["bankNamePredpr"] = Convert.ToString(sqlReader["bankNamePredpr"]);
 			drRecipient["goal"] = cbGoalOfPurchasing.Text;
 			drRecipient["recipient"] = cbRecipient.Text + ", № " + tbNumDoc.Text + ", " + string.Format("{0:d}", dtDate.Value.Date);
 			drRecipient["series"] = cbSeries.Text;
