@@ -1,4 +1,4 @@
--- Settings dialogs (issue 17): the warehouse settings form (007 IXTEREN.WareHouse.Settings.Settings)
+-- Settings dialogs: the warehouse settings form (007 IXTEREN.WareHouse.Settings.Settings)
 -- lists warehouses and accounts and saves a warehouse's main account with its two fixed-price VAT rates.
 -- Procedures as functions, see /tmp/team/DB_CONVENTION.md. The tables the settings forms read
 -- (tbCountry/tbObl/tbRaion/tbTown/tbPredpr, tbGrPredpr, tbNastrSchet, SprEdIz, SprGrup/SprPGrup/SprVid,

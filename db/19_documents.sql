@@ -1,4 +1,4 @@
--- Documents of the raw-material store (issue 19): arrivals (VidDoc 1) and disposals (VidDoc 2) of
+-- Documents of the raw-material store: arrivals (VidDoc 1) and disposals (VidDoc 2) of
 -- 010 Pririrex.Document._Document through 004 dataBaseConnect.createDA_DocCaption / createDA_DocString,
 -- their invoices (010 Document.frmPrintInvoiceArrival, frmBeforePrintingInvoice, frmBeforePrintingInvTr)
 -- and the arrival price register (010 Document.fArrivedGoodsReport).

@@ -1,4 +1,4 @@
--- Stock of the raw-material store (issue 20): remains at a date, the weighted average price and its
+-- Stock of the raw-material store: remains at a date, the weighted average price and its
 -- registers, the movement of raw materials by name, the turnover balance sheet. Callers: 008
 -- (CalcAvrPriseAbstract and its calculators, calcMovingRawMaterialByName), 004 dataBaseConnect
 -- (getRemainsOfGoods*, createDA_listArrivedAvrPrise, getRawMaterialByName,

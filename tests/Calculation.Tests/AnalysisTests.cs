@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Calculation.Tests
 {
-    // Issue 16: the analysis items (AnalysisItemsForm) and the deviation of the actual from the planned
+    // The analysis items (AnalysisItemsForm) and the deviation of the actual from the planned
     // costing per calculation unit (DeviationCalcForm) and for the output (DeviationReleaseForm).
     public class AnalysisTests
     {

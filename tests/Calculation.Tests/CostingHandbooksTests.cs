@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Calculation.Tests
 {
-    // Issue 12: the handbooks of costing items (CalcItemsForm), recipe elements (ElReception, also as the
+    // The handbooks of costing items (CalcItemsForm), recipe elements (ElReception, also as the
     // recipe forms' picker), actual-costing items (StatFact, named after a planned item through StatPlan)
     // and shifts (ShiftsForm).
     public class CostingHandbooksTests

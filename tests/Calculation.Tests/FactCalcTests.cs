@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Calculation.Tests
 {
-    // Issue 15: the actual-costing formulas (FormRaschFactCalc), the actual costing (CalcFactItemsForm with
+    // The actual-costing formulas (FormRaschFactCalc), the actual costing (CalcFactItemsForm with
     // DataFactCalc, "Перерасчёт" and the export) and calcFactCalculation.Calculate they rest on.
     public class FactCalcTests : IDisposable
     {

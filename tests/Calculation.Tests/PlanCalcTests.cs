@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Calculation.Tests
 {
-    // What the costing jobs (issues 14 and 15) work on, entered as the other jobs enter it: a production
+    // What the costing jobs (planned and actual) work on, entered as the other jobs enter it: a production
     // type of its own (so its formulas, which every costing of the type copies, stay apart from other
     // tests'), products, raw materials priced in the catalogue, recipes, costing items and formulas.
     internal sealed class CostingData : IDisposable
@@ -100,7 +100,7 @@ namespace Calculation.Tests
         }
     }
 
-    // Issue 14: the planned-costing formulas (FormRaschPlanCalc), the planned costing (CalcPlanItemsForm
+    // The planned-costing formulas (FormRaschPlanCalc), the planned costing (CalcPlanItemsForm
     // with DataPlanCalcForm computing each item through the script control) and the retail-price
     // register (ReestrRoznCen).
     public class PlanCalcTests : IDisposable

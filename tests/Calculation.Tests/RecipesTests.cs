@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Calculation.Tests
 {
-    // Issue 13: normative recipes (NormRecipeForm) and production recipes (FactRecipeForm); the next
+    // Normative recipes (NormRecipeForm) and production recipes (FactRecipeForm); the next
     // document number, the copy of a normative recipe into a production one, a material's substitution.
     public class RecipesTests
     {
