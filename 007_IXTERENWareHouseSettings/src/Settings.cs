@@ -1349,6 +1349,8 @@ namespace IXTEREN.WareHouse.Settings
 		public void cbCountry_Leave1()
 		{
 			string filterArea = Convert.ToString(cbCountry.SelectedValue);
+			if (filterArea.Length == 0)
+				filterArea = "-1";
 			DataView dv = ds.Tables["TbObl"].DefaultView;
 			// This filters the table's DefaultView, which is the view the area combo is bound to.
 			// The row count is kept for the next level's check.
@@ -1361,9 +1363,9 @@ namespace IXTEREN.WareHouse.Settings
 		public void cbArea_Leave1()
 		{
 			DataView dv = ds.Tables["TbRaion"].DefaultView;
-			// If the previous level matched no rows, the filter uses -1, so this level shows no
-			// rows at all rather than every row.
-			if(recordFilterCountry>0)
+			// If the previous level matched no rows, or no area is chosen, the filter uses -1, so
+			// this level shows no rows at all rather than every row.
+			if(recordFilterCountry>0 && cbArea.SelectedValue != null)
 				dv.RowFilter = "idObl = " + Convert.ToString(cbArea.SelectedValue);
 			else
 				dv.RowFilter = "idObl = -1";
@@ -1375,7 +1377,7 @@ namespace IXTEREN.WareHouse.Settings
 			string filter = Convert.ToString(cbRegion.SelectedValue);
 			DataView dv = ds.Tables["TbTown"].DefaultView;
 			
-			if(recordFilterArea>0)
+			if(recordFilterArea>0 && cbRegion.SelectedValue != null)
 				dv.RowFilter = "idRaion = " + Convert.ToString(cbRegion.SelectedValue);
 			else
 				dv.RowFilter = "idRaion = -1";
@@ -1387,7 +1389,7 @@ namespace IXTEREN.WareHouse.Settings
 			string filter = Convert.ToString(cbCity.SelectedValue);
 			DataView dv = ds.Tables["TbPredpr"].DefaultView;
 			
-			if(recordFilterRaion>0)
+			if(recordFilterRaion>0 && cbCity.SelectedValue != null)
 			{
 				dv.RowFilter = "idTown = " + Convert.ToString(cbCity.SelectedValue);
 			}

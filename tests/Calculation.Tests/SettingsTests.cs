@@ -96,6 +96,25 @@ namespace Calculation.Tests
                 Assert.False(File.Exists(file));
                 Assert.False(f.IsDisposed);
 
+                // A rate that is not a number is refused the same way, before anything is saved.
+                TestSupport.Get<TextBox>(f, "tbRate2").Text = "abc";
+                box.Said.Clear();
+                TestSupport.Click(f, "btnOK_Click");
+                Assert.Contains(box.Said, t => t.Contains("ставку НДС"));
+                Assert.False(File.Exists(file));
+                Assert.False(f.IsDisposed);
+
+                // Leaving the country with none chosen shows no areas.
+                var country = TestSupport.Get<ComboBox>(f, "cbCountry");
+                country.SelectedIndex = -1;
+                TestSupport.Call(f, "cbCountry_Leave", country, EventArgs.Empty);
+                Assert.Equal(0, ((System.Data.DataTable)TestSupport.Get<ComboBox>(f, "cbArea").DataSource).DefaultView.Count);
+
+                // With no store, enterprise or account to choose, both rates given are saved.
+                TestSupport.Get<TextBox>(f, "tbRate2").Text = "10";
+                TestSupport.Click(f, "btnOK_Click");
+                Assert.True(File.Exists(file));
+                Assert.True(f.IsDisposed);
             }
         }
     }
