@@ -16,20 +16,18 @@ namespace NumberToText
 
             string resText = "";
             int idx = number.IndexOf(cs_decSep);
-            string frac  = number;
-            string intPart = "";
+            string intPart  = number;
+            string fracPart = "";
             if (idx != -1)
             {
-                // Despite the names, frac holds the part before the separator and intPart the part
-                // after it.
-                frac = number.Substring(0, idx);
-                intPart = number.Substring(idx + 1);
+                intPart = number.Substring(0, idx);
+                fracPart = number.Substring(idx + 1);
             }
 
-            resText = convertNumber(frac);
-            if (intPart.Length > 0)
+            resText = convertNumber(intPart);
+            if (fracPart.Length > 0)
             {
-                resText = resText + " зпт " + convertNumber(intPart);
+                resText = resText + " зпт " + convertNumber(fracPart);
             }
             return resText;
         }
@@ -43,7 +41,7 @@ namespace NumberToText
             int intCount = 0;
             string resText = "";
             string tempText = "";
-            int intSriteGa = strNumber.Length - 1;
+            int digitIndex = strNumber.Length - 1;
 
             // An empty string or one of zeros starts the result as "0"; the words of the groups are
             // placed in front of it.
@@ -52,16 +50,16 @@ namespace NumberToText
                 resText = "0";
             }
 
-            // The loop has no increment; it ends once intSriteGa drops below zero after the last
+            // The loop has no increment; it ends once digitIndex drops below zero after the last
             // group is read.
-            for (int intTemp = 0; intTemp <= intSriteGa; )
+            for (int intTemp = 0; intTemp <= digitIndex; )
             {
                 string n = "";
                 for (int j = 0; j < 3; j++)
                 {
-                    n = strNumber.Substring(intSriteGa, 1) + n;
-                    intSriteGa = intSriteGa - 1;
-                    if (intSriteGa < 0)
+                    n = strNumber.Substring(digitIndex, 1) + n;
+                    digitIndex = digitIndex - 1;
+                    if (digitIndex < 0)
                     {
                         break;
                     }
@@ -82,9 +80,9 @@ namespace NumberToText
         /// Adds the scale word for group 1 (thousands) or group 2 (millions); groups 0 and 3 or
         /// more come back unchanged.
         /// </summary>
-        public static void translateGen(int digitGroups, ref string resTextTemp, string strNumber)
+        public static void translateGen(int groupIndex, ref string resTextTemp, string strNumber)
         {
-            if (digitGroups == 1)
+            if (groupIndex == 1)
             {
                 // The feminine forms "одна" and "две" are used only when there are exactly four
                 // digits.
@@ -106,7 +104,7 @@ namespace NumberToText
                 }
             }
 
-            if (digitGroups == 2)
+            if (groupIndex == 2)
             {
                 // With exactly seven digits the first two cases return early; otherwise
                 // "миллионов" is added.
@@ -238,9 +236,9 @@ namespace NumberToText
 
         /// <summary>
         /// For 20 and up it writes the tens word and then loops again for the units, so 35 gives
-        /// "тридцать пять" plus sPrefix.
+        /// "тридцать пять" plus sSuffix.
         /// </summary>
-        public static string GetWord(long nNumber, string sPrefix)
+        public static string GetWord(long nNumber, string sSuffix)
         {
             long nTemp = nNumber;
             string sTemp = "";
@@ -265,7 +263,7 @@ namespace NumberToText
                 }
             }
 
-            sTemp = sTemp + " " + sPrefix;
+            sTemp = sTemp + " " + sSuffix;
             return sTemp;
         }
 
