@@ -293,8 +293,7 @@ namespace IXTEREN.WareHouse.Common
 			int level=0;
 			if (node == null)
 				return 0;
-			TreeNode tnode = new TreeNode();
-			tnode = node.Parent;			
+			TreeNode tnode = node.Parent;
 			while ( tnode != null)
 			{
 				level++;

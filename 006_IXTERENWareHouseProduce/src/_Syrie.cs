@@ -488,8 +488,8 @@ namespace IXTEREN.WareHouse.Produce {
                     grid.RootTable.Columns[key].Visible = false;
         }
 
-        protected virtual ChangeSyrie returnChangeSyrie(dsSyrie dsSyrie, DataRowView drv, bool unknown, bool bThirdLevel, bool isNew) {
-            return new ChangeSyrie(dsSyrie, drv, unknown, bThirdLevel, calcPriceFix, isNew);
+        protected virtual ChangeSyrie returnChangeSyrie(dsSyrie dsSyrie, DataRowView drv, bool bAddNew, bool bThirdLevel, bool isNew) {
+            return new ChangeSyrie(dsSyrie, drv, bAddNew, bThirdLevel, calcPriceFix, isNew);
         }
 
         private void toolBar1_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e) {

@@ -41,9 +41,9 @@ namespace IXTEREN.WareHouse.Produce
         {
         }
 
-        protected override ChangeSyrie returnChangeSyrie(dsSyrie dsSyrie, DataRowView drv, bool unknown, bool bThirdLevel, bool isNew)
+        protected override ChangeSyrie returnChangeSyrie(dsSyrie dsSyrie, DataRowView drv, bool bAddNew, bool bThirdLevel, bool isNew)
         {
-            return new ChangeSyrie(dsSyrie, drv, unknown, bThirdLevel, this.calcPriceFix, isNew);
+            return new ChangeSyrie(dsSyrie, drv, bAddNew, bThirdLevel, this.calcPriceFix, isNew);
         }
 
         protected override void setRawMaterialSettings()

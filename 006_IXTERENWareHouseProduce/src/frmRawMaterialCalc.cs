@@ -106,9 +106,9 @@ namespace IXTEREN.WareHouse.Produce
             this.docType = 0;
         }
 
-        protected override ChangeSyrie returnChangeSyrie(dsSyrie dsSyrie, DataRowView drv, bool unknown, bool bThirdLevel, bool isNew)
+        protected override ChangeSyrie returnChangeSyrie(dsSyrie dsSyrie, DataRowView drv, bool bAddNew, bool bThirdLevel, bool isNew)
         {
-            return new ChangeSyrie(dsSyrie, drv,  unknown, bThirdLevel, false, isNew);
+            return new ChangeSyrie(dsSyrie, drv,  bAddNew, bThirdLevel, false, isNew);
         }
 
         protected override void setRawMaterialSettings()

@@ -121,15 +121,15 @@ namespace FactRecipe
 
 			XMLini	xmlReflect	= new XMLini("ProductionReflection.xml");
 			string	keyReflect	= "ID_"+_Common.IdEnterprise.ToString();
-			bool	firstBool;
+			bool	hide;
 
 			// The columns are hidden when the setting is true and left as designed when it is
 			// missing.
-			if (xmlReflect.ReadBoolean(keyReflect,"Fasov",out firstBool))
-				gridMaster.RootTable.Columns["Fasov"].Visible		= !firstBool;
+			if (xmlReflect.ReadBoolean(keyReflect,"Fasov",out hide))
+				gridMaster.RootTable.Columns["Fasov"].Visible		= !hide;
 
-			if (xmlReflect.ReadBoolean(keyReflect, "Sertif", out firstBool))
-				gridMaster.RootTable.Columns["Sertif"].Visible		= !firstBool;
+			if (xmlReflect.ReadBoolean(keyReflect, "Sertif", out hide))
+				gridMaster.RootTable.Columns["Sertif"].Visible		= !hide;
 		}
 
 		public FactRecipeForm(Callback _callback, DateTime dateBegin, DateTime dateEnd, bool officeEnglish, bool manualMode, bool isPlaned) : this(officeEnglish, manualMode)
@@ -1440,12 +1440,12 @@ namespace FactRecipe
 					(Convert.ToDateTime(gridMaster.GetValue("DateDoc"))).Date.ToShortDateString() + "г.";
 				sheet.Cells[5,1]		=	"Наименование продукции: " + Convert.ToString(gridMaster.GetValue("NameT"));
 				sheet.Cells[6,1]		=	"Ед.изм.: " + Convert.ToString(gridMaster.GetValue("EdIz"));
-				bool	firstBool;
+				bool	hide;
 				XMLini	xmlReflect	= new XMLini("ProductionReflection.xml");
 				// A missing Fasov setting reads as false, so the weight line is printed.
-				xmlReflect.ReadBoolean("ID_"+_Common.IdEnterprise.ToString(),"Fasov",out firstBool,false);
+				xmlReflect.ReadBoolean("ID_"+_Common.IdEnterprise.ToString(),"Fasov",out hide,false);
 				
-				if(!firstBool)
+				if(!hide)
 					sheet.Cells[7,1]		=	"Развес: " + Convert.ToString(gridMaster.GetValue("Fasov"));
 				
 				sheet.Cells[8,1]		=	"Норма выхода: " + Convert.ToString(gridMaster.GetValue("Vyhod"));

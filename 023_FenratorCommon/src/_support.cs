@@ -321,12 +321,11 @@ namespace Fenrator.Common
 
         int count=0;
 
-        TreeNode gg =new TreeNode();
-        gg = node.Parent;
-        while (gg != null)
+        TreeNode parent = node.Parent;
+        while (parent != null)
         {
             count++;
-            gg = gg.Parent;
+            parent = parent.Parent;
         }
        
         return count;

@@ -592,8 +592,8 @@ namespace Fenrator.Reception
 		{
 			// Pending detail edits are written before the requirement dialog opens.
 			Save();
-			Requirement TpH = new Requirement();
-			if(TpH.ShowDialog() == DialogResult.OK)
+			Requirement requirementForm = new Requirement();
+			if(requirementForm.ShowDialog() == DialogResult.OK)
 			{
 			}
 		}
