@@ -137,9 +137,9 @@ namespace WareHouse.CalcAvrPrice
             Decimal rowArrived_Sum;
             Decimal rowLeft_Amount;
             Decimal rowLeft_Sum;
-            foreach (dsReportData.tbGoodsRow row1 in this.dsR.tbGoods.Rows)
+            foreach (dsReportData.tbGoodsRow goodsRow in this.dsR.tbGoods.Rows)
             {
-                idPntAsKey = row1.PNTASKEY;
+                idPntAsKey = goodsRow.PNTASKEY;
                 sqlCmd.Parameters["@PNT_AS_KEY"].Value = idPntAsKey;
                 try
                 {

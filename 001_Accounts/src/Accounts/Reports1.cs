@@ -165,8 +165,7 @@ namespace Accounts
         /// </summary>
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
-            string text1 = null;
-            return text1;
+            return null;
         }
     }
 }

@@ -117,9 +117,9 @@ namespace Pririrex.Accounts
             this.dsR = new dsReportData();
             // Both ends are passed as midnight dates, so any time of day in the pickers is
             // dropped.
-            calcMovingRawMaterialByName temp1 = new calcMovingRawMaterialByName(dtpStartDate.Value.Date, this.dtpEndDate.Value.Date, true, this.warehouseId, this.dsR);
-            this.hashEnterprises = temp1.HashEnterprises;
-            this.groupCodes = temp1.GroupCodes;
+            calcMovingRawMaterialByName calc = new calcMovingRawMaterialByName(dtpStartDate.Value.Date, this.dtpEndDate.Value.Date, true, this.warehouseId, this.dsR);
+            this.hashEnterprises = calc.HashEnterprises;
+            this.groupCodes = calc.GroupCodes;
             // Must run after the calculation, which fills the HashEnterprises and GroupCodes used
             // here.
             this.createReportParameters();
@@ -165,26 +165,26 @@ namespace Pririrex.Accounts
                 idEnterprise.Append((int) el.Key);
             }
             string enterprise = idEnterprise.ToString();
-            using (SqlDataReader reader1 = dataBaseConnect.getEnterprises_RawMaterialByName(this.globalSettings.SqlConTechnolog, enterprise))
+            using (SqlDataReader reader = dataBaseConnect.getEnterprises_RawMaterialByName(this.globalSettings.SqlConTechnolog, enterprise))
             {
                 this.dsR.tbEnterprise.Rows.Clear();
                 try
                 {
-                    int num2 = reader1.GetOrdinal("IdPredpr");
-                    int num3 = reader1.GetOrdinal("namepredprshort");
-                    while (reader1.Read())
+                    int idOrdinal = reader.GetOrdinal("IdPredpr");
+                    int nameOrdinal = reader.GetOrdinal("namepredprshort");
+                    while (reader.Read())
                     {
-                        DataRow row1 = this.dsR.tbEnterprise.NewRow();
-                        row1["ID_ENTERPRISE"] = reader1.GetInt32(num2);
+                        DataRow row = this.dsR.tbEnterprise.NewRow();
+                        row["ID_ENTERPRISE"] = reader.GetInt32(idOrdinal);
                         // GetString throws on a database null, so every short name must be
                         // present.
-                        row1["ENTERPRISE"] = reader1.GetString(num3);
-                        this.dsR.tbEnterprise.Rows.Add(row1);
+                        row["ENTERPRISE"] = reader.GetString(nameOrdinal);
+                        this.dsR.tbEnterprise.Rows.Add(row);
                     }
                 }
                 finally
                 {
-                    reader1.Close();
+                    reader.Close();
                 }
             }
         }
