@@ -695,27 +695,27 @@ namespace IXTEREN.WareHouse.Produce {
         }
 
         private void grid_Resize(object sender, System.EventArgs e) {
-            double one, two, three, four, five, six, seven;
-            seven = 0.10570824524312897; 
-            six = 0.06342494714587738;  
-            one = 0.35306553911205074;  
-            two = 0.11416490486257928;  
-            three = 0.14799154334038056;  
-            four = 0.07610993657505286;  
+            double nameShare, unitShare, weightShare, sortShare, certificateShare, selectorShare, priceShare;
+            priceShare = 0.10570824524312897; 
+            selectorShare = 0.06342494714587738;  
+            nameShare = 0.35306553911205074;  
+            unitShare = 0.11416490486257928;  
+            weightShare = 0.14799154334038056;  
+            sortShare = 0.07610993657505286;  
             // Each factor is a designer width over 473 pixels. With n = 473 the name column gets
             // 167 and the certificate column 146. In multi-select mode it gets 116, which is 30
             // less, the width of the checkbox column.
-            five = (bAllowMultipleSelect ? 116 : 146) / 473d; 
+            certificateShare = (bAllowMultipleSelect ? 116 : 146) / 473d; 
 
             // 17 pixels are kept out before scaling. A 490-pixel grid gives n = 473.
             int n = grid.Width - 17;
-            grid.RootTable.Columns[0].Width = (int) (n * six);
-            grid.RootTable.Columns[1].Width = (int) (n * one);
-            grid.RootTable.Columns[2].Width = (int) (n * two);
-            grid.RootTable.Columns[3].Width = (int) (n * three);
-            grid.RootTable.Columns[4].Width = (int) (n * four);
-            grid.RootTable.Columns[5].Width = (int) (n * seven);
-            grid.RootTable.Columns[6].Width = (int) (n * five);
+            grid.RootTable.Columns[0].Width = (int) (n * selectorShare);
+            grid.RootTable.Columns[1].Width = (int) (n * nameShare);
+            grid.RootTable.Columns[2].Width = (int) (n * unitShare);
+            grid.RootTable.Columns[3].Width = (int) (n * weightShare);
+            grid.RootTable.Columns[4].Width = (int) (n * sortShare);
+            grid.RootTable.Columns[5].Width = (int) (n * priceShare);
+            grid.RootTable.Columns[6].Width = (int) (n * certificateShare);
         }
 
         private void grid_DoubleClick(object sender, System.EventArgs e) {

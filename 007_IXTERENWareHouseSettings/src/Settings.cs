@@ -1411,12 +1411,12 @@ namespace IXTEREN.WareHouse.Settings
 			
 			Graphics g = dgEnterprise.CreateGraphics();
 			
-			System.Windows.Forms.DataGridTableStyle dayOfWeekTableStyle = new System.Windows.Forms.DataGridTableStyle();
+			System.Windows.Forms.DataGridTableStyle enterpriseTableStyle = new System.Windows.Forms.DataGridTableStyle();
 			try
 			{
 				System.Data.DataTable dt = (System.Data.DataTable)dgEnterprise.DataSource;
 				dgEnterprise.TableStyles.Clear();
-				dayOfWeekTableStyle.MappingName = dt.TableName;
+				enterpriseTableStyle.MappingName = dt.TableName;
       
 				// Create grid column styles for each column in the DataTable
 				System.Windows.Forms.DataGridTextBoxColumn colStyle = null;
@@ -1439,12 +1439,12 @@ namespace IXTEREN.WareHouse.Settings
 					if(i == 2)
 					{
 						colStyle.ReadOnly = true;
-						dayOfWeekTableStyle.GridColumnStyles.Add(colStyle);
+						enterpriseTableStyle.GridColumnStyles.Add(colStyle);
 						width += colStyle.Width;
 					}
 				}
 				
-				dgEnterprise.TableStyles.Add(dayOfWeekTableStyle);
+				dgEnterprise.TableStyles.Add(enterpriseTableStyle);
 				
 			}
 			catch(Exception e)
