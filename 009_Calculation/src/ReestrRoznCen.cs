@@ -889,7 +889,7 @@ namespace Calculation
 		private void SelectPlanCalc()
 		{
 			// The calculation picker receives the register period, not the calculation period.
-			FactRecipe.CalcPlanItemsForm frm = new FactRecipe.CalcPlanItemsForm(new FactRecipe.CalcPlanItemsForm.Callback(this.RaschPlanCalcCallback), DateBegin.Value.Date, DateEnd.Value.Date, ((object)gridDetail.GetValue("NameT")).ToString(), this.officeEnglish, this.manualMode);
+			FactRecipe.CalcPlanItemsForm frm = new FactRecipe.CalcPlanItemsForm(new FactRecipe.CalcPlanItemsForm.Callback(this.RaschPlanCalcCallback), DateBegin.Value.Date, DateEnd.Value.Date, gridDetail.GetValue("NameT").ToString(), this.officeEnglish, this.manualMode);
 			frm.ShowDialog();
 			frm.Dispose();
 		}
@@ -1082,7 +1082,7 @@ namespace Calculation
 
 			// The title uses the selected register's number and its date in short form under the
 			// current culture.
-			fXlsSh.Cells[2, 3] = "Реестр розничных цен № "+((object)grid.GetValue("NumReestr")).ToString().TrimEnd()+" от "+Convert.ToDateTime(grid.GetValue("DateReestr")).Date.ToShortDateString();
+			fXlsSh.Cells[2, 3] = "Реестр розничных цен № "+grid.GetValue("NumReestr").ToString().TrimEnd()+" от "+Convert.ToDateTime(grid.GetValue("DateReestr")).Date.ToShortDateString();
 			fXlsSh.get_Range("A2", "F2").MergeCells = true;
 			fXlsSh.get_Range("A2", "F2").HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
 
@@ -1140,9 +1140,9 @@ namespace Calculation
 						// grid.
 						RangeC.NumberFormat = "@";
 						if (this.gridDetail.RootTable.Columns[j].Key == "Descr")
-							fXlsSh.Cells[i + 4, ncol] = this.gridDetail.GetRow(i).Cells[j].Value == null ? "" : ((object)this.gridDetail.GetRow(i).Cells[j].Value).ToString() + ", "+((object)this.gridDetail.GetRow(i).Cells["Fasov"].Value).ToString();
+							fXlsSh.Cells[i + 4, ncol] = this.gridDetail.GetRow(i).Cells[j].Value == null ? "" : this.gridDetail.GetRow(i).Cells[j].Value.ToString() + ", "+this.gridDetail.GetRow(i).Cells["Fasov"].Value.ToString();
 						else
-							fXlsSh.Cells[i + 4, ncol] = this.gridDetail.GetRow(i).Cells[j].Value == null ? "" : ((object)this.gridDetail.GetRow(i).Cells[j].Value).ToString();
+							fXlsSh.Cells[i + 4, ncol] = this.gridDetail.GetRow(i).Cells[j].Value == null ? "" : this.gridDetail.GetRow(i).Cells[j].Value.ToString();
 
 						ncol++;
 					}
@@ -1184,7 +1184,7 @@ namespace Calculation
 			if(this.gridDetail.RootTable.Columns.Count>9)
 			{
 				//add data (separate them from plan calc fields.
-				DataRow[] drv1 = this.ds.tbDataRasch.Select("IdRaschPlanCalc = "+((object)this.gridDetail.GetValue("IdRaschPlanCalc")).ToString());
+				DataRow[] drv1 = this.ds.tbDataRasch.Select("IdRaschPlanCalc = "+this.gridDetail.GetValue("IdRaschPlanCalc").ToString());
 				string key;
 				for(int i=0; i<drv1.Length; i++)
 				{
@@ -1202,13 +1202,13 @@ namespace Calculation
 		{
 			// Descr is unbound and is rebuilt from NameT and NameSort each time a row loads, so
 			// edits to it are never stored.
-			e.Row.Cells["Descr"].Value = ((object)e.Row.Cells["NameT"].Value).ToString().TrimEnd()+" "+((object)e.Row.Cells["NameSort"].Value).ToString().TrimEnd();
+			e.Row.Cells["Descr"].Value = e.Row.Cells["NameT"].Value.ToString().TrimEnd()+" "+e.Row.Cells["NameSort"].Value.ToString().TrimEnd();
 			// Same rule as in RaschPlanCalcCallback: figure cells are filled only when columns
 			// beyond the nine designer columns exist, and only for a line that has a costing.
 			if(this.gridDetail.RootTable.Columns.Count>9 && !Convert.IsDBNull(e.Row.Cells["IdRaschPlanCalc"].Value))
 			{
 				//add data (separate them from plan calc fields.
-				DataRow[]drv = this.ds.tbDataRasch.Select("IdRaschPlanCalc = "+((object)e.Row.Cells["IdRaschPlanCalc"].Value).ToString());
+				DataRow[]drv = this.ds.tbDataRasch.Select("IdRaschPlanCalc = "+e.Row.Cells["IdRaschPlanCalc"].Value.ToString());
 				string key;
 				for(int i=0; i<drv.Length; i++)
 				{

@@ -843,7 +843,7 @@ namespace FactRecipe {
         }
 
         private int MoveToNewMaster() {
-            int IdRaschPlanCalc = (int)0;
+            int IdRaschPlanCalc = 0;
             int CurrentIdRaschPlanCalc = 0;
             int RowIndex = 0;
             // Example: ids 5, 12 and 9 move to index 1 and return 12. Only ids above 0 count, and

@@ -952,7 +952,7 @@ namespace Production
 					Found = false;
 					// Scans Rows, not the filtered view, so a product hidden by the tree filter
 					// still counts as present.
-					for (int i = 0; i < (int)ds.tbProd.Rows.Count; i++)
+					for (int i = 0; i < ds.tbProd.Rows.Count; i++)
 						if (Convert.ToInt32(ds.tbProd.Rows[i]["PNT"]) == id)
 						{
 							Found = true;
@@ -980,7 +980,7 @@ namespace Production
 					id = Convert.ToInt32(rView["PNT"]);
 
 					Found = false;
-					for (int i = 0; i < (int)ds.tbProd.Rows.Count; i++)
+					for (int i = 0; i < ds.tbProd.Rows.Count; i++)
 						if (Convert.ToInt32(ds.tbProd.Rows[i]["PNT"]) == id)
 						{
 							Found = true;

@@ -871,7 +871,7 @@ public class ProductionForm : Form
 	{
 		if(callback == null || grid.GetRow() == null)
 			return;
-		DataRowView drw = (DataRowView)((Janus.Windows.GridEX.GridEXRow)grid.GetRow()).DataRow;
+		DataRowView drw = (DataRowView)grid.GetRow().DataRow;
 		callback(drw);
 		DialogResult = DialogResult.OK;
 		Close();
@@ -894,7 +894,7 @@ public class ProductionForm : Form
 				// With nothing checked, the current row alone is passed back.
 				if (grid.GetRow() == null) return;
 				DataRowView[] selections = new DataRowView[1];
-				selections[0] = (DataRowView)((Janus.Windows.GridEX.GridEXRow)grid.GetRow()).DataRow;
+				selections[0] = (DataRowView)grid.GetRow().DataRow;
 				callbackMulti(selections);
 				Close();
 				return;
@@ -1132,7 +1132,7 @@ public class ProductionForm : Form
 	{
 		if(grid.RowCount==0)
 			return;
-		DataRowView drv = (DataRowView)((Janus.Windows.GridEX.GridEXRow)grid.GetRow()).DataRow;
+		DataRowView drv = (DataRowView)grid.GetRow().DataRow;
 		this.Cursor = Cursors.WaitCursor;
 		FillRazn12(Convert.ToInt32(drv["KodGr"]), Convert.ToInt32(drv["KodPGr"]));
 		bool NewItemIsSyrie = _support.GetNodeLevel(treeView.SelectedNode)==3;

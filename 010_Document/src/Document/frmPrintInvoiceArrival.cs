@@ -509,7 +509,7 @@ namespace Document
 				else
 					amountNds = ((decimal)sqlReader["kolf"] *  (decimal)sqlReader["ceno"] * (1 + ((decimal)sqlReader["nacopt"])/100));
 
-				decimal sum			= (decimal)amountNds;
+				decimal sum			= amountNds;
 				drData["Res7"]		= amountNds.ToString("0.##");
 
 				// Running totals live in tbAdded row 0 as "0.##" strings and are parsed back on
