@@ -1,6 +1,6 @@
 -- Scalar functions that the program's T-SQL calls inside its statements (dbo.GetTovName(...) etc.).
 -- The stored procedures (called by RPC) are not here: each is written with the job that calls it,
--- in that job's own db/ file, as a function following /tmp/team/DB_CONVENTION.md §4.
+-- in that job's own db/ file, as a function (the convention is at the top of stubs/SqlServer/Program.cs).
 
 -- Display name of an item (product or raw material): its full name.
 CREATE FUNCTION GetTovName(PNT int) RETURNS varchar LANGUAGE sql STABLE AS $$

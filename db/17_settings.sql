@@ -1,6 +1,6 @@
 -- Settings dialogs: the warehouse settings form (007 IXTEREN.WareHouse.Settings.Settings)
 -- lists warehouses and accounts and saves a warehouse's main account with its two fixed-price VAT rates.
--- Procedures as functions, see /tmp/team/DB_CONVENTION.md. The tables the settings forms read
+-- Procedures as functions. The tables the settings forms read
 -- (tbCountry/tbObl/tbRaion/tbTown/tbPredpr, tbGrPredpr, tbNastrSchet, SprEdIz, SprGrup/SprPGrup/SprVid,
 -- tbEnterprise, tbEdRasch, tbCalcEd, tbMetodOcenki) are in the shared tables files.
 

@@ -2,7 +2,7 @@
 -- 010 Pririrex.Document._Document through 004 dataBaseConnect.createDA_DocCaption / createDA_DocString,
 -- their invoices (010 Document.frmPrintInvoiceArrival, frmBeforePrintingInvoice, frmBeforePrintingInvTr)
 -- and the arrival price register (010 Document.fArrivedGoodsReport).
--- Procedures as functions, see /tmp/team/DB_CONVENTION.md. Tables: tbDocCaption, tbDocString, tbRecipient,
+-- Procedures as functions. Tables: tbDocCaption, tbDocString, tbRecipient,
 -- tbGoals, tbInvoiceIssue (020_tables_technolog.sql), tbGrOper, tbPredpr, tbMol (010_tables_main.sql).
 -- A line of group 99, or of group 93 subgroup 0, is tare (packaging); the rest is raw material.
 

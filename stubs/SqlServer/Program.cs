@@ -5,7 +5,7 @@
 //   --db-dir DIR (SQLSERVER_DB_DIR: db/*.sql, read for the spelling of names)
 //   --trace      (SQLSERVER_TRACE=1: log every request and statement to stderr)
 //
-// Convention between this stand-in and db/*.sql (full text with examples: /tmp/team/DB_CONVENTION.md):
+// Convention between this stand-in and db/*.sql:
 // * One PostgreSQL database holds MainDataBase, Technolog and tempdb: tables in schema public by plain name,
 //   procedures called usertechnolog.X in schema usertechnolog. stubs/SqlServer/prelude.sql runs first.
 // * Names are written unquoted in their original spelling; the stand-in drops [ ], database and owner parts

@@ -1,5 +1,5 @@
 -- Stand-in for SQL Server's built-in behaviour that the callers' T-SQL and the procedures rely on:
--- run by db/start.sh into the new database before db/*.sql (see /tmp/team/DB_CONVENTION.md).
+-- run by db/start.sh into the new database before db/*.sql.
 
 -- Text compares like Cyrillic_General_CI_AS: case-insensitive, accent-sensitive.
 CREATE COLLATION IF NOT EXISTS ci (provider = icu, locale = 'und-u-ks-level2', deterministic = false);
