@@ -55,8 +55,7 @@ namespace IXTEREN.WareHouse.Common
             {
                 // The enterprise id is read from the file on every access. Convert.ToInt32 throws
                 // FormatException if the stored text is not an integer.
-                int val = Convert.ToInt32(_support.ReadXmlNodeValue(Path, "Settings", "Enterprise"));
-                return val;
+                return Convert.ToInt32(_support.ReadXmlNodeValue(Path, "Settings", "Enterprise"));
             }
             set { _support.WriteXmlNodeValue(Path, value.ToString(), "Settings", "Enterprise"); }
         }

@@ -152,8 +152,7 @@ namespace IXTEREN.WareHouse.Common
             cmd.Parameters["@ID_DEIST"].Value = id_deist;
 
             cmd.Connection.Open();
-            SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return rdr;
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
         /// <summary>
         /// Only the date part of endDate is sent: a time of 15:30 is dropped, and the procedure
@@ -179,8 +178,7 @@ namespace IXTEREN.WareHouse.Common
             cmd.Parameters["@CODE_WAREHOUSE"].Value = code_warehouse;
 
             cmd.Connection.Open();
-            SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return rdr;
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
         /// <summary>
         /// This uses the caller's connection and opens it unconditionally, so it must be closed on
@@ -202,8 +200,7 @@ namespace IXTEREN.WareHouse.Common
             cmd.Parameters["@CODE_WAREHOUSE"].Value = code_warehouse;
 
             cmd.Connection.Open();
-            SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return rdr;
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
         /// <summary>
         /// Each call opens a new connection, which lives until the returned reader is closed.
@@ -216,8 +213,7 @@ namespace IXTEREN.WareHouse.Common
             cmd.Connection = new SqlConnection(conStr);
 
             cmd.Connection.Open();
-            SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return rdr;
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
         /// <summary>
         /// Each call opens a new connection, which lives until the returned reader is closed.
@@ -230,8 +226,7 @@ namespace IXTEREN.WareHouse.Common
             cmd.Connection = new SqlConnection(conStr);
 
             cmd.Connection.Open();
-            SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return rdr;
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
         /// <summary>
         /// This appends to tbGoods without clearing it. The caller's connection is opened
@@ -1503,8 +1498,7 @@ namespace IXTEREN.WareHouse.Common
             // This opens the caller's connection unconditionally. Closing the returned reader
             // closes it again. Both dates are passed with their time of day.
             cmd.Connection.Open();
-            SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return rdr;
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 
         public static SqlDataReader getEnterprises_RawMaterialByName(SqlConnection sqlCon, string codes_pnt)
@@ -1523,8 +1517,7 @@ namespace IXTEREN.WareHouse.Common
             // closed.
             cmd.Connection.Open();
 
-            SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return rdr;
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 
         public static SqlDataAdapter createDA_MOL(SqlConnection con)

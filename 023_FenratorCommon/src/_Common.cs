@@ -102,8 +102,7 @@ namespace Fenrator.Common
         {
             get
             {
-                String sPath = "StoreRoom.xml";
-                return sPath;
+                return "StoreRoom.xml";
             }
         }
 

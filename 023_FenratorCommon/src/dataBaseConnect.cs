@@ -153,9 +153,7 @@ namespace Fenrator.Common
 
             
             runCmd.Connection.Open();
-            SqlDataReader runReader = runCmd.ExecuteReader(CommandBehavior.CloseConnection);
-
-            return runReader;
+            return runCmd.ExecuteReader(CommandBehavior.CloseConnection);
             
         }
 
@@ -169,8 +167,7 @@ namespace Fenrator.Common
             runCmd.CommandType = CommandType.StoredProcedure;
             runCmd.Connection = new SqlConnection(conStr); 
             runCmd.Connection.Open();
-            SqlDataReader runReader = runCmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return runReader;
+            return runCmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 
         /// <summary>
@@ -183,8 +180,7 @@ namespace Fenrator.Common
             runCmd.CommandType = CommandType.StoredProcedure;
             runCmd.Connection = new SqlConnection(conStr);
             runCmd.Connection.Open();
-            SqlDataReader runReader = runCmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return runReader;
+            return runCmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 
         /// <summary>

@@ -1148,8 +1148,7 @@ namespace Pririrex.Document
 			{
 				// Only meaningful after an insert through daDocCaption, which fills the return
 				// value.
-				int _IdDoc = (int) daDocCaption.InsertCommand.Parameters["@Return_Value"].Value;
-				return _IdDoc;
+				return (int) daDocCaption.InsertCommand.Parameters["@Return_Value"].Value;
 			}
 		}
 
