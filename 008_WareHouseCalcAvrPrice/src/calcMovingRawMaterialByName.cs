@@ -114,10 +114,9 @@ namespace WareHouse.CalcAvrPrice
         /// </summary>
         private void getRawMaterialTotals()
         {
-            SqlCommand sqlCmd = new SqlCommand();
             SqlDataReader sqlReader = null;
 
-            sqlCmd = dataBaseConnect.calcRawMaterialByName(this.globalSettings.SqlConTechnolog);
+            SqlCommand sqlCmd = dataBaseConnect.calcRawMaterialByName(this.globalSettings.SqlConTechnolog);
             sqlCmd.Parameters["@START_DATE"].Value = this.startDate;
             sqlCmd.Parameters["@END_DATE"].Value = this.endDate;
             sqlCmd.Parameters["@CODE_WAREHOUSE"].Value = this.warehouseId; 
@@ -216,8 +215,6 @@ namespace WareHouse.CalcAvrPrice
         private bool writeResultIntoDB(decimal arrived_amount, decimal arrived_sum, 
             decimal left_amount, decimal left_sum, DateTime endDate, int pnt_as_key)
         {
-            // This local is not used; the write goes through the connection string passed below.
-            SqlConnection sqlCon = globalSettings.SqlConTechnolog;
             return dataBaseConnect.writeTotalsMovingRawMaterialByName(arrived_amount, arrived_sum, 
                 left_amount, left_sum, pnt_as_key, endDate, this.warehouseId, this.globalSettings.ConStr);
         }

@@ -188,7 +188,6 @@ namespace Storeroom
 				// "Technolog" is appended to the settings string for every connection this form
 				// opens: here, in countWriteTotal and for the print adapter.
 				sqlConnection1 = new System.Data.SqlClient.SqlConnection(conStr+"Technolog");
-				daListArrivedAvrPrise = new SqlDataAdapter();
 				daListArrivedAvrPrise=dataBaseConnect.createDA_listArrivedAvrPrise(new SqlConnection (conStr+"Technolog"));
 
 		}
