@@ -468,8 +468,8 @@ namespace WareHouse.CalcAvrPrice
             {
                 avrPrice = 0;
             }
-            // The final state is saved after the loop, including after a divide-by-zero, as long
-            // as at least one row was read.
+            // The final state is saved after the loop, as long as at least one row was read. Both
+            // divisions above are guarded, so the catch no longer meets a zero divisor.
             if (saveAvrPrice && wRow != null)
             {
                 this.updateDBWithWeightAvrPrise(avrPrice, remForAvr,
