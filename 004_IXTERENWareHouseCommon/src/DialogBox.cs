@@ -56,16 +56,22 @@ namespace IXTEREN.WareHouse.Common
 
 			if(_support.CheckAndOpenConnection(this.Connection)) 
 			{
-				dr = cmd.ExecuteReader();
-
-				if(dr.Read()) 
+				// Closing the reader closes the connection too, also when reading throws.
+				dr = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+				try
 				{
-					this.iEnterpriseID			= _Common.IdPredpr;
-					this.sEnterpriseName		= dr["NamePredpr"].ToString();
-					this.sEnterpriseNameShort	= dr["NamePredprShort"].ToString();
-					this.sUNN					= dr["UNN"].ToString();
+					if(dr.Read()) 
+					{
+						this.iEnterpriseID			= _Common.IdPredpr;
+						this.sEnterpriseName		= dr["NamePredpr"].ToString();
+						this.sEnterpriseNameShort	= dr["NamePredprShort"].ToString();
+						this.sUNN					= dr["UNN"].ToString();
+					}
 				}
-				dr.Close();
+				finally
+				{
+					dr.Close();
+				}
 			}
 
 			// When ManualNamePredpr is true, the name comes from section ID_ plus

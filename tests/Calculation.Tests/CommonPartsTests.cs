@@ -114,6 +114,14 @@ namespace Calculation.Tests
             Assert.Equal("ОАО Хлебозавод №1", card.EnterpriseName);
             Assert.Equal("Хлебозавод", card.EnterpriseNameShort);
             Assert.Equal("100200300", card.UNN);
+            // Each card gives its connection back: with a pool of one the next card still reads.
+            using (var box = TestSupport.Answer("OK"))
+            {
+                string onePool = TestSupport.ConStr + ";Max Pool Size=1;Connect Timeout=3";
+                new EnterpriseCard(onePool);
+                Assert.Equal("Хлебозавод", new EnterpriseCard(onePool).EnterpriseNameShort);
+                Assert.Empty(box.Said);
+            }
 
             ini = new XMLini("Calculation.xml");
             ini.WriteBoolean("Settings", "ManualNamePredpr", true);
