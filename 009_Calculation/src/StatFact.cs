@@ -298,6 +298,9 @@ namespace Calculation
 
 		private void HandleSelection()
 		{
+			// An empty list has no current row to return.
+			if (cm.Count == 0)
+				return;
 			_callback(((DataRowView)cm.Current));
 			this.Close();
 		}

@@ -174,6 +174,13 @@ namespace Calculation.Tests
             TestSupport.Call(f, "grid_ColumnButtonClick", grid, new ColumnActionEventArgs(grid.RootTable.Columns["NameStatFact"]));
             TestSupport.PressTool(f, "tbApply");
             Assert.Equal(plan, TestSupport.Scalar("SELECT NameStatFact FROM tbStatFact WHERE IdStatFact = @p0", id));
+            // The picker with nothing in it stays open on Enter and returns nothing.
+            var empty = new StatPlan(drv => Assert.True(false, "nothing to pick"));
+            empty.Show();
+            TestSupport.Get<DataTable>(empty, "tbStatPlan").Clear();
+            TestSupport.Call(empty, "grid_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Assert.True(empty.Visible);
+            empty.Dispose();
 
             using (var box = TestSupport.Answer("No"))
             {
