@@ -939,10 +939,9 @@ namespace IXTEREN.WareHouse.Common
             cmdU.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_IDPriznSyria", System.Data.SqlDbType.SmallInt, 2, System.Data.ParameterDirection.Input, false, 0, 0, "IDPriznSyria", System.Data.DataRowVersion.Original, null));
             cmdU.Parameters.Add(new System.Data.SqlClient.SqlParameter("@IDPriznSyria", System.Data.SqlDbType.SmallInt, 2, "IDPriznSyria"));
             cmdU.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ordnumber", System.Data.SqlDbType.TinyInt, 1, "ordnumber"));
-            // The SET list assigns the parameter @IDPriznSyria to itself, not to a column. So this
-            // statement never changes the key: it writes only NamePriznSyria and ordnumber, and it
-            // finds the row by the IDPriznSyria value it was loaded with.
-            cmdU.CommandText = "UPDATE maindatabase.dbo.SprPriznSyria SET @IDPriznSyria = @IDPriznSyria,NamePriznSyria = @NamePriznSyria,ordnumber = @ordnumber WHERE (IDPriznSyria = @Original_IDPriznSyria); SELECT IDPriznSyria, NamePriznSyria FROM maindatabase.dbo.SprPriznSyria WHERE (IDPriznSyria = @IDPriznSyria)";
+            // The row is found by the IDPriznSyria value it was loaded with (Original version) and
+            // takes the new key, name and order; the trailing SELECT re-reads it by the new key.
+            cmdU.CommandText = "UPDATE maindatabase.dbo.SprPriznSyria SET IDPriznSyria = @IDPriznSyria,NamePriznSyria = @NamePriznSyria,ordnumber = @ordnumber WHERE (IDPriznSyria = @Original_IDPriznSyria); SELECT IDPriznSyria, NamePriznSyria FROM maindatabase.dbo.SprPriznSyria WHERE (IDPriznSyria = @IDPriznSyria)";
             cmdU.Connection = con;
             da.UpdateCommand = cmdU;
 

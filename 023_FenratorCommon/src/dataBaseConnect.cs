@@ -687,11 +687,9 @@ namespace Fenrator.Common
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_IDPriznSyria", System.Data.SqlDbType.SmallInt, 2, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "IDPriznSyria", System.Data.DataRowVersion.Original, null));
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@IDPriznSyria", System.Data.SqlDbType.SmallInt, 2, "IDPriznSyria"));
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ordnumber", System.Data.SqlDbType.TinyInt, 1, "ordnumber"));
-            // The SET clause assigns the variable @IDPriznSyria to itself and does not change the
-            // column. The ID column therefore keeps its value, and the row is found by its
-            // original ID. The re-read returns only two columns, so ordnumber in the DataRow keeps
-            // the client's value.
-            updateCmd.CommandText = "UPDATE dbo.SprPriznSyria SET @IDPriznSyria = @IDPriznSyria,NamePriznSyria = @NamePriznSyria,ordnumber = @ordnumber WHERE (IDPriznSyria = @Original_IDPriznSyria); SELECT IDPriznSyria, NamePriznSyria FROM dbo.SprPriznSyria WHERE (IDPriznSyria = @IDPriznSyria)";
+            // The row is found by its original ID and takes the new ID. The re-read returns only
+            // two columns, so ordnumber in the DataRow keeps the client's value.
+            updateCmd.CommandText = "UPDATE dbo.SprPriznSyria SET IDPriznSyria = @IDPriznSyria,NamePriznSyria = @NamePriznSyria,ordnumber = @ordnumber WHERE (IDPriznSyria = @Original_IDPriznSyria); SELECT IDPriznSyria, NamePriznSyria FROM dbo.SprPriznSyria WHERE (IDPriznSyria = @IDPriznSyria)";
             updateCmd.Connection = con;
 
             da.UpdateCommand = updateCmd;

@@ -351,6 +351,13 @@ namespace Calculation.Tests
             g.UpdateData();
             Assert.Equal(0, Convert.ToInt32(T.Scalar("SELECT OrdNumber FROM MainDataBase.dbo.SprPriznSyria WHERE IDPriznSyria = @p0", id)));
             Assert.Equal(0, Convert.ToInt32(g.GetRow(0).Cells["ordnumber"].Value));
+            // A new code is saved: the row is found by the code it was read with.
+            short newId = (short)(Convert.ToInt16(T.Scalar("SELECT max(IDPriznSyria) FROM MainDataBase.dbo.SprPriznSyria")) + 1);
+            g.SetValue("IDPriznSyria", newId);
+            g.UpdateData();
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM MainDataBase.dbo.SprPriznSyria WHERE IDPriznSyria = @p0", id));
+            Assert.Equal("Вода " + u, T.Scalar("SELECT NamePriznSyria FROM MainDataBase.dbo.SprPriznSyria WHERE IDPriznSyria = @p0", newId));
+            id = newId;
 
             g.MoveTo(T.RowOf(g, "IDPriznSyria", id));
             using (T.Answer("No")) T.Call(f, "DeleteItem_LinkClicked", null, null);
