@@ -364,9 +364,9 @@ namespace Fenrator.Common
             updateCmd.Connection = con;
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@RETURN_VALUE", System.Data.SqlDbType.Int, 4, System.Data.ParameterDirection.ReturnValue, false, ((System.Byte)(0)), ((System.Byte)(0)), "", System.Data.DataRowVersion.Current, null));
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CenAvg", System.Data.SqlDbType.Float, 8, "CenRoz"));
-            // KolF goes as Float on insert but Int on update. On update, SqlClient converts the
-            // value to int, so a fractional quantity does not reach the procedure unchanged.
-            updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@KolF", System.Data.SqlDbType.Int, 4, "KolF"));
+            // KolF goes as Float, as on insert, so a fractional quantity reaches the procedure
+            // unchanged.
+            updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@KolF", System.Data.SqlDbType.Float, 8, "KolF"));
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@IdStr", System.Data.SqlDbType.Int, 4, "IdStr"));
             // This parameter has no source column either. The caller must set it before Update.
             updateCmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@KodSkl", System.Data.SqlDbType.Int, 4));
