@@ -91,9 +91,9 @@ namespace WareHouse.CalcAvrPrice
                     newRow["PNTASKEY"] = mySqlDataReader.GetInt32(pnt_as_key);
                     if (mySqlDataReader.IsDBNull(datedoc))
                     {
-                        // A missing document date is stored as an empty string, not DBNull, so the
-                        // datedoc column must accept that value.
-                        newRow["datedoc"] = "";
+                        // A missing document date takes the day the rows start from, as getPrise
+                        // casts this field to DateTime for every row.
+                        newRow["datedoc"] = startDate;
                     }
                     else { newRow["datedoc"] = mySqlDataReader.GetDateTime(datedoc); }
                     newRow["ARRIVED_SUM_OUTSIDE"] = mySqlDataReader.GetDecimal(arrived_sum_outside);

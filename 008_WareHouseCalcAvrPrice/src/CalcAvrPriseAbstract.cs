@@ -149,11 +149,11 @@ namespace WareHouse.CalcAvrPrice
 
                     rowGood = tbChildGoods.NewRow();
                     rowGood["PNTASKEY"] = sqlReader.GetInt32(iPntAsKey);
-                    // A null datedoc stores an empty string into a DateTime column; getPrise then
-                    // casts this field to DateTime for every row.
+                    // A null datedoc takes the day of the saved state the rows start from, as
+                    // getPrise casts this field to DateTime for every row.
                     if (sqlReader.IsDBNull(iDateDoc))
                     {
-                        rowGood["datedoc"] = "";
+                        rowGood["datedoc"] = calcDate.Date;
                     }
                     else
                     {
