@@ -580,11 +580,14 @@ namespace WareHouse.CalcAvrPrice
                 newRow["CODE_SUBGR"] = sqlReader.GetValue(code_subgr);
                 newRow["CODE_ASSORTMENT"] = sqlReader.GetValue(code_assortment);
                 newRow["PNTASKEY"] = sqlReader.GetInt32(pnt);
-                // An empty trim-character array trims trailing whitespace. SORT is not trimmed
-                // here, so its padding stays inside the name.
-                newRow["NAMET"] = sqlReader.GetString(namet).TrimEnd(new char[] { }) + " " + sqlReader.GetString(sort) + " " +
-                    sqlReader.GetString(vlajn).TrimEnd(new char[] { }) + " " + sqlReader.GetString(jirn).TrimEnd(new char[] { }); ;
+                // NAMET holds the name alone (an empty trim-character array trims trailing
+                // whitespace): startCalc adds the sort, VLAJN and JIRN to it.
+                newRow["NAMET"] = sqlReader.GetString(namet).TrimEnd(new char[] { });
                 newRow["SORT"] = sqlReader.GetString(sort);
+                if (sqlReader.GetString(vlajn).Trim() != "")
+                    newRow["VLAJN"] = decimal.Parse(sqlReader.GetString(vlajn), System.Globalization.CultureInfo.InvariantCulture);
+                if (sqlReader.GetString(jirn).Trim() != "")
+                    newRow["JIRN"] = decimal.Parse(sqlReader.GetString(jirn), System.Globalization.CultureInfo.InvariantCulture);
                 newRow["CENA"] = sqlReader.GetDecimal(price);
                 newRow["OSTATOK"] = sqlReader.GetDecimal(remains);
                 newRow["ARRIVED_AMOUNT"] = sqlReader.GetDecimal(arrived_amount);

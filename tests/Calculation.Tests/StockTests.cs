@@ -303,6 +303,8 @@ namespace Calculation.Tests
         {
             int store = NewStore();
             int flour = Flour(store, 7);
+            T.Scalar("INSERT INTO MainDataBase.dbo.tbSort (IdSort, NameSort) SELECT 251, 'высший' WHERE NOT EXISTS (SELECT 1 FROM MainDataBase.dbo.tbSort WHERE IdSort = 251)");
+            T.Scalar("UPDATE MainDataBase.dbo.SprTovar SET IdSort = 251, Vlajn = 14.5 WHERE PNT = @p0", flour);
             // The sheet prints the groups chosen for the production type in Syrie.xml.
             WithGroups("<Group xmlns=\"21\" />", () =>
             {
@@ -319,6 +321,8 @@ namespace Calculation.Tests
                 main.Close();
 
                 DataRow row = Row(ds.tbGoods, "PNTASKEY", flour);
+                // The name bears its grade and moisture once.
+                Assert.Equal(T.Scalar("SELECT NameT FROM MainDataBase.dbo.SprTovar WHERE PNT = @p0", flour) + "  высший  14,5", row["NAMET"]);
                 Assert.Equal(11m, (decimal)row["CENA"]);
                 Assert.Equal(11.4m, (decimal)row["CENA_END"]);
                 // Opening 90 worth 990, in 30 for 450, out 20 for 300; closing 100 x 11.40.
